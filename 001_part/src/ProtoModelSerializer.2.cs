@@ -1,3 +1,4 @@
+using ElvoFen = VitServer;
 using ProtoBuf;
 using ProtoBuf.Meta;
 
@@ -5,7 +6,7 @@ public sealed partial class ProtoModelSerializer : ProtoBuf.Meta.TypeModel
 {
     
     // Main Deserialize Method
-    protected internal object Deserialize(int key, object value, ProtoBuf.ProtoReader source)
+    protected override object Deserialize(int key, object value, ProtoBuf.ProtoReader source)
     {
         // The key is copied into a local, and both the bucket switch and the inner switches test
         // that copy.

@@ -1,11 +1,10 @@
 using UnityEngine;
 using System.Collections.Generic;
-using ElvoFen;
+using VitServer;
 using CodeStage.AntiCheat.ObscuredTypes;
 using CodeStage.AntiCheat.Storage;
 using System;
 using SimpleJson;
-using Game.UI;
 
 /// <summary>
 /// One event from the server; activityList holds its contents ordered claimable, then not

@@ -46,7 +46,7 @@ public class AndroidScript : MonoBehaviour
             PlayerPrefsX.SetString("isFirst", "YES");
         }
 
-        growthGift = PlayerPrefsX.GetInt(UserDataDef.UserProName[(int)UserDataDef.UserPorpertyName.UserProName_GrowthGift]);
+        growthGift = PlayerPrefsX.GetInt(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_GROWTH_GIFT]);
         InitStatistics();
     }
 

@@ -381,15 +381,15 @@ public class DailyTaskDataManager
     {
         if (isDailyFirst == true)
         {
-            PlayerPrefsX.SetInt(UserDataDef.UserProName[(int)UserDataDef.UserData.do_first_dailytask], 1);
+            PlayerPrefsX.SetInt(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_TASK_DAILY_FIRST], 1);
         }
         else
         {
-            PlayerPrefsX.SetInt(UserDataDef.UserProName[(int)UserDataDef.UserData.do_first_dailytask], 0);
+            PlayerPrefsX.SetInt(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_TASK_DAILY_FIRST], 0);
         }
 
-        PlayerPrefsX.SetString(UserDataDef.UserProName[(int)UserDataDef.UserData.dailytaskDate], taskDateStr);
-        PlayerPrefsX.SetIntArray(UserDataDef.UserProName[(int)UserDataDef.UserData.dailytask], serializeArrData());
+        PlayerPrefsX.SetString(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_TASK_TIME], taskDateStr);
+        PlayerPrefsX.SetIntArray(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_TASK_DATAS], serializeArrData());
 
         GlobalFunc.SaveData();
     }
@@ -401,9 +401,9 @@ public class DailyTaskDataManager
     {
         InitData();
 
-        if (PlayerPrefsX.hasKey(UserDataDef.UserProName[(int)UserDataDef.UserData.do_first_dailytask]))
+        if (PlayerPrefsX.hasKey(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_TASK_DAILY_FIRST]))
         {
-            int bDailyFirst = PlayerPrefsX.GetInt(UserDataDef.UserProName[(int)UserDataDef.UserData.do_first_dailytask]);
+            int bDailyFirst = PlayerPrefsX.GetInt(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_TASK_DAILY_FIRST]);
             isDailyFirst = bDailyFirst == 1 ? true : false;
         }
         else
@@ -411,11 +411,11 @@ public class DailyTaskDataManager
             isDailyFirst = true;
         }
 
-        if (PlayerPrefsX.hasKey(UserDataDef.UserProName[(int)UserDataDef.UserData.dailytaskDate]))
+        if (PlayerPrefsX.hasKey(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_TASK_TIME]))
         {
-            taskDateStr = PlayerPrefsX.GetString(UserDataDef.UserProName[(int)UserDataDef.UserData.dailytaskDate], string.Empty);
+            taskDateStr = PlayerPrefsX.GetString(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_TASK_TIME], string.Empty);
         }
-        int[] arr = PlayerPrefsX.GetIntArray(UserDataDef.UserProName[(int)UserDataDef.UserData.dailytask]);
+        int[] arr = PlayerPrefsX.GetIntArray(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_TASK_DATAS]);
         // The result is ignored. With fewer than two ints, the current list stays.
         parseArrData(arr);
     }

@@ -1,5 +1,5 @@
 using UnityEngine;
-using CsProtocol;
+using VitServer;
 
 /// <summary>
 /// Flies forward for its whole lifetime, then spawns m_nextEffect where it stopped and removes

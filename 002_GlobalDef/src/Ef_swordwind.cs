@@ -1,5 +1,5 @@
 using UnityEngine;
-using CsProtocol;
+using VitServer;
 
 /// <summary>
 /// Forward-flying wave that can spawn one follow-up mid-flight, stop moving after m_stopFlyDelay,

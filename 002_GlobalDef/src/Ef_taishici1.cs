@@ -1,5 +1,5 @@
 using UnityEngine;
-using CsProtocol;
+using VitServer;
 
 /// <summary>
 /// Area effect that can follow the user and pulse its collider. On expiry it spawns otherFx and

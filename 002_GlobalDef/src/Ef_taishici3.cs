@@ -1,7 +1,7 @@
 using System;
 using UnityEngine;
 using System.Collections.Generic;
-using CsProtocol;
+using VitServer;
 
 /// <summary>
 /// Area skill that pulls nearby non-boss enemies toward the user while its collider is active, and

@@ -99,7 +99,7 @@ public class FuncWindowControl : MonoBehaviour
 				}
 				break;
 			}
-		case GlobalDef.UIState.UI_SHOP_DIAMOND:
+		case GlobalDef.UIState.UI_SHOP_DIMAOND:
 			{
 				MainMenuManager.ShowScene ();
 
@@ -122,7 +122,7 @@ public class FuncWindowControl : MonoBehaviour
 			}
 		// This case falls through to the toggle whenever the tab already matches, so pressing it
 		// while the gift tab is showing closes the shop.
-		case GlobalDef.UIState.UI_SHOP_GIFT:
+		case GlobalDef.UIState.UI_SHOP_GIFTBAG:
 			{
 				wndName = "ShopPanel2";
 				if (UIManager.instance.isActive (wndName) && ShopManager.instance.activeTab != (int)ShopManager.ListType.GiftBag)
@@ -209,7 +209,7 @@ public class FuncWindowControl : MonoBehaviour
 				break;
 			}
 		// These states have no window name, so selecting them does nothing.
-		case GlobalDef.UIState.UI_TASK:
+		case GlobalDef.UIState.UI_TASK_WINDOW:
 			{
 				break;
 			}
@@ -257,7 +257,7 @@ public class FuncWindowControl : MonoBehaviour
 				break;
 			}
 
-		case GlobalDef.UIState.UI_GM:
+		case GlobalDef.UIState.UI_GM_WINDOW:
 			{
 				wndName = "GM";
 				break;
@@ -277,12 +277,12 @@ public class FuncWindowControl : MonoBehaviour
 				wndName = "VIP";
 				break;
 			}
-		case GlobalDef.UIState.UI_FORTRESS:
+		case GlobalDef.UIState.UI_FORTRESS_WINDOW:
 			{
 				wndName = "FortressTaskPanel";
 				break;
 			}
-		case GlobalDef.UIState.UI_DAILYTASK:
+		case GlobalDef.UIState.UI_DAILY_TASK_WINDOW:
 			{
 				wndName = "UIDailyTaskSysWnd";
 				break;
@@ -297,7 +297,7 @@ public class FuncWindowControl : MonoBehaviour
 				wndName = "pnl_EndLess";
 				break;
 			}
-		case GlobalDef.UIState.UI_SIGN:
+		case GlobalDef.UIState.UI_SIGNIN:
 			{
                 if (string.IsNullOrEmpty(token))
                 {
@@ -320,7 +320,7 @@ public class FuncWindowControl : MonoBehaviour
                 }
 				return;
 			}
-		case GlobalDef.UIState.UI_LIEUT_CARD:
+		case GlobalDef.UIState.UI_LIEUTCARD:
 			{
                 wndName = "LieutCardCtrl";
 				break;
@@ -348,7 +348,7 @@ public class FuncWindowControl : MonoBehaviour
 				wndName = "BuyGodEquip";
 				break;
 			}
-		case GlobalDef.UIState.UI_Level_GIFT:
+		case GlobalDef.UIState.UI_LEVEL_GIFT:
 			{
 				wndName = "GetLevelGiftPanel";
 				break;
@@ -356,7 +356,7 @@ public class FuncWindowControl : MonoBehaviour
 		// Each gift case reads a fixed slot, Gifts[0] to Gifts[5], so Gifts must hold at least
 		// that many entries. The id -10000 sends the player to BuyGodEquip instead of the gift bag
 		// panel.
-		case GlobalDef.UIState.UI_Gift1:
+		case GlobalDef.UIState.UI_GIFT_1:
             {
                 GiftBagDataManager.instance.currentBagId = MainMenuManager.instance.Gifts[0].id;
                 if (GiftBagDataManager.instance.currentBagId == -10000)
@@ -369,7 +369,7 @@ public class FuncWindowControl : MonoBehaviour
                 }
                 break;
             }
-		case GlobalDef.UIState.UI_Gift2:
+		case GlobalDef.UIState.UI_GIFT_2:
             {
 				GiftBagDataManager.instance.currentBagId = MainMenuManager.instance.Gifts[1].id;
                 if (GiftBagDataManager.instance.currentBagId == -10000)
@@ -382,7 +382,7 @@ public class FuncWindowControl : MonoBehaviour
                 }
                 break;
             }
-		case GlobalDef.UIState.UI_Gift3:
+		case GlobalDef.UIState.UI_GIFT_3:
             {
 				GiftBagDataManager.instance.currentBagId = MainMenuManager.instance.Gifts[2].id;
                 if (GiftBagDataManager.instance.currentBagId == -10000)
@@ -395,7 +395,7 @@ public class FuncWindowControl : MonoBehaviour
                 }
                 break;
             }
-		case GlobalDef.UIState.UI_Gift4:
+		case GlobalDef.UIState.UI_GIFT_4:
             {
 				GiftBagDataManager.instance.currentBagId = MainMenuManager.instance.Gifts[3].id;
                 if (GiftBagDataManager.instance.currentBagId == -10000)
@@ -408,7 +408,7 @@ public class FuncWindowControl : MonoBehaviour
                 }
                 break;
             }
-		case GlobalDef.UIState.UI_Gift5:
+		case GlobalDef.UIState.UI_GIFT_5:
             {
 				GiftBagDataManager.instance.currentBagId = MainMenuManager.instance.Gifts[4].id;
                 if (GiftBagDataManager.instance.currentBagId == -10000)
@@ -421,7 +421,7 @@ public class FuncWindowControl : MonoBehaviour
                 }
                 break;
             }
-		case GlobalDef.UIState.UI_Gift6:
+		case GlobalDef.UIState.UI_GIFT_6:
             {
 				GiftBagDataManager.instance.currentBagId = MainMenuManager.instance.Gifts[5].id;
                 if (GiftBagDataManager.instance.currentBagId == -10000)
@@ -445,12 +445,12 @@ public class FuncWindowControl : MonoBehaviour
 				HttpMsgHandler.SendGetPVPListReq();
 				break;
 			}
-		case GlobalDef.UIState.UI_PVP_Level_UP:
+		case GlobalDef.UIState.UI_PVP_LEVELUP:
 			{
 				wndName = "PVP_UI_Level_UP";
 				break;
 			}
-		case GlobalDef.UIState.UI_First_Charge:
+		case GlobalDef.UIState.UI_FIRST_CHARGE:
 			{
 				wndName = "UIFirstCharge";
 				break;
@@ -460,7 +460,7 @@ public class FuncWindowControl : MonoBehaviour
 				wndName = "pnl_settingMainMenu";
 				break;
 			}
-		case GlobalDef.UIState.UI_Diamond_Card:
+		case GlobalDef.UIState.UI_DIAMOND_CARD:
 			{
 				wndName = "UIDiamondCard";
 				break;
@@ -483,7 +483,7 @@ public class FuncWindowControl : MonoBehaviour
 				wndName = "CustomPanel";
 				break;
 			}
-		case GlobalDef.UIState.UI_HEAD_SEETING:
+		case GlobalDef.UIState.UI_HEAD_SETTING:
 			{
 				// This shows the panel directly, without hideAll, and leaves the name empty, so it
 				// opens over whatever is already on screen.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using CalvaraBag;
 
 /// <summary>
 /// Main menu button with locked and unlocked look, red dot, tip, gift effect and countdowns.

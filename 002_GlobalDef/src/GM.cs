@@ -29,13 +29,13 @@ public class GM : MonoBehaviour {
 
     public void addMoney()
     {
-        UserData.instance.addMoney(GlobalDef.MoneyType.Gold, 500000000, UDStatistics.DataKey.GoldByOther, false);
+        UserData.instance.addMoney(GlobalDef.MoneyType.MONEY_GOLD, 500000000, UDStatistics.DataKey.GoldByOther, false);
         saveData();
     }
 
     public void addDiamond()
     {
-        UserData.instance.addMoney(GlobalDef.MoneyType.Gem, 5000, UDStatistics.DataKey.GemByOther, false);
+        UserData.instance.addMoney(GlobalDef.MoneyType.MONEY_DIAMOND, 5000, UDStatistics.DataKey.GemByOther, false);
         saveData();
     }
 
@@ -80,18 +80,18 @@ public class GM : MonoBehaviour {
     public void ClearDiamond()
     {
         // Subtracts the whole balance, leaving zero.
-        int money = UserData.instance.getMoney(GlobalDef.MoneyType.Gem);
+        int money = UserData.instance.getMoney((int)GlobalDef.MoneyType.MONEY_DIAMOND);
 
-        UserData.instance.subMoney(GlobalDef.MoneyType.Gem, money);
+        UserData.instance.subMoney(GlobalDef.MoneyType.MONEY_DIAMOND, money);
 
         saveData();
     }
 
     public void ClearGold()
     {
-        int money = UserData.instance.getMoney(GlobalDef.MoneyType.Gold);
+        int money = UserData.instance.getMoney((int)GlobalDef.MoneyType.MONEY_GOLD);
 
-        UserData.instance.subMoney(GlobalDef.MoneyType.Gold, money);
+        UserData.instance.subMoney(GlobalDef.MoneyType.MONEY_GOLD, money);
 
         saveData();
     }
@@ -399,14 +399,14 @@ public class GM : MonoBehaviour {
 
     public void BtnAddPvpMoney()
     {
-        UserData.instance.addMoney(GlobalDef.MoneyType.Pvp, 5000, UDStatistics.DataKey.UserFight, false);
+        UserData.instance.addMoney(GlobalDef.MoneyType.MONEY_TYPE_PVPMONEY, 5000, UDStatistics.DataKey.UserFight, false);
     }
 
     public void BtnClearPvpMoney()
     {
-        int money = UserData.instance.getMoney(GlobalDef.MoneyType.Pvp);
+        int money = UserData.instance.getMoney((int)GlobalDef.MoneyType.MONEY_TYPE_PVPMONEY);
 
-        UserData.instance.subMoney(GlobalDef.MoneyType.Pvp, money);
+        UserData.instance.subMoney(GlobalDef.MoneyType.MONEY_TYPE_PVPMONEY, money);
     }
 
     void UpgradeEquip(GlobalDef.EquipmentTpye tp)

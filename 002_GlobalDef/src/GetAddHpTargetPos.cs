@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Behaviac.Design.Nodes;
 using BehaviorDesigner.Runtime.Tasks;
 
 using BehaviorDesigner.Runtime;

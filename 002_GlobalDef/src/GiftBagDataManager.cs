@@ -107,7 +107,7 @@ public class GiftBagDataManager  {
 		// Merges the ids stored earlier with this reply's ids and writes the union back, so the
 		// stored history only grows. Example: stored {101,105} and server {102,105} saves
 		// {102,105,101}.
-		string serverKey = UserDataDef.UserProName [(int)GlobalDef.UserPro.PRO_GIFTBAG] + giftArrayKey;
+		string serverKey = UserDataDef.UserProName [(int)GlobalDef.UserPro.PRO_GIFT_BAG] + giftArrayKey;
 		if (PlayerPrefsX.hasKey(serverKey))
 		{
 			int[] lastData = PlayerPrefsX.GetIntArray(serverKey);
@@ -198,7 +198,7 @@ public class GiftBagDataManager  {
 	/// </summary>
 	public bool CanGetLevelGift(){
 		bool can = false;
-		string oneKey = UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_GIFTBAG] + GlobalData.PAY_ID_LEVEL_GIFT_BAG;
+		string oneKey = UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_GIFT_BAG] + GlobalData.PAY_ID_LEVEL_GIFT_BAG;
 		if (HasBoughtLevelGift())
 		{
 			int[] arr = StaticLevel_gift.Instance().allID;
@@ -232,12 +232,12 @@ public class GiftBagDataManager  {
 	public static void BuySuccessLevelGift(){
 		// A stored 0 under this key means "bought"; HasBoughtLevelGift and SaveLevelGift read and
 		// write it the same way.
-		PlayerPrefsX.SetInt(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_GIFTBAG] + GlobalData.PAY_ID_LEVEL_GIFT_BAG,0);
+		PlayerPrefsX.SetInt(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_GIFT_BAG] + GlobalData.PAY_ID_LEVEL_GIFT_BAG,0);
 		GlobalFunc.SaveData ();
 	}
 
 	public bool HasBoughtLevelGift(){
-		string oneKey = UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_GIFTBAG] + GlobalData.PAY_ID_LEVEL_GIFT_BAG;
+		string oneKey = UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_GIFT_BAG] + GlobalData.PAY_ID_LEVEL_GIFT_BAG;
 		bool have = false;
 		if (PlayerPrefsX.hasKey(oneKey))
 		{
@@ -249,7 +249,7 @@ public class GiftBagDataManager  {
 
 	public void ReadLevelGift(){
 		haveLevelGift = HasBoughtLevelGift();
-		string oneKey = UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_GIFTBAG] + GlobalData.PAY_ID_LEVEL_GIFT_BAG;
+		string oneKey = UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_GIFT_BAG] + GlobalData.PAY_ID_LEVEL_GIFT_BAG;
 		levelHistoryDict.Clear ();
 		int[] arr = StaticLevel_gift.Instance().allID;
 		int n = arr.Length;
@@ -263,7 +263,7 @@ public class GiftBagDataManager  {
 	}
 
 	public void SaveLevelGift(){
-		string oneKey = UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_GIFTBAG] + GlobalData.PAY_ID_LEVEL_GIFT_BAG;
+		string oneKey = UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_GIFT_BAG] + GlobalData.PAY_ID_LEVEL_GIFT_BAG;
 		// Writes the inverted flag: 0 when haveLevelGift is true, 1 otherwise. Levels missing from
 		// levelHistoryDict are written as 0.
 		PlayerPrefsX.SetInt(oneKey,haveLevelGift? 0 : 1);
@@ -286,7 +286,7 @@ public class GiftBagDataManager  {
 	public int GetLevelGiftAward(int _level){
 		int getMoney = StaticLevel_gift.Instance().getInt(_level,"num");
 		DataTools.AddMoney(GlobalDef.MoneyType.MONEY_DIAMOND,getMoney,UDStatistics.DataKey.GemByOther);
-		PlayerPrefsX.SetInt(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_GIFTBAG] + GlobalData.PAY_ID_LEVEL_GIFT_BAG+"level"+_level, 1);
+		PlayerPrefsX.SetInt(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_GIFT_BAG] + GlobalData.PAY_ID_LEVEL_GIFT_BAG+"level"+_level, 1);
 		GlobalFunc.SaveData ();
 		if (levelHistoryDict.ContainsKey (_level)) {
 			levelHistoryDict[_level] = true;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using LitJson;
-using VitCfg;
 
 /// <summary>
 /// One reward entry; itemType selects how Run grants it and GetName names it.
@@ -57,11 +56,11 @@ public class A_Gift
 
     public SuccessItem GetSuccessItem()
     {
-        if (itemType == (int)GlobalDef.ItemType.General)
+        if (itemType == (int)GlobalDef.ItemType.ITEM_HERO)
         {
             return new SuccessItem(GetIcon(), GetName(), itemCount, SuccessItem.AtlasType.Hero);
         }
-        else if (itemType == (int)GlobalDef.ItemType.Equipment)
+        else if (itemType == (int)GlobalDef.ItemType.ITEM_EQUIPMENT)
         {
             return new SuccessItem(GetIcon(), GetName(), itemCount, SuccessItem.AtlasType.Equipment);
         }
@@ -95,7 +94,7 @@ public class A_Gift
             default:
                 BaseItem baseItem = GlobalFunc.createItemByType(itemType, itemId);
                 baseItem.haveNum = itemCount;
-                if (itemType == (int)GlobalDef.ItemType.Equipment)
+                if (itemType == (int)GlobalDef.ItemType.ITEM_EQUIPMENT)
                 {
                     EquipmentBag eBag = BagManager.instance.getEquipmentBag();
                     eBag.AddItem(baseItem as EquipmentItem);

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using ProtoBuf;
-using Message;
 
 /// <summary>
 /// Waits for a swipe of at least maxDis screen pixels, then finishes the step and starts a grab.

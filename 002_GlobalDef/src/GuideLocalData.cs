@@ -1,6 +1,5 @@
 using UnityEngine;
 using ProtoBuf;
-using Message;
 
 /// <summary>
 /// Keeps tutorial progress, one flag per module (0 = not done, above 0 = done), saved as an int

@@ -81,12 +81,12 @@ public class HighLevelSwitch : MonoBehaviour
 
     void OnSwitch(bool onSwitch)
     {
-        // SOUND never replaces this default, so the sound switch is saved under the HSI_BEGIN key.
-        string temp = UserDataDef.UserProName[UserData.USERBEHAVIOR_INDEX.HSI_BEGIN];
+        // SOUND never replaces this default, so the sound switch is saved under the PRO_SOUND_SWITCH key.
+        string temp = UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_SOUND_SWITCH];
 
         if (switchType == GlobalDef.SwitchType.BACKGROUND_SOUND)
         {
-            temp = UserDataDef.UserProName[UserData.USERBEHAVIOR_INDEX.HSI_INDEX1];
+            temp = UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_BACKGROUND_SOUND_SWITCH];
             UserData.instance.backgroundSoundSwitch = onSwitch;
             int volume = onSwitch ? 1 : 0;
             UserData.instance.setBackGroundMusicVolume(volume);
@@ -100,7 +100,7 @@ public class HighLevelSwitch : MonoBehaviour
         }
         else if (switchType == GlobalDef.SwitchType.SCREEN_QUALITY)
         {
-            temp = UserDataDef.UserProName[UserData.USERBEHAVIOR_INDEX.HSI_INDEX2];
+            temp = UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_SCREEN_QUALITY_SWITCH];
             UserData.instance.screenQualitylSwitch = onSwitch;
             if (LevelSetting.instance)
             {

@@ -7,7 +7,6 @@ using ProtoBuf;
 using UnityEngine;
 using VitHttpNS;
 using VitServer;
-using ZG.ES;
 
 #endregion
 
@@ -763,7 +762,7 @@ public class HttpMsgHandler {
 		int[,] multiControl = {
 			//role array
 			{(int)GlobalDef.UserPro.PRO_FORMULAS, 0, PROTO_BUFF_INTARRAY},
-			{(int)GlobalDef.UserPro.PRO_ROLES, 0, PROTO_BUFF_INTARRAY},
+			{(int)GlobalDef.UserPro.PRO_GENERAL, 0, PROTO_BUFF_INTARRAY},
 			{(int)GlobalDef.UserPro.PRO_ROLES_MOREDATA, 1, PROTO_BUFF_INTARRAY}
 		};
 
@@ -793,14 +792,14 @@ public class HttpMsgHandler {
 			}
 		}
 		//--礼包代码
-		string statusKey = UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_GIFT_BAG_STATUS] + GiftBagDataManager.giftArrayKey;
+		string statusKey = UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_GIFT_BAG] + GiftBagDataManager.giftArrayKey;
 		if (PlayerPrefsX.hasKey(statusKey)) {
 			ValueArray dataArray = new ValueArray();
 			dataArray.key = statusKey;
 			int[] datas = PlayerPrefsX.GetIntArray(statusKey);
 			req.arrayInfo.Add(dataArray);
 			//--读取前缀
-			string head = UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_GIFT_BAG_STATUS];
+			string head = UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_GIFT_BAG];
 			for (int i = 0; i < datas.Length; ++i) {
 				dataArray.value.Add(datas[i]);
 				string key = head + datas[i];
@@ -814,7 +813,7 @@ public class HttpMsgHandler {
 		}
 
 		string[] NotArrayKeys = {
-			UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_GIFT_BAG_STATUS] + GlobalData.PAY_ID_LEVEL_GIFT_BAG,
+			UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_GIFT_BAG] + GlobalData.PAY_ID_LEVEL_GIFT_BAG,
 		};
 		foreach (string key in NotArrayKeys) {
 			if (PlayerPrefsX.hasKey(key)) {
@@ -825,7 +824,7 @@ public class HttpMsgHandler {
 			}
 		}
 		int[] ids2 = StaticLevel_gift.Instance().allID;
-		string head2 = UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_GIFT_BAG_STATUS] +
+		string head2 = UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_GIFT_BAG] +
 					   GlobalData.PAY_ID_LEVEL_GIFT_BAG + "level";
 		for (int i = 0; i < ids2.Length; ++i) {
 			ValueInt dataInt = new ValueInt();
@@ -978,7 +977,7 @@ public class HttpMsgHandler {
 			UserData.instance.passWord = string.Empty;
 			UserData.instance.guid = 0;
 			PlayerPrefsX.SetInt(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_EXIST_LOCAL_ACCOUNT], 0);
-			PlayerPrefsX.SetString(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_ACCOUNT], UserData.instance.email);
+			PlayerPrefsX.SetString(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_EMAIL], UserData.instance.email);
 			PlayerPrefsX.SetString(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_PASSWORD], UserData.instance.passWord);
 			PlayerPrefsX.SetString(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_GUID], UserData.instance.guid.ToString());
 

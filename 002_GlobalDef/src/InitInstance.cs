@@ -29,7 +29,7 @@ public class InitInstance : MonoBehaviour
             ObscuredPrefs.SetNewCryptoKey(uid);
             LocalData.instance().SaveData();
         }
-        PlayerPrefsX.SetString(UserDataDef.UserProName[(int)UserProId.LAST_LOGIN_VERSION], ChannelMgr.GetInstance().versionName);
+        PlayerPrefsX.SetString(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_APP_VERSION], ChannelMgr.GetInstance().versionName);
         TextDataManager.InitLanguage();
 	}
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using CalvaraBag;
 /// <summary>
 /// Loading screen that unloads unused assets, warms the resource pool, then loads the scene named
 /// in UserData.redirectSceneName while showing artwork, random tips and a progress bar.

@@ -1,7 +1,6 @@
 using CodeStage.AntiCheat.ObscuredTypes;
 using System;
 using UnityEngine;
-using UnityJson;
 
 public class LocalData
 {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
 using System.Linq;
-using SimpleJSON;
+using LitJson;
 using System.Text;
 
 /// <summary>
@@ -98,7 +98,7 @@ public class LocalInt<T,U> where T : LocalInt<T,U>
 	/// </summary>
 	public virtual void LoadData() {
 
-		if(LocalTools.HasKey(key))
+		if(LocalTools.hasKey(key))
 		{
 			string json = LocalTools.GetString(key, string.Empty);
 			JSONNode node = JSON.Parse(json);
@@ -106,7 +106,7 @@ public class LocalInt<T,U> where T : LocalInt<T,U>
 			Array types = Enum.GetValues(typeof(U));
 			foreach(U type in types)
 			{
-				if(pClass.HasKey(type.ToString()))
+				if(pClass.hasKey(type.ToString()))
 					SetData(type, pClass[type.ToString()].AsInt);
 				else
 					SetData(type, GetDefaultValue(type));
@@ -276,7 +276,7 @@ public class LocalListInt<T,U> where T : LocalListInt<T,U>
 	/// </summary>
 	public virtual void LoadData() {
 		
-		if(LocalTools.HasKey(key))
+		if(LocalTools.hasKey(key))
 		{
 			string json = LocalTools.GetString(key, string.Empty);
 			JSONNode node = JSON.Parse(json);
@@ -285,7 +285,7 @@ public class LocalListInt<T,U> where T : LocalListInt<T,U>
 			foreach(U type in types)
 			{
 				List<int> tempList = new List<int>();
-				if(pClass.HasKey(type.ToString())) {
+				if(pClass.hasKey(type.ToString())) {
 					JSONArray temp = pClass[type.ToString()].AsArray;
 					for(int i = 0; i < temp.Count; i++) {
 						tempList.Add(temp[i].AsInt);
@@ -461,7 +461,7 @@ public class LocalListFloat<T,U> where T : LocalListFloat<T,U>
 	
 	public virtual void LoadData() {
 		
-		if(LocalTools.HasKey(key))
+		if(LocalTools.hasKey(key))
 		{
 			string json = LocalTools.GetString(key, string.Empty);
 			JSONNode node = JSON.Parse(json);
@@ -470,7 +470,7 @@ public class LocalListFloat<T,U> where T : LocalListFloat<T,U>
 			foreach(U type in types)
 			{
 				List<float> tempList = new List<float>();
-				if(pClass.HasKey(type.ToString())) {
+				if(pClass.hasKey(type.ToString())) {
 					JSONArray temp = pClass[type.ToString()].AsArray;
 					for(int i = 0; i < temp.Count; i++) {
 						tempList.Add(temp[i].AsFloat);

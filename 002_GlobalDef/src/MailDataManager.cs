@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Linq;
 using System.Collections.Generic;
-using ElvoFen;
+using VitServer;
 
 public class MailReward {
     public int item = 0;

@@ -360,7 +360,7 @@ public class MailManager : MonoBehaviour {
     /// <summary>
     /// 收到后台刷新的奖励信息
     /// </summary>
-    public void drawMailReward(int mailId,  List<CalvaraServer.Item> rewardArray,int del ){
+    public void drawMailReward(int mailId,  List<VitServer.Item> rewardArray,int del ){
 		Dictionary<int,Mail> mailDataList  = MailDataManager.getInstance().mailDataList;
 		Mail mail = mailDataList[mailId];
 		List<SuccessItem> successItemList = new List<SuccessItem>();

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Security.Cryptography;
 
-using Behaviac.Design.Nodes;
 using BehaviorDesigner.Runtime.Tasks;
 
 //追目标,到攻击范围

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Security.Cryptography;
 
-using Behaviac.Design.Nodes;
 using BehaviorDesigner.Runtime;
 using BehaviorDesigner.Runtime.Tasks;
 

@@ -2,7 +2,6 @@ using UnityEngine;
 
 using BehaviorDesigner.Runtime;
 using BehaviorDesigner.Runtime.Tasks;
-using Behaviac.Design.Nodes;
 
 //发呆
 [TaskCategory("AI")]

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using Behaviac.Design.Nodes;
 using BehaviorDesigner.Runtime.Tasks;
 
 //运动

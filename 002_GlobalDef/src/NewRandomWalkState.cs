@@ -3,7 +3,6 @@ using System;
 
 using BehaviorDesigner.Runtime;
 using BehaviorDesigner.Runtime.Tasks;
-using Behaviac.Design.Nodes;
 
 //随机移动
 [TaskCategory("AI")]

@@ -3,7 +3,6 @@ using System;
 
 using BehaviorDesigner.Runtime;
 using BehaviorDesigner.Runtime.Tasks;
-using Behaviac.Design.Nodes;
 
 //旋转
 [TaskCategory("AI")]

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Behaviac.Design.Nodes;
 using BehaviorDesigner.Runtime.Tasks;
 
 //延迟死亡

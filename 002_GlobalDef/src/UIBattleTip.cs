@@ -1,5 +1,4 @@
 using UnityEngine;
-using Kopio.JsonContracts;
 
 /// <summary>
 /// Pops localized hints as waves, escort stages, barracks or hostages progress.

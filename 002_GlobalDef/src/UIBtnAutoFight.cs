@@ -1,5 +1,4 @@
 using UnityEngine;
-using Kopio.JsonContracts;
 
 /// <summary>
 /// Assist-mode toggle. The choice is kept in PlayerPrefs under "AutoFight": 1 means on, and 0 or

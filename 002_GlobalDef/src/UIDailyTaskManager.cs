@@ -68,7 +68,7 @@ public class UIDailyTaskManager : MonoBehaviour
 		{
 			funcUseValue = funcUseValue | 0x08;
 			UserData.instance.functionUse = funcUseValue;
-			PlayerPrefsX.SetInt(UserDataDef.UserProName[(int)UserDataDef.UserProType.KEY_FUNCTION_USE], funcUseValue);
+			PlayerPrefsX.SetInt(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_FUNC_USE], funcUseValue);
 			GlobalFunc.SaveData();
 			MainMenuManager.instance.CheckFuncTip();
 		}

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Happy;
 
 
 public class UIDiamondItem : UIBaseItem

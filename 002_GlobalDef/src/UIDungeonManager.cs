@@ -1,5 +1,5 @@
 using UnityEngine;
-using GameProtocol;
+using VitServer;
 
 /// <summary>
 /// Panel that switches the dungeon map between normal and special difficulty and keeps its buttons,

@@ -1,4 +1,4 @@
-using GameProtocol;
+using VitServer;
 using UnityEngine;
 
 public class UIDungeonStarAwardButton : MonoBehaviour

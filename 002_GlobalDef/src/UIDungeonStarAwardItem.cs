@@ -1,5 +1,5 @@
 using UnityEngine;
-using GameProtocol;
+using VitServer;
 
 /// <summary>
 /// One star reward row showing its threshold, two rewards, and either a take, taken or go button.

@@ -84,7 +84,7 @@ public class UIEndLessCtrl : MonoBehaviour
         {
             functionUse |= (int)GlobalDef.FunctionUse.ENDLESS;
             UserData.instance.functionUse = functionUse;
-            PlayerPrefsX.SetInt(UserDataDef.UserProName[(int)UserDataDef.UserData.FUNCTION_USE], functionUse);
+            PlayerPrefsX.SetInt(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_FUNC_USE], functionUse);
             GlobalFunc.SaveData();
             MainMenuManager.instance.CheckFuncTip();
 

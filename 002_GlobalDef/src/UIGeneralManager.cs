@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using KMHelp;
 
 /// <summary>
 /// The main script of general UI

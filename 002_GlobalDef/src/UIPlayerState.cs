@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Kopio.JsonContracts;
 
 /// <summary>
 /// Briefly shows an icon when the player blocks or evades, and when an enemy dies.

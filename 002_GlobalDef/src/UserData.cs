@@ -415,7 +415,7 @@ public class UserData : MonoBehaviour
         }
 
         backgroundSoundSwitch = true;
-        key = UserDataDef.UserProName[(int)(GlobalDef.UserPro.PRO_BACK_GROUND_SOUND_SWITCH)];
+        key = UserDataDef.UserProName[(int)(GlobalDef.UserPro.PRO_BACKGROUND_SOUND_SWITCH)];
         if (PlayerPrefsX.hasKey(key))
         {
             backgroundSoundSwitch = PlayerPrefsX.GetBool(key);
@@ -570,7 +570,7 @@ public class UserData : MonoBehaviour
     {
         switch (type)
         {
-            case (int)GlobalDef.MoneyType.MONEY_TYPE_MONEY:
+            case (int)GlobalDef.MoneyType.MONEY_GOLD:
                 DataStatistics.instance.AddRecord("gold", value, false);
                 DataStatistics.instance.SaveLocalData();
 
@@ -583,7 +583,7 @@ public class UserData : MonoBehaviour
                     UDStatistics.instance.AddGlobalData(costType, (int)value);
                 }
                 break;
-            case (int)GlobalDef.MoneyType.MONEY_TYPE_DIAMOND:
+            case (int)GlobalDef.MoneyType.MONEY_DIAMOND:
                 // A negative diamond change counts as consumption for the activity tally, and a
                 // positive one as income.
                 if (value < 0)
@@ -612,7 +612,7 @@ public class UserData : MonoBehaviour
                     DataStatistics.instance.AddRecord("UsePVP_Money", (-value), false);
                 }
                 break;
-            case (int)GlobalDef.MoneyType.MONEY_TYPE_JIEJIMONEY:
+            case (int)GlobalDef.MoneyType.MONEY_JIEJI:
                 jieji_money += value;
                 if (jieji_money <= 0)
                     jieji_money = 0;
@@ -623,7 +623,7 @@ public class UserData : MonoBehaviour
                     UIJiejiSelectScene.instance().SetGold((int)jieji_money);
                 }
                 break;
-            case (int)GlobalDef.MoneyType.MONEY_TYPE_STAMINA:
+            case (int)GlobalDef.MoneyType.STAMINA:
                 stamina += value;
                 break;
             default:
@@ -636,10 +636,10 @@ public class UserData : MonoBehaviour
         HeroSkillDataSource.instance.bIsEquipSkillUpgradeStateDirty = true;
 
         //保存到本地
-       PlayerPrefsX.SetInt(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_MONEY], gold);
+       PlayerPrefsX.SetInt(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_GOLD], gold);
        PlayerPrefsX.SetInt(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_DIAMOND], diamond);
-       PlayerPrefsX.SetInt(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_PVPMONEY], pvp_money);
-       PlayerPrefsX.SetInt(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_JIEJIMONEY], jieji_money);
+       PlayerPrefsX.SetInt(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_PVP_MONEY], pvp_money);
+       PlayerPrefsX.SetInt(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_JIEJI_MONEY], jieji_money);
        PlayerPrefsX.SetInt(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_STAMINA], stamina);
        GlobalFunc.SaveData();
     }
@@ -658,12 +658,12 @@ public class UserData : MonoBehaviour
     {
         switch ((GlobalDef.MoneyType)type)
         {
-            case GlobalDef.MoneyType.MONEY_TYPE_MONEY:
+            case GlobalDef.MoneyType.MONEY_GOLD:
 				gold -= value ;
 				if ( gold <= 0 )
 					gold = 0 ;
                 break;
-            case GlobalDef.MoneyType.MONEY_TYPE_DIAMOND:
+            case GlobalDef.MoneyType.MONEY_DIAMOND:
                 diamond -= value;
 				if ( diamond <= 0 )
 					diamond = 0 ;
@@ -681,7 +681,7 @@ public class UserData : MonoBehaviour
 				}
                 DataStatistics.instance.AddRecord("UsePVP_Money", Math.Abs(value), false);
                 break;
-            case GlobalDef.MoneyType.MONEY_TYPE_STAMINA:
+            case GlobalDef.MoneyType.STAMINA:
                 stamina -= value;
                 break;
             default:
@@ -692,10 +692,10 @@ public class UserData : MonoBehaviour
         HeroSkillDataSource.instance.bIsEquipSkillUpgradeStateDirty = true;
 
         //保存到本地
-       PlayerPrefsX.SetInt(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_MONEY], gold);
+       PlayerPrefsX.SetInt(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_GOLD], gold);
        PlayerPrefsX.SetInt(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_DIAMOND], diamond);
-       PlayerPrefsX.SetInt(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_PVPMONEY], pvp_money);
-       PlayerPrefsX.SetInt(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_JIEJIMONEY], jieji_money);
+       PlayerPrefsX.SetInt(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_PVP_MONEY], pvp_money);
+       PlayerPrefsX.SetInt(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_JIEJI_MONEY], jieji_money);
        PlayerPrefsX.SetInt(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_STAMINA], stamina);
        GlobalFunc.SaveData();
     }
@@ -707,13 +707,13 @@ public class UserData : MonoBehaviour
     {
         switch (type)
         {
-            case (int)GlobalDef.MoneyType.MONEY_TYPE_MONEY:
+            case (int)GlobalDef.MoneyType.MONEY_GOLD:
                 return gold;
-            case (int)GlobalDef.MoneyType.MONEY_TYPE_DIAMOND:
+            case (int)GlobalDef.MoneyType.MONEY_DIAMOND:
                 return diamond;
             case (int)GlobalDef.MoneyType.MONEY_TYPE_PVPMONEY:
                 return pvp_money;
-            case (int)GlobalDef.MoneyType.MONEY_TYPE_JIEJIMONEY:
+            case (int)GlobalDef.MoneyType.MONEY_JIEJI:
                 return jieji_money;
             default:
                 Debuger.Log("Have not this money! type: " + type);
@@ -786,19 +786,19 @@ public class UserData : MonoBehaviour
         soundVolome = volome;
         AudioListener.volume = soundVolome;
 
-        string path = UserDataDef.UserProName[(int)(GlobalDef.UserPro.PRO_SOUND_VOLUME)];
+        string path = UserDataDef.UserProName[(int)(GlobalDef.UserPro.PRO_SOUND_VOLOME)];
         PlayerPrefsX.SetFloat(path, (float)soundVolome);
     }
 
     public void setDefaultVolume()
     {
-        string path = UserDataDef.UserProName[(int)(GlobalDef.UserPro.PRO_SOUND_VOLUME)];
+        string path = UserDataDef.UserProName[(int)(GlobalDef.UserPro.PRO_SOUND_VOLOME)];
         // GetFloat on a missing key gives the PlayerPrefs default, so the volume can come back as
         // 0 before the user has ever saved a value.
         soundVolome = PlayerPrefsX.GetFloat(path);
         AudioListener.volume = soundVolome;
 
-        path = UserDataDef.UserProName[(int)(GlobalDef.UserPro.PRO_BACK_GROUND_VOLUME)];
+        path = UserDataDef.UserProName[(int)(GlobalDef.UserPro.PRO_BACK_GROUND_SOUND_VOLOME)];
         backGroundVolome = PlayerPrefsX.GetFloat(path);
         BackGroundSoundManager tBGM = (BackGroundSoundManager)FindObjectOfType(typeof(BackGroundSoundManager));
         if (tBGM != null) {
@@ -810,7 +810,7 @@ public class UserData : MonoBehaviour
     {
         backGroundVolome = volome;
 
-        string path = UserDataDef.UserProName[(int)(GlobalDef.UserPro.PRO_BACK_GROUND_VOLUME)];
+        string path = UserDataDef.UserProName[(int)(GlobalDef.UserPro.PRO_BACK_GROUND_SOUND_VOLOME)];
         PlayerPrefsX.SetFloat(path, (float)backGroundVolome);
 
         BackGroundSoundManager.SetVolume((float)backGroundVolome);
@@ -1254,7 +1254,7 @@ public class UserData : MonoBehaviour
             }
         }
 
-        key = UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_DAILY_LOTTERY_MEDICINE_ID];
+        key = UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_DAILY_MEDICINE_LOTTERY_ID];
         if (PlayerPrefsX.hasKey(key))
         {
             dailyLotteryMedicineID = PlayerPrefsX.GetInt(key);
@@ -1308,25 +1308,25 @@ public class UserData : MonoBehaviour
 
     public void ReadLotteryData()
     {
-        string lotteryNormalCardKey = UserDataDef.UserProName[(int)(GlobalDef.UserPro.PRO_LOTTERY_NORMAL_CARD)];
+        string lotteryNormalCardKey = UserDataDef.UserProName[(int)(GlobalDef.UserPro.PRO_NORMALCARD_TIME)];
         if (PlayerPrefsX.hasKey(lotteryNormalCardKey))
         {
             lotteryNormalCard = PlayerPrefsX.GetInt(lotteryNormalCardKey);
         }
 
-        string lotterySpecialCardKey = UserDataDef.UserProName[(int)(GlobalDef.UserPro.PRO_LOTTERY_SPECIAL_CARD)];
+        string lotterySpecialCardKey = UserDataDef.UserProName[(int)(GlobalDef.UserPro.PRO_SPECIALCARD_TIME)];
         if (PlayerPrefsX.hasKey(lotterySpecialCardKey))
         {
             lotterySpecialCard = PlayerPrefsX.GetInt(lotterySpecialCardKey);
         }
      
-        string lotteryUsedFreeCountKey = UserDataDef.UserProName[(int)(GlobalDef.UserPro.PRO_LOTTERY_USEDFREE_COUNT)];
+        string lotteryUsedFreeCountKey = UserDataDef.UserProName[(int)(GlobalDef.UserPro.PRO_ONEFREE_USED_COUNT)];
         if (PlayerPrefsX.hasKey(lotteryUsedFreeCountKey))
         {
             lotteryUsedFreeCount = PlayerPrefsX.GetInt(lotteryUsedFreeCountKey);
         }
 
-        string lotteryDateStampStrKey = UserDataDef.UserProName[(int)(GlobalDef.UserPro.PRO_LOTTERY_DATESTAMP)];
+        string lotteryDateStampStrKey = UserDataDef.UserProName[(int)(GlobalDef.UserPro.PRO_ONEFREE_TIMESTAMP)];
         if (PlayerPrefsX.hasKey(lotteryDateStampStrKey))
         {
             lotteryDateStampStr = PlayerPrefsX.GetString(lotteryDateStampStrKey, string.Empty);
@@ -1354,16 +1354,16 @@ public class UserData : MonoBehaviour
 
     public void SaveLotteryData()
     {
-        string lotteryNormalCardKey = UserDataDef.UserProName[(int)(GlobalDef.UserPro.PRO_LOTTERY_NORMAL_CARD)];
+        string lotteryNormalCardKey = UserDataDef.UserProName[(int)(GlobalDef.UserPro.PRO_NORMALCARD_TIME)];
         PlayerPrefsX.SetInt(lotteryNormalCardKey, lotteryNormalCard);
 
-        string lotterySpecialCardKey = UserDataDef.UserProName[(int)(GlobalDef.UserPro.PRO_LOTTERY_SPECIAL_CARD)];
+        string lotterySpecialCardKey = UserDataDef.UserProName[(int)(GlobalDef.UserPro.PRO_SPECIALCARD_TIME)];
         PlayerPrefsX.SetInt(lotterySpecialCardKey, lotterySpecialCard);
 
-        string lotteryUsedFreeCountKey = UserDataDef.UserProName[(int)(GlobalDef.UserPro.PRO_LOTTERY_USEDFREE_COUNT)];
+        string lotteryUsedFreeCountKey = UserDataDef.UserProName[(int)(GlobalDef.UserPro.PRO_ONEFREE_USED_COUNT)];
         PlayerPrefsX.SetInt(lotteryUsedFreeCountKey, lotteryUsedFreeCount);
 
-        string lotteryDateStampStrKey = UserDataDef.UserProName[(int)(GlobalDef.UserPro.PRO_LOTTERY_DATESTAMP)];
+        string lotteryDateStampStrKey = UserDataDef.UserProName[(int)(GlobalDef.UserPro.PRO_ONEFREE_TIMESTAMP)];
         PlayerPrefsX.SetString(lotteryDateStampStrKey, lotteryDateStampStr);
 
 
@@ -1403,7 +1403,7 @@ public class UserData : MonoBehaviour
         ResetLotteryDailyCount();
         try
         {
-            string keyStr = UserDataDef.UserProName[(int)(GlobalDef.UserPro.PRO_LOTTERY_DAILY_BOUGHT_COUNT)];
+            string keyStr = UserDataDef.UserProName[(int)(GlobalDef.UserPro.PRO_LOTTERY_DAILY_COUNT)];
             if (PlayerPrefsX.hasKey(keyStr))
             {
                 string countStr = PlayerPrefsX.GetString(keyStr, string.Empty);
@@ -1424,7 +1424,7 @@ public class UserData : MonoBehaviour
     }
     public void SaveLotteryDailyCount(bool bSave = false)
     {
-        string keyStr = UserDataDef.UserProName[(int)(GlobalDef.UserPro.PRO_LOTTERY_DAILY_BOUGHT_COUNT)];
+        string keyStr = UserDataDef.UserProName[(int)(GlobalDef.UserPro.PRO_LOTTERY_DAILY_COUNT)];
         JSONClass ta = new JSONClass();
         ta.Add(LOTTERY_NORMAL_DAILY_COUNT, new JSONData((int)m_lotteryNormalDailyCount));
         ta.Add(LOTTERY_SPECIAL_DAILY_COUNT, new JSONData((int)m_lotterySpecialDailyCount));
@@ -1596,7 +1596,7 @@ public class UserData : MonoBehaviour
      */
     public void SaveLotteryMedicineID(bool bWrite = true)
     {
-        string key = UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_DAILY_LOTTERY_MEDICINE_ID];
+        string key = UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_DAILY_MEDICINE_LOTTERY_ID];
         //记录id
         PlayerPrefsX.SetInt(key, dailyLotteryMedicineID);
         if (bWrite)
@@ -1628,11 +1628,11 @@ public class UserData : MonoBehaviour
     public void ReadMedicineData()
     {
         // Loads only when both arrays exist, so the stored have and used counts stay in step.
-        if (PlayerPrefsX.hasKey(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_MEDICINE_HAVE_NUM]) &&
-            PlayerPrefsX.hasKey(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_MEDICINE_USED_NUM]))
+        if (PlayerPrefsX.hasKey(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_HAVE_MEDICINE_NUM]) &&
+            PlayerPrefsX.hasKey(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_USED_MEDICINE_NUM]))
         {
-            int[] have = PlayerPrefsX.GetIntArray(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_MEDICINE_HAVE_NUM]);
-            int[] used = PlayerPrefsX.GetIntArray(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_MEDICINE_USED_NUM]);
+            int[] have = PlayerPrefsX.GetIntArray(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_HAVE_MEDICINE_NUM]);
+            int[] used = PlayerPrefsX.GetIntArray(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_USED_MEDICINE_NUM]);
             setMedicineNum(have, used);
         }
 
@@ -1641,8 +1641,8 @@ public class UserData : MonoBehaviour
 
     public void SaveMedicineData()
     {
-        PlayerPrefsX.SetIntArray(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_MEDICINE_HAVE_NUM], haveMedicineNum);
-        PlayerPrefsX.SetIntArray(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_MEDICINE_USED_NUM], usedMedicineNum);
+        PlayerPrefsX.SetIntArray(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_HAVE_MEDICINE_NUM], haveMedicineNum);
+        PlayerPrefsX.SetIntArray(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_USED_MEDICINE_NUM], usedMedicineNum);
 
         GlobalFunc.SaveData();
     }
@@ -1693,7 +1693,7 @@ public class UserData : MonoBehaviour
     {
         m_expMedicineList.Clear();
 
-        string key = UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_USER_EXP_MEDICINE_COUNT];
+        string key = UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_HAVE_EXP_MEDICINE_NUM];
         if (PlayerPrefsX.hasKey(key))
         {
             string expMedicineListStr = PlayerPrefsX.GetString(key, string.Empty);
@@ -1737,7 +1737,7 @@ public class UserData : MonoBehaviour
             arrayInfo.Add(jc);
         }
 
-        string key = UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_USER_EXP_MEDICINE_COUNT];
+        string key = UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_HAVE_EXP_MEDICINE_NUM];
         PlayerPrefsX.SetString(key, arrayInfo.ToString());
 
         GlobalFunc.SaveData();
@@ -1746,7 +1746,7 @@ public class UserData : MonoBehaviour
     public void SetJiejiIsFree(bool b)
     {
         jieji_isfree = b;
-        PlayerPrefsX.SetBool(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_JIEJI_IS_FREE], jieji_isfree);
+        PlayerPrefsX.SetBool(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_JIEJI_FREE], jieji_isfree);
         GlobalFunc.SaveData();
     }
 
@@ -1801,7 +1801,7 @@ public class UserData : MonoBehaviour
     public static void ReadDailyDownloadUserDataCount()
     {
         s_dailyDownloadUserDataCount = 0;
-        string key = UserDataDef.UserProName[(int)(GlobalDef.UserPro.PRO_DAILY_DOWNLOADUSERDATA_COUNT)];
+        string key = UserDataDef.UserProName[(int)(GlobalDef.UserPro.PRO_USER_DATA_DAILY_DOWNLOAD_COUNT)];
         if (PlayerPrefsX.hasKey(key))
         {
             s_dailyDownloadUserDataCount = PlayerPrefsX.GetInt(key);
@@ -1809,7 +1809,7 @@ public class UserData : MonoBehaviour
     }
     public static void SaveDailyDownloadUserDataCount()
     {
-        string key = UserDataDef.UserProName[(int)(GlobalDef.UserPro.PRO_DAILY_DOWNLOADUSERDATA_COUNT)];
+        string key = UserDataDef.UserProName[(int)(GlobalDef.UserPro.PRO_USER_DATA_DAILY_DOWNLOAD_COUNT)];
         PlayerPrefsX.SetInt(key, s_dailyDownloadUserDataCount);
         PlayerPrefsX.Save();
     }

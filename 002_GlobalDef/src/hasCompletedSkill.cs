@@ -1,4 +1,3 @@
-using Behaviac.Design.Nodes;
 using BehaviorDesigner.Runtime.Tasks;
 
 [TaskCategory("PVP")]

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-namespace GlobalDef
+public static partial class GlobalDef
 {
     /// <summary>
     /// Menu screen identifiers. UI_NOT_OPEN is -1 so that no screen sits below UI_NORMAL at 0;
@@ -59,6 +59,26 @@ namespace GlobalDef
         UI_HEAD_SETTING,   //玩家头像设置界面
         UI_PLUNDER,       //掠夺关卡界面
         UI_ACCOUNT_SAVE,  //账户绑定界面
+        UI_COMING_SOON,
+        UI_START,
+        UI_SHOP_FRIEND_MONEY,
+        UI_SHOP_FRIEND_GOLDEN,
+        UI_SETTING,
+        UI_PRACTICE,
+        UI_LIEUT_ATTRIBUTE,
+        UI_LIEUT_RANK,
+        UI_LIEUT_EQUIP,
+        UI_LIEUT_SKILL,
+        UI_GENERAL_INFO,
+        UI_GENERAL_SUMMON,
+        UI_SKILL_WND,
+        UI_ENDLESS,
+        UI_MANAGE,
+        UI_DIAMOND_NOTENOUGH,
+        UI_Setting,
+        UI_ArcadeRank,
+        UI_CUSTOME_FACE,
+        UI_ACCOUNT_DATA,
         /// <summary>
         /// MAX is one past the last screen, so it can serve as a count or array length for screens
         /// from 0 upward; keep it last and never use it as a real screen.
@@ -262,6 +282,9 @@ namespace GlobalDef
         PRO_CLEAR_LEVEL_COUNT,         //扫塔数据记录
         PRO_CLEAR_LEVEL_INIT,          //扫塔数据初始化
         PRO_ADS_DATA,                   //广告数据
+        PRO_FORMULAS,
+        PRO_ROLES_MOREDATA,
+        PRO_LEVEL_UP_GIFT_LEVEL,
     }
 
     /// <summary>

@@ -1,0 +1,19 @@
+using ProtoBuf;
+
+namespace VitServer
+{
+	public class MsgDungeonCollectionReq : IExtensible
+	{
+		public string token;
+		public string version;
+		public string channel;
+		public int infoType;
+		public PlunderPlayerData selfData;
+
+		private IExtension extensionObject;
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+		{
+			return Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+		}
+	}
+}

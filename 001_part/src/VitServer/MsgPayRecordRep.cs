@@ -1,0 +1,15 @@
+using ProtoBuf;
+
+namespace VitServer
+{
+	public class MsgPayRecordRep : IExtensible
+	{
+		public int result;
+
+		private IExtension extensionObject;
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+		{
+			return Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+		}
+	}
+}

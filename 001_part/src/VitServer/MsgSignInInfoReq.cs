@@ -1,0 +1,16 @@
+using ProtoBuf;
+
+namespace VitServer
+{
+	public class MsgSignInInfoReq : IExtensible
+	{
+		public string token;
+		public string version;
+
+		private IExtension extensionObject;
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+		{
+			return Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+		}
+	}
+}

@@ -1,0 +1,16 @@
+using ProtoBuf;
+
+namespace VitServer
+{
+	public class PVPSkill : IExtensible
+	{
+		public int id;
+		public int level;
+
+		private IExtension extensionObject;
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+		{
+			return Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+		}
+	}
+}

@@ -1,0 +1,5 @@
+// Stand-in for DOTween's namespace DG.Tweening, which a game file imports without using a type from it.
+namespace DG.Tweening
+{
+	internal static class TweeningNamespace { }
+}
