@@ -8,11 +8,11 @@ public class ProtocolTests
 	public void NestedAndRepeatedFieldsSurviveARoundTrip()
 	{
 		MsgMailListRep rep = new MsgMailListRep();
-		Mail mail = new Mail { mailId = 7, title = "t", read = 0, content = "" };
+		VitServer.Mail mail = new VitServer.Mail { mailId = 7, title = "t", read = 0, content = "" };
 		mail.mailReward.Add(new Item { type = 1, item = 510001, number = 3 });
 		mail.mailReward.Add(new Item { type = 2, item = 0, number = 50 });
 		rep.mailList.Add(mail);
-		rep.mailList.Add(new Mail { mailId = 8 });
+		rep.mailList.Add(new VitServer.Mail { mailId = 8 });
 
 		MemoryStream stream = new MemoryStream();
 		ProtobufDispatcher.Model.Serialize(stream, rep);

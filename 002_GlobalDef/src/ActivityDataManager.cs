@@ -115,7 +115,7 @@ public class ActivityDataManager
 	}
 
 	//实现解析后的活动数据封装
-	public void decode(List<ElvoFen.Activity> activityArray)
+	public void decode(List<VitServer.Activity> activityArray)
 	{
 		// Both maps are cleared first, so decode replaces the previous data rather than merging
 		// into it.

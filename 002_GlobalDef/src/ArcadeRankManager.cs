@@ -80,12 +80,12 @@ public class ArcadeRankManager
         Data_JiejiAwardManager.Instance().RefreshSelfPhase();
 
         m_myList.Clear();
-        List<ArcadeInfo> rankList = rep.rankList;
+        List<VitServer.ArcadeInfo> rankList = rep.rankList;
         // Rank comes from list position (first entry is 1), not from the server, so the list must
         // arrive already sorted.
         for (int i = 0; i < rankList.Count; i++)
         {
-            ArcadeInfo node = rankList[i];
+            VitServer.ArcadeInfo node = rankList[i];
             ArcadeRankItem item = new ArcadeRankItem();
             item.rank = i + 1;
             item.uid = node.uid;

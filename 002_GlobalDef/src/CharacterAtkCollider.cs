@@ -17,7 +17,7 @@ public class CharacterAtkCollider : MonoBehaviour {
 	{
 		if(m_general == null)
 		{
-			m_general = Game.myGeneral;
+			m_general = ObjectManager.myGeneral;
 		}
 		if(m_char)
 		{

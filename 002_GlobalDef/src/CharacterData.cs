@@ -8,6 +8,7 @@ using CodeStage.AntiCheat.ObscuredTypes;
 /// </summary>
 public class CharacterData
 {
+    public enum emEntityPro { ProHP = (int)GlobalDef.ProType.PRO_HP }
     SkillManager mSkillMrg;
     /// <summary>
     /// Creates the manager on first read, so access through this property never returns null.

@@ -40,7 +40,7 @@ class CheckAlarmState : BaseState
 	private void GetTarget() {
 		if (m_target == null) {
 			if (targetTag == "Player") {
-				m_target = Game.myPlayer;
+				m_target = ObjectManager.myPlayer;
 			}
 			else {
 				GameObject tmpObj1 = GameObject.FindGameObjectWithTag(targetTag);

@@ -305,7 +305,7 @@ public class EnemyDoor : Enemy
         if (ef_arrow == null) {
             string resPath = "Prefab/Build/jiantou_barrack";
             GameObject go = Resources.Load(resPath) as GameObject;
-            ef_arrow = m_gameObject.AddChild<Transform>(go.transform);
+            ef_arrow = KMTools.AddChild<Transform>(m_gameObject, go.transform);
             ef_arrow.localPosition = ef_arrowPos;
         }
         SafeGameObject.SetActiveSafe(ef_arrow.gameObject, true);

@@ -12,8 +12,8 @@ public class Fly2Hero : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if(Game.myPlayer!=null){
-			Vector3 pos = Game.myPlayer.GetCurPos();
+		if(ObjectManager.myPlayer!=null){
+			Vector3 pos = ObjectManager.myPlayer.GetCurPos();
 			// The target is pinned to height 0.08 under the player.
 			pos.y = 0.08f;
 			Vector3 dir = pos - myTransform.position;

@@ -47,7 +47,7 @@ class FollowState : BaseState
 		// The follow target is cached across runs of this task.
 		if (m_follow == null) {
 			if (followTargetTag == "Player") {
-				m_follow = Game.myPlayer;
+				m_follow = ObjectManager.myPlayer;
 			}
 			else {
 				GameObject tmpObj1 = GameObject.FindGameObjectWithTag(followTargetTag);

@@ -50,7 +50,7 @@ class FollowState2 : BaseState
 			// Follows followTarget if set, otherwise the player; the choice is cached after the
 			// first run.
 			if (m_char.followTarget == null) {
-				m_follow = Game.myPlayer;
+				m_follow = ObjectManager.myPlayer;
 			}
 			else {
 				m_follow = m_char.followTarget;

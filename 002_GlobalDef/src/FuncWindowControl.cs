@@ -143,7 +143,7 @@ public class FuncWindowControl : MonoBehaviour
 
 				wndName = "ShopPanel2";
 
-				if (UIManager.instance.isActive (wndName) && ShopManager.instance.activeTab != (int)ShopManager.ListType.FriendMoney)
+				if (UIManager.instance.isActive (wndName) && ShopManager.instance.activeTab != (int)ShopManager.ListType.GodGeneral)
 				{
 					ShopManager.instance.ChangeTab(ShopManager.ListType.GodGeneral);
 					return;
@@ -168,7 +168,7 @@ public class FuncWindowControl : MonoBehaviour
 
 				wndName = "ShopPanel2";
 
-				if (UIManager.instance.isActive (wndName) && ShopManager.instance.activeTab != (int)ShopManager.ListType.FriendMoney)
+				if (UIManager.instance.isActive (wndName) && ShopManager.instance.activeTab != (int)ShopManager.ListType.Fashion)
 				{
 					ShopManager.instance.ChangeTab(ShopManager.ListType.Fashion);
 					return;

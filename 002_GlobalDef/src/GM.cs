@@ -132,9 +132,9 @@ public class GM : MonoBehaviour {
 
     public void MaxHealth()
     {
-        if (Game.myPlayer != null)
+        if (ObjectManager.myPlayer != null)
         {
-            Game.myPlayer.EnableHurt = false;
+            ObjectManager.myPlayer.EnableHurt = false;
             saveData();
         }
     }
@@ -142,7 +142,7 @@ public class GM : MonoBehaviour {
     public void MaxDamage()
     {
         {
-            Game.myPlayer.GMAttackOn = true;
+            ObjectManager.myPlayer.GMAttackOn = true;
             saveData();
         }
     }
@@ -150,16 +150,16 @@ public class GM : MonoBehaviour {
     public void ResetDamage()
     {
         {
-            Game.myPlayer.GMAttackOn = false;
+            ObjectManager.myPlayer.GMAttackOn = false;
             saveData();
         }
     }
 
     public void SetToNormal()
     {
-        if (Game.myPlayer != null)
+        if (ObjectManager.myPlayer != null)
         {
-            Game.myPlayer.EnableHurt = true;
+            ObjectManager.myPlayer.EnableHurt = true;
             saveData();
         }
     }
@@ -227,12 +227,12 @@ public class GM : MonoBehaviour {
 
 	public void KillSelf()
 	{
-		if (Game.myPlayer != null)
+		if (ObjectManager.myPlayer != null)
 		{
             // Damage is turned back on first, so a prior MaxHealth does not leave EnableHurt off
             // for this hit.
-            Game.myPlayer.EnableHurt = true;
-            Game.myPlayer.OnHit(100000, GlobalDef.enHitType.HIT_TYPE_NONE, null, false);
+            ObjectManager.myPlayer.EnableHurt = true;
+            ObjectManager.myPlayer.OnHit(100000, GlobalDef.enHitType.HIT_TYPE_NONE, null, false);
 		}
 
 		saveData ();
@@ -240,9 +240,9 @@ public class GM : MonoBehaviour {
 
 	public void KillGenral()
 	{
-		if (Game.myGeneral != null)
+		if (ObjectManager.myGeneral != null)
 		{
-            Game.myGeneral.OnHit(100000, GlobalDef.enHitType.HIT_TYPE_NONE, null, false);
+            ObjectManager.myGeneral.OnHit(100000, GlobalDef.enHitType.HIT_TYPE_NONE, null, false);
 		}
 
 		saveData ();

@@ -24,7 +24,7 @@ public class GetBomberTarget : BaseState
         // Only assigns the player when there is no target yet; an existing target is kept.
         if (m_char.target == null)
         {
-            m_char.ChangeTarget(Game.myPlayer);
+            m_char.ChangeTarget(ObjectManager.myPlayer);
         }
     }
 

@@ -87,7 +87,7 @@ public class GetNearestTarget : BaseState
 		UpdateTime();
 
 		// Enemies are searched around the player's position, not this unit's.
-		Vector3 centerPos = Game.myPlayer.GetCurPos();
+		Vector3 centerPos = ObjectManager.myPlayer.GetCurPos();
 		//先判定上次选中的目标
 		if (target != null) {
 			if (target.CanBeAtk()) {

@@ -23,7 +23,7 @@ public class GiftBagDataManager  {
 	/// Rebuilds the gift-bag lists from a server reply; all three lists are cleared first, so a
 	/// reply with no usable gifts leaves them empty.
 	/// </summary>
-	public void GetData(ElvoFen.MsgGiftListRep rep) {
+	public void GetData(VitServer.MsgGiftListRep rep) {
 		this.GiftBags.Clear();
 		this.GiftIdList.Clear();
 		this.MapIdList.Clear();
@@ -31,7 +31,7 @@ public class GiftBagDataManager  {
 		int i = rep.giftList.Count;
 		List<int> serverGiftIdList = new List<int> ();
 		for (int j = 0; j < i; j++) {
-			ElvoFen.Gift giftdata = rep.giftList [j];
+			VitServer.Gift giftdata = rep.giftList [j];
 			// A gift with no price for the current shop kind is skipped entirely and never
 			// recorded in the offered-id history.
 			if ((shopkind == 0 && giftdata.price_1 == 0) || (shopkind == 1 && giftdata.price_0 == 0))

@@ -59,7 +59,7 @@ public class GuideEventCopyTransform : GuideEventBase {
             manager.hideTip();
         }
         if (temp != null) {
-            Destroy(temp.gameObject);
+            GameObject.Destroy(temp.gameObject);
         }
         temp = null;
     }
@@ -67,9 +67,9 @@ public class GuideEventCopyTransform : GuideEventBase {
     public void copyNewObj() {
         // Any earlier clone is destroyed first, so at most one clone exists at a time.
         if (temp != null) {
-            Destroy(temp.gameObject);
+            GameObject.Destroy(temp.gameObject);
         }
-        temp = Instantiate(trans, trans.localPosition, trans.localRotation) as Transform;
+        temp = GameObject.Instantiate(trans, trans.localPosition, trans.localRotation) as Transform;
         temp.parent = trans.parent;
         temp.transform.localScale = Vector3.one;
         temp.transform.localPosition = trans.localPosition;
@@ -80,7 +80,7 @@ public class GuideEventCopyTransform : GuideEventBase {
             setBoxcollider(temp, true);
         }
         if (temp != null) {
-            Destroy(temp.gameObject);
+            GameObject.Destroy(temp.gameObject);
         }
         temp = null;
     }

@@ -79,20 +79,20 @@ public class GuideEventMouseMove : GuideEventBase {
         // The grab is aimed at the first enemy of the current flow, flattened to the ground plane;
         // an empty enemy list would throw here.
         Vector3 p1 = LevelFlowCtrl.instance.curFlowContinue.enemies[0].transform.position;
-        Vector3 p2 = Game.myPlayer.transform.position;
+        Vector3 p2 = ObjectManager.myPlayer.transform.position;
         Vector3 dir = Vector3.Normalize(p1 - p2);
         dir.y = 0;
-        HeroSounds.Instance.SkillStart(Game.myPlayer);
-        Game.myPlayer.m_animation.Play("grabstart");
-        Game.myPlayer.AddRigidBodyForce(dir * 130f);
-        Game.myPlayer.GrabStart = true;
+        HeroSounds.Instance.SkillStart(ObjectManager.myPlayer);
+        ObjectManager.myPlayer.m_animation.Play("grabstart");
+        ObjectManager.myPlayer.AddRigidBodyForce(dir * 130f);
+        ObjectManager.myPlayer.GrabStart = true;
         // The SP cost is read from global parameter 850048 and subtracted.
-        Game.myPlayer.OnSp(-StaticGlobal_parameter.Instance().getInt(850048, "parameter"));
+        ObjectManager.myPlayer.OnSp(-StaticGlobal_parameter.Instance().getInt(850048, "parameter"));
     }
 
     private void playSkill(int templateID,GlobalDef.GesturesType type) {
 
-        if (Game.myPlayer.IsSkilling) {
+        if (ObjectManager.myPlayer.IsSkilling) {
             return;
         }
 
@@ -100,16 +100,16 @@ public class GuideEventMouseMove : GuideEventBase {
             return;
         }
 
-        bool isPlaying = Game.myPlayer.OnSkill(templateID);
+        bool isPlaying = ObjectManager.myPlayer.OnSkill(templateID);
         if (isPlaying) {
             ComboCtrl.instance.Reset();
-            Game.myPlayer.SuperMode = false;
-            Game.myPlayer.UpdateAttackSpeed();
-            Game.myPlayer.SuperModeEnd();
+            ObjectManager.myPlayer.SuperMode = false;
+            ObjectManager.myPlayer.UpdateAttackSpeed();
+            ObjectManager.myPlayer.SuperModeEnd();
 
             UIBattleManager.instance.gestureIcon.show((int)type);
             if (MonoInstancePool.getInstance<GuideLocalData>().curGuideModule == 0 && MonoInstancePool.getInstance<GuideLocalData>().curGuideModuleStep == 7) {
-                GuideManager guideManager = (GuideManager)FindObjectOfType(typeof(GuideManager));
+                GuideManager guideManager = (GuideManager)GameObject.FindObjectOfType(typeof(GuideManager));
                 if (guideManager != null) {
                     GuiModuleBase gmB = guideManager.getCurEvent();
                     if (gmB != null) {

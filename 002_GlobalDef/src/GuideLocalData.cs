@@ -26,6 +26,9 @@ public class GuideLocalData : MonoBehaviour {
     public bool canNotUseDodge;
     public bool canNotClickBack;
 
+    public static GuideLocalData instance { get { return MonoInstancePool.getInstance<GuideLocalData>(); } }
+    public static T getInstance<T>() where T : Component { return MonoInstancePool.getInstance<T>(); }
+
     public GuideLocalData() {
         for (int i = 0; i < module_finished.Length; i++) {
             module_finished[i] = 0;

@@ -1637,6 +1637,10 @@ public class HttpMsgHandler {
 		httpHost = serverIp;
 	}
 
+	public static void SetLoginServer(string serverIp) {
+		loginHost = serverIp;
+	}
+
 	#region Month Card
 	public static void SendGetDiamondCardInfoReq() {
 		//服务器已有处理机制，尽可能获取数据
@@ -2049,7 +2053,7 @@ public class HttpMsgHandler {
 		plunderData.dungeonCount = dongeons.Count;
 		plunderData.dungeonIdList.Clear();
 		for (int i = 0; i < dongeons.Count; ++i) {
-			DungeonData dungeon = new DungeonData();
+			VitServer.DungeonData dungeon = new VitServer.DungeonData();
 			dungeon.id = dongeons[i];
 			plunderData.dungeonIdList.Add(dungeon);
 		}

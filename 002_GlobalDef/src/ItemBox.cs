@@ -322,8 +322,8 @@ public class ItemBox : MonoBehaviour{
 	void PlayerGetItem()
 	{
 		// Without a player nothing is granted and the item stays.
-		if (Game.myPlayer != null) {
-			Game.myPlayer.GetDropItem(m_type, m_id, m_num);
+		if (ObjectManager.myPlayer != null) {
+			ObjectManager.myPlayer.GetDropItem(m_type, m_id, m_num);
 			Disappear();
 		}
 

@@ -433,7 +433,7 @@ public class LoadResToPool : MonoBehaviour
     static void LoadGameAllPlayerSAnimationPool()
     {
         List<HeroData> heros = new List<HeroData>();
-        heros.Add(HeroManager.getInstance<HeroManager>().getMainHero());
+        heros.Add(MonoInstancePool.getInstance<HeroManager>().getMainHero());
         heros.Add(PVPManager.instance.enemyPlayer);
         heros.Add(ArcadeManager.instance.player);
 
@@ -564,7 +564,7 @@ public class LoadResToPool : MonoBehaviour
 
         // Skill clips come from each skill's editor config. Both the attack clip and the cast clip
         // are added when they are non-empty.
-        SkillConfigs configsTotal = Game.skillConfigs;
+        SkillConfigs configsTotal = ObjectManager.skillConfigs;
         List<SkillItem> playerSkill = data.GetSkillManager().skills;
         for (int sontypeI = 0; sontypeI < playerSkill.Count; ++sontypeI)
         {
@@ -628,7 +628,7 @@ public class LoadResToPool : MonoBehaviour
         GameObject.DontDestroyOnLoad(PrefabManager.Instance().gernalOldAniObj);
 
         List<HeroData> heros = new List<HeroData>();
-        heros.Add(HeroManager.getInstance<HeroManager>().getGeneralHero());
+        heros.Add(MonoInstancePool.getInstance<HeroManager>().getGeneralHero());
         heros.Add(PVPManager.instance.enemyGeneral);
         Animation ani = PrefabManager.Instance().gernalOldAniObj.AddComponent<Animation>();
         Animation ani2 = PrefabManager.Instance().gernalAniObj.AddComponent<Animation>();
@@ -709,7 +709,7 @@ public class LoadResToPool : MonoBehaviour
         resList.Add("change_out");//Go back changing
         resList.Add("dead");//attacked dead
 
-        SkillConfigs configsTotal = Game.skillConfigs;
+        SkillConfigs configsTotal = ObjectManager.skillConfigs;
         List<SkillItem> playerSkill = data.GetSkillManager().skills;
         for (int sontypeI = 0; sontypeI < playerSkill.Count; ++sontypeI)
         {
@@ -930,7 +930,7 @@ public class LoadResToPool : MonoBehaviour
         }
         else
         {
-            List<HeroData> fightHero = HeroManager.getInstance<HeroManager>().GetFightHeros();
+            List<HeroData> fightHero = MonoInstancePool.getInstance<HeroManager>().GetFightHeros();
             for (int i = 0; i < fightHero.Count; ++i)
             {
                 if(fightHero[i] == null)
@@ -1193,8 +1193,8 @@ public class LoadResToPool : MonoBehaviour
         }
         else
         {
-            HeroData playerHero = HeroManager.getInstance<HeroManager>().getMainHero();
-            HeroData generalHero = HeroManager.getInstance<HeroManager>().getGeneralHero();
+            HeroData playerHero = MonoInstancePool.getInstance<HeroManager>().getMainHero();
+            HeroData generalHero = MonoInstancePool.getInstance<HeroManager>().getGeneralHero();
             LoadGameHeroSkill(playerHero, generalHero);
 
             if (LevelData.IsPVPMode)
@@ -1240,7 +1240,7 @@ public class LoadResToPool : MonoBehaviour
         List<string> heroSkillFXUIIDs = new List<string>();
         List<string> generalSkillFXUIIDs = new List<string>();
 
-        SkillConfigs configsTotal = Game.skillConfigs;
+        SkillConfigs configsTotal = ObjectManager.skillConfigs;
         Config skillConfig = null;
         List<SkillItem> skills = null;
         List<string> loadListGoUIIDs = null;

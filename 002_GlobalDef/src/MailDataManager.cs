@@ -35,7 +35,7 @@ public class MailDataManager {
         return instance;
     }
     //msg数据转换成游戏数据
-    public void decode(List<ElvoFen.Mail> mailList) {
+    public void decode(List<VitServer.Mail> mailList) {
         // Each decode replaces every stored mail; mails missing from mailList are dropped.
         mailDataList.Clear();
         for (int i = 0; i < mailList.Count; i++) {//msg--class

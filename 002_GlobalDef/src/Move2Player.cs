@@ -58,13 +58,13 @@ public class Move2Player : BaseState
 
     private bool UpdateDelegate()
     {
-        if (Game.myPlayer != null)
+        if (ObjectManager.myPlayer != null)
         {
             PlayAnimation("run");
             // The player is re-targeted every frame, replacing any other target while this move
             // state is active.
-            m_char.ChangeTarget(Game.myPlayer);
-            Vector3 dir = Game.myPlayer.GetCurPos() - m_char.GetCurPos();
+            m_char.ChangeTarget(ObjectManager.myPlayer);
+            Vector3 dir = ObjectManager.myPlayer.GetCurPos() - m_char.GetCurPos();
             // Movement is kept horizontal. Zeroing y before normalising stops height differences
             // from slowing the ground speed.
             dir.y = 0;

@@ -173,7 +173,7 @@ class RunState : BaseState
             needHintTime = needHintTime1;
             m_bShowHint = false;
             m_bHasInCamera = false;
-            m_mainCamera = Game.mainCamera;
+            m_mainCamera = ObjectManager.mainCamera;
             m_bInCamera = checkUnitInCamera();
         }
     }

@@ -34,10 +34,10 @@ public class SearchTarget : BaseState
 
         // A non-boss whose target is not an attendant switches to Game.myGeneral once
         // GetGeneralDamagePercent exceeds 0.5, but only if that general can be attacked.
-        if (!m_char.IsBoss() && m_char.target && !m_char.target.IsAttendant() && Game.myGeneral && Game.myGeneral.CanBeAtk()
+        if (!m_char.IsBoss() && m_char.target && !m_char.target.IsAttendant() && ObjectManager.myGeneral && ObjectManager.myGeneral.CanBeAtk()
             && m_char.GetGeneralDamagePercent() > 0.5f)
         {
-            m_char.ChangeTarget(Game.myGeneral, false);
+            m_char.ChangeTarget(ObjectManager.myGeneral, false);
         }
 
         target = null;
@@ -55,11 +55,11 @@ public class SearchTarget : BaseState
                 _target = GetBuildTarget(buildLst);
                 if (_target == null)
                 {
-                    _target = Game.myConvoy;
+                    _target = ObjectManager.myConvoy;
                 }
                 if (_target == null && targetTag == "Player")
                 {
-                    _target = Game.myPlayer;
+                    _target = ObjectManager.myPlayer;
                 }
             }
             else if (m_char.IsAttendant() || m_char.IsPlayer())
@@ -68,7 +68,7 @@ public class SearchTarget : BaseState
             }
             else if (m_char.IsEnemyPlayer() || m_char.IsEnmeyAttendant())
             {
-                MyPlayer playerMe = Game.myPlayer;
+                MyPlayer playerMe = ObjectManager.myPlayer;
                 if (playerMe && playerMe.CanBeAtk())
                 {
                     _target = playerMe;
@@ -139,7 +139,7 @@ public class SearchTarget : BaseState
     Character GetTarget()
     {
         Character _target = null;
-        Vector3 curPos = Game.myPlayer.GetCurPos();
+        Vector3 curPos = ObjectManager.myPlayer.GetCurPos();
         
         _target = GetEnemy(curPos);
         if (_target == null)

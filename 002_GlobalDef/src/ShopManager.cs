@@ -1278,6 +1278,8 @@ public class ShopManager
 		return mShotMsgPriceLimit;
 	}
 
+	public enum ShopType { DIAMOND = 2 }	// the GetShopKind of a channel whose revive is paid in diamonds
+
 	public enum ListType
 	{
 		Diamond = 0,

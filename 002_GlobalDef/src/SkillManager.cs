@@ -4,6 +4,7 @@ using System.Linq;
 
 public class SkillManager
 {
+    public enum SkillType { ACTIVE = 1, PASSIVE }
 
     #region --- private data ---
     /// <summary>
@@ -178,7 +179,7 @@ public class SkillManager
             if (skills[i].CanUse())
             {
                 int configId = skills[i].data.editor_config_id;
-                Config skillConfig = Game.skillConfigs.GetConfigByID(configId);
+                Config skillConfig = ObjectManager.skillConfigs.GetConfigByID(configId);
                 if (skillConfig != null && skills[i].priorityCount < minPriorityCount)
                 {
                     skillIndex = i;
@@ -232,7 +233,7 @@ public class SkillManager
         SkillItem resultItem = skills[resultIndex];
         {
             int configId = resultItem.data.editor_config_id;
-            Config skillConfig = Game.skillConfigs.GetConfigByID(configId);
+            Config skillConfig = ObjectManager.skillConfigs.GetConfigByID(configId);
             if (skillConfig != null && resultItem.priorityCount < minPriorityCount)
             {
                 skillIndex = resultIndex;
@@ -289,7 +290,7 @@ public class SkillManager
         SkillItem resultItem = skills[resultIndex];
         {
             int configId = resultItem.data.editor_config_id;
-            Config skillConfig = Game.skillConfigs.GetConfigByID(configId);
+            Config skillConfig = ObjectManager.skillConfigs.GetConfigByID(configId);
             if (skillConfig != null && resultItem.priorityCount < minPriorityCount)
             {
                 skillIndex = resultIndex;

@@ -32,7 +32,7 @@ public class TargetOnly : BaseState
     {
         initData();
 
-        target = Game.myPlayer;
+        target = ObjectManager.myPlayer;
     }
 
     public override void OnEnd()

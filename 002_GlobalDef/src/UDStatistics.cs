@@ -86,6 +86,8 @@ public class UDStatistics : MonoBehaviour
         StaminaByOther,  //53 其他途径获得体力
     }
 
+    public enum MoneyItemID { Gold = 1 }	// the item of a money reward: 1 gold (2 diamonds)
+
     static UDStatistics mInstance;
     /// <summary>
     /// 所有需要更新的数据

@@ -33,7 +33,7 @@ public class UIGeneralButtonState : MonoBehaviour {
                 // awardSign only gates the check, and the badge itself is set through the main
                 // menu.
                 bool bShow = (m_mng.bHasNewGeneral && m_mng.CheckFightGeneralCanUpgrade());
-                MainMenuManager.instance.setNewMsg(EMenuSwitch.UIGeneralWindow, bShow);
+                MainMenuManager.instance.setNewMsg((int)EMenuSwitch.UIGeneralWindow, bShow);
             }
         }
     }

@@ -5,7 +5,7 @@ public class UIPlunderSelfInfo : UIPlunderPlayerInfo
     [SerializeField]
     private UILabel plunderCount;
 
-    public override void SetData(PlunderPlayerDataSimple _data)
+    public override void SetData(VitServer.PlunderPlayerDataSimple _data)
     {
         base.SetData(_data);
 

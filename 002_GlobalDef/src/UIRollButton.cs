@@ -107,7 +107,7 @@ public class UIRollButton : MonoBehaviour
         int hlvl = (int)gHero.level;
         for ( ; hlvl < mainLvl; hlvl++)
         {
-            needExp += gHero.GetMaxEXPForLevel(hlvl);
+            needExp += (int)gHero.GetMaxEXPForLevel(hlvl);
         }
         needExp -= (int)gHero.exp;
         int havExp = 0;

@@ -298,7 +298,7 @@ public class UIShopManager : MonoBehaviour {
 			// Kind 2 only: money-priced gold above the limit switches to the third-party price.
 			// The price comes from the parallel list at the same index i, so both lists must share
 			// length and order.
-			if ( shopKind == 2 && item.itemType == ItemType.ITEM_GOLD && item.costType == CostType.Money && item.cost > shopMng.mShotMsgPriceLimit )
+			if ( shopKind == 2 && item.itemType == ShopItemType.Gold && item.costType == CostType.Money && item.cost > shopMng.mShotMsgPriceLimit )
 			{
 				item.costType = CostType.Thirdparty;
 				List<int> shopThird = shopMng.GetShopList(1, activeTabIndex);

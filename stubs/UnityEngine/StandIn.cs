@@ -23,8 +23,8 @@ namespace StandIn
 	{
 		public static string PrefsFile = "PlayerPrefs.json";
 		public static string ResourcesRoot = Path.Combine(AppContext.BaseDirectory, "Resources");
-		// Consulted first by Resources.Load for GameObjects; what it builds is a prefab template, outside the scene.
-		public static Func<string, GameObject> ViewLoader;
+		// Consulted first by Resources.Load for GameObjects; what it builds is a prefab template, outside the scene (Views.cs by default).
+		public static Func<string, GameObject> ViewLoader = Views.Load;
 		// Only a test sets this: the payment plug-in then answers "paid".
 		public static bool PayAnswersPaid;
 		public static bool LogToConsole = true;

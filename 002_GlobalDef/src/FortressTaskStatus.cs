@@ -1,0 +1,8 @@
+// State of an expedition (fortress) task.
+public enum FortressTaskStatus
+{
+	New,
+	InProgress,
+	Success,
+	Fail,
+}
