@@ -1,30 +1,33 @@
-// The host's part of the game: what Unity does before the scripts run. It builds each scene's root
-// objects as the scene would hold them and runs the frame loop; everything else is the game's own code.
-using System;
+// The host's part of the game: what Unity and the player do around the scripts. It starts the server
+// stand-ins, builds each scene's root objects as the scene would hold them, runs the frame loop and taps
+// the buttons a player would; everything else is the game's own code.
 using StandIn;
 using UnityEngine;
 
-static class Program
+public static class Program
 {
-	static int Main(string[] args)
+	public static int Main(string[] args)
 	{
-		int frames = 300;
+		int frames = 3000;
 		for (int i = 0; i < args.Length; i++)
 		{
 			if (args[i] == "--frames" && i + 1 < args.Length)
 				frames = int.Parse(args[++i]);
 		}
-		Host.RegisterScene("Menu", BuildMenu);
+		Scenes.StartServers();
+		Scenes.Register();
 		Host.LoadScene("Menu");
-		for (int i = 0; i < frames && !Host.QuitRequested; i++)
+		Player player = new Player();
+		for (int i = 0; i < frames && !Host.QuitRequested && !player.Done; i++)
+		{
 			Host.Step();
+			player.Play();
+			// Frames run faster than real time; the pause lets the servers' answers arrive between them.
+			System.Threading.Thread.Sleep(2);
+		}
+		PlayerPrefs.Save();
 		Debug.Log("frames run: " + Time.frameCount + ", scene: " + Application.loadedLevelName);
+		Scenes.StopServers();
 		return 0;
-	}
-
-	// The first scene: the root objects its scripts run on.
-	static void BuildMenu()
-	{
-		new GameObject("Menu");
 	}
 }

@@ -31,6 +31,7 @@ public class InitInstance : MonoBehaviour
         }
         PlayerPrefsX.SetString(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_APP_VERSION], ChannelMgr.GetInstance().versionName);
         TextDataManager.InitLanguage();
+        HttpMsgHandler.registerHandler();
 	}
 
 	// Use this for initialization

@@ -60,6 +60,7 @@ public class MonoInstancePool
 			}
 		}
 		getInstance<UserData>();
+		getInstance<HeroManager>();
 	}
 
 	// Destroys every singleton's object; the next getInstance<T> builds a fresh one.

@@ -5,6 +5,8 @@ using VitServer;
 
 namespace Servers
 {
+	// The game's own global classes of these names would hide the protocol's.
+	using ArcadeInfo = VitServer.ArcadeInfo;
 	public class Account
 	{
 		public int uid;

@@ -9,6 +9,10 @@ using VitServer;
 
 namespace Servers
 {
+	// The game's own global classes of these names would hide the protocol's.
+	using Activity = VitServer.Activity;
+	using ArcadeInfo = VitServer.ArcadeInfo;
+	using Mail = VitServer.Mail;
 	public class GameServer : HttpStandIn
 	{
 		public const int MonthCardDays = 30;

@@ -1,0 +1,41 @@
+using System;
+using System.IO;
+using StandIn;
+using UnityEngine;
+
+// Puts the engine stand-in, the profile and the servers in the state a test starts from.
+public static class TestGame
+{
+	static readonly string prefsFile = Path.Combine(Path.GetTempPath(), "game-tests-" + Environment.ProcessId + ".json");
+
+	// A clean engine and an empty profile, with the server stand-ins running and the game pointed at them.
+	public static void Fresh()
+	{
+		MonoInstancePool.ResetAllInstance();
+		Host.Reset();
+		Host.PrefsFile = prefsFile;
+		File.Delete(prefsFile);
+		Scenes.StartServers();
+		Scenes.Register();
+	}
+
+	// What the start does first: InitInstance loads the profile, or sets it on a first launch.
+	public static void Launch()
+	{
+		Fresh();
+		new GameObject("InitInstance").AddComponent<InitInstance>();
+	}
+
+	// Steps frames until the condition holds, pausing between them so the servers' answers arrive.
+	public static bool StepUntil(Func<bool> condition, int maxFrames = 600)
+	{
+		for (int i = 0; i < maxFrames; i++)
+		{
+			Host.Step();
+			if (condition())
+				return true;
+			System.Threading.Thread.Sleep(1);
+		}
+		return false;
+	}
+}
