@@ -5,10 +5,31 @@ public class Player
 {
 	public bool Done;
 
+	string tapped;
+
 	public void Play()
 	{
-		if (Application.loadedLevelName == "Menu" && !string.IsNullOrEmpty(UserData.instance.token))
-			Tap("LoginUI/EnterGame");
+		string scene = Application.loadedLevelName;
+		if (scene == "Menu" && !string.IsNullOrEmpty(UserData.instance.token))
+			TapOnce(scene, "LoginUI/EnterGame");
+		else if (scene == "DemoMainScene" && UIDungeonMap3D.instance != null && TapOnce(scene, "Map"))
+			UIDungeonMap3D.instance.OnClickDungeon(StaticDungeon.Instance().allID[0]);
+		else if (scene == "DemoMainScene" && GameObject.Find("UI Root/DungeonInfo") != null)
+			TapOnce("DungeonInfo", "UI Root/DungeonInfo/Fight");
+	}
+
+	// One tap a screen: the first time it is seen ready.
+	bool TapOnce(string screen, string path)
+	{
+		if (tapped == screen)
+			return false;
+		tapped = screen;
+		if (path == "Map")
+		{
+			Debug.Log("player taps the first stage on the map");
+			return true;
+		}
+		return Tap(path);
 	}
 
 	static bool Tap(string path)

@@ -9,18 +9,21 @@ public static class Scenes
 	public static LoginServer loginServer;
 	public static GameServer gameServer;
 
-	// Starts both stand-ins on this machine and points the game at them.
+	// Starts both stand-ins on this machine and points the game at them: the OFFLINE_* hosts, or the
+	// LOGIN_HOST / GAME_HOST environment settings (another 127.0.0.1 port).
 	public static void StartServers()
 	{
 		if (gameServer != null)
 			return;
+		string loginHost = System.Environment.GetEnvironmentVariable("LOGIN_HOST") ?? HttpMsgHandler.OFFLINE_LOGIN_HOST;
+		string gameHost = System.Environment.GetEnvironmentVariable("GAME_HOST") ?? HttpMsgHandler.OFFLINE_GAME_HOST;
 		accounts = new Accounts();
 		loginServer = new LoginServer(accounts);
 		gameServer = new GameServer(accounts);
-		loginServer.Start(HttpMsgHandler.OFFLINE_LOGIN_HOST);
-		gameServer.Start(HttpMsgHandler.OFFLINE_GAME_HOST);
-		HttpMsgHandler.SetLoginServer(HttpMsgHandler.OFFLINE_LOGIN_HOST);
-		HttpMsgHandler.SetGameServer(HttpMsgHandler.OFFLINE_GAME_HOST);
+		loginServer.Start(loginHost);
+		gameServer.Start(gameHost);
+		HttpMsgHandler.SetLoginServer(loginHost);
+		HttpMsgHandler.SetGameServer(gameHost);
 	}
 
 	public static void StopServers()
@@ -32,6 +35,9 @@ public static class Scenes
 	public static void Register()
 	{
 		Host.RegisterScene("Menu", BuildMenu);
+		Host.RegisterScene("Game", GameScene.Build);
+		Host.RegisterScene("LoadingBar", BuildLoadingBar);
+		Host.RegisterScene("DemoMainScene", BuildMainMenu);
 	}
 
 	// An inactive child with component T; the caller activates the root once its fields are set, as a
@@ -58,5 +64,69 @@ public static class Scenes
 		login.Version = Child<Transform>(root, "Version");
 		Child<UIButton>(root, "EnterGame").onClick.Add(new EventDelegate(login, "EnterGame"));
 		root.SetActive(true);
+	}
+
+	static void BuildLoadingBar()
+	{
+		GameObject root = new GameObject("LoadingBar");
+		root.SetActive(false);
+		LoadingScene loading = root.AddComponent<LoadingScene>();
+		loading.loadingbar = Child<UIProgressBar>(root, "Bar");
+		loading.Tips = Child<UILabel>(root, "Tips");
+		loading.loadingTexture = Child<UITexture>(root, "Texture");
+		loading.uiRoot = root.transform;
+		loading.cam = Child<UICamera>(root, "Camera");
+		root.SetActive(true);
+	}
+
+	// The main city: its UI root with the menu, the money bar and the hero stage, and the dungeon map with
+	// one stage icon per normal stage of the dungeon table.
+	static void BuildMainMenu()
+	{
+		GameObject ui = new GameObject("UI Root");
+		ui.SetActive(false);
+		ui.AddComponent<UIManager>();
+		Child<UICamera>(ui, "Camera");
+		MainMenuManager menu = Child<MainMenuManager>(ui, "MainMenu");
+		UICurrencyManager money = Child<UICurrencyManager>(ui, "Money");
+		money.labGold = Child<UILabel>(money.gameObject, "Gold");
+		money.labDiamond = Child<UILabel>(money.gameObject, "Diamond");
+		money.rightPart = Child<Transform>(money.gameObject, "Right").gameObject;
+		GeneralShowUI show = Child<GeneralShowUI>(ui, "GeneralShow");
+		show.sceneGameObj = Child<Transform>(show.gameObject, "Scene").gameObject;
+		show.bk = Child<Transform>(show.gameObject, "Back").gameObject;
+
+		UIDungeonInfo info = Child<UIDungeonInfo>(ui, "DungeonInfo");
+		info.dungeonName = Child<UILabel>(info.gameObject, "Name");
+		info.desc = Child<UILabel>(info.gameObject, "Desc");
+		info.energy = Child<UILabel>(info.gameObject, "Energy");
+		Child<UIButton>(info.gameObject, "Fight").onClick.Add(new EventDelegate(info, "OnBtnFight"));
+		info.gameObject.SetActive(false);
+
+		GameObject mapObj = new GameObject("Map");
+		mapObj.SetActive(false);
+		UIDungeonMap3D map = mapObj.AddComponent<UIDungeonMap3D>();
+		map.m_uiDungeonInfo = info;
+		map.mapCamera = Child<CamScroll>(mapObj, "MapCamera");
+		map.mapCamera.myCamera = map.mapCamera.gameObject.AddComponent<Camera>();
+		map.mapCamera.uiMapCover = Child<Transform>(ui, "MapCover").gameObject;
+		map.curDungeonBackEf = Child<Transform>(mapObj, "BackEf");
+		map.curDungeonFrontEf = Child<Transform>(mapObj, "FrontEf");
+		map.curDungeonTxt = Child<MeshRenderer>(mapObj, "Txt").transform;
+		map.prfbFirstPassAward = Child<Transform>(Child<Transform>(ui, "FirstPassAwards").gameObject, "FirstPassAward");
+		Child<UIFirstPassAward>(map.prfbFirstPassAward.gameObject, "Award").label = Child<UILabel>(map.prfbFirstPassAward.gameObject, "Label");
+		map.prfbSpecialBase = Child<Transform>(mapObj, "SpecialBase");
+		map.m_root = Child<Transform>(mapObj, "Stages");
+		foreach (int id in StaticDungeon.Instance().allID)
+		{
+			if (StaticDungeon.Instance().getInt(id, "type") != 1)
+				continue;
+			GameObject stage = Child<Transform>(map.m_root.gameObject, id.ToString()).gameObject;
+			stage.AddComponent<SphereCollider>();
+			stage.AddComponent<Icon_Stage>();
+		}
+		menu.mapObj = mapObj;
+		mapObj.SetActive(true);
+		ui.SetActive(true);
 	}
 }

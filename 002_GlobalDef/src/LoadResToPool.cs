@@ -1542,8 +1542,7 @@ public class LoadResToPool : MonoBehaviour
 
 
         List<string> fxGoUIIDs = new List<string>();
-        // This reads ObjectManager.skillConfigs, whereas the in-game loaders read
-        // Game.skillConfigs.
+        // This reads ObjectManager.skillConfigs, as the in-game loaders do.
         SkillConfigs configs = ObjectManager.skillConfigs;
         Config skillConfig = null;
         for (int i = 0; i < showSkillIDs.Count; i++)

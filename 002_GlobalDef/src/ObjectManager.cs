@@ -8,7 +8,20 @@ public class ObjectManager
 	public static Character myConvoy;
 	public static Character enemyPlayer;
 	public static Character enemyGeneral;
-	public static SkillConfigs skillConfigs;
 	public static Camera mainCamera;
 	public static UICamera uiCamera;
+
+	// The skill editor's configs, loaded from their prefab the first time they are asked for.
+	private static SkillConfigs s_skillConfigs;
+	public static SkillConfigs skillConfigs
+	{
+		get
+		{
+			if (s_skillConfigs == null)
+			{
+				s_skillConfigs = Resources.Load(AllStrings.PATH_SKILL_CONFIG, typeof(SkillConfigs)) as SkillConfigs;
+			}
+			return s_skillConfigs;
+		}
+	}
 }
