@@ -16,11 +16,20 @@ public static class Program
 		}
 		Scenes.StartServers();
 		Scenes.Register();
+		bool firstLaunch = !LocalData.instance().HasData();
 		Host.LoadScene("Menu");
+		Debug.Log((firstLaunch ? "first launch, profile set: " : "profile loaded: ") + "gold " + UserData.instance.gold
+			+ ", diamonds " + UserData.instance.diamond + ", main hero level " + HeroManager.instance.getMainHero().level);
 		Player player = new Player();
+		string scene = Application.loadedLevelName;
 		for (int i = 0; i < frames && !Host.QuitRequested && !player.Done; i++)
 		{
 			Host.Step();
+			if (Application.loadedLevelName != scene)
+			{
+				scene = Application.loadedLevelName;
+				Debug.Log("scene loaded: " + scene);
+			}
 			player.Play();
 			// Frames run faster than real time; the pause lets the servers' answers arrive between them.
 			System.Threading.Thread.Sleep(2);

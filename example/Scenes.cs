@@ -62,6 +62,7 @@ public static class Scenes
 		login.closeGuideBtn = Child<UIToggle>(root, "CloseGuide");
 		login.clearDataBtn = Child<Transform>(root, "ClearData");
 		login.Version = Child<Transform>(root, "Version");
+		login.pnlTips = Child<Transform>(root, "Tips");
 		Child<UIButton>(root, "EnterGame").onClick.Add(new EventDelegate(login, "EnterGame"));
 		root.SetActive(true);
 	}
@@ -86,7 +87,8 @@ public static class Scenes
 		GameObject ui = new GameObject("UI Root");
 		ui.SetActive(false);
 		ui.AddComponent<UIManager>();
-		Child<UICamera>(ui, "Camera");
+		Child<UICamera>(ui, "Camera").gameObject.AddComponent<Camera>();
+		Child<PlayerUI>(ui, "PlayerUI");
 		MainMenuManager menu = Child<MainMenuManager>(ui, "MainMenu");
 		UICurrencyManager money = Child<UICurrencyManager>(ui, "Money");
 		money.labGold = Child<UILabel>(money.gameObject, "Gold");

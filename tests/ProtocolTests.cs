@@ -1,9 +1,26 @@
+using System;
 using System.IO;
+using System.Reflection;
+using StandIn;
+using UnityEngine;
 using VitServer;
 using Xunit;
 
 public class ProtocolTests
 {
+	// A guest login as LoginUI starts it; its callback sends the common requests.
+	public static Servers.Account GuestLogin()
+	{
+		HttpMsgHandler.loginGuest();
+		Assert.True(TestGame.StepUntil(() => UserData.instance.token != ""));
+		return Scenes.accounts.ByToken(UserData.instance.token);
+	}
+
+	static string TipText()
+	{
+		return UITipManager.instance.pnlNormal.labText.text;
+	}
+
 	[Fact]
 	public void NestedAndRepeatedFieldsSurviveARoundTrip()
 	{
@@ -32,12 +49,97 @@ public class ProtocolTests
 	}
 
 	[Fact]
-	public void TheErrorReplyReachesItsHandlerAndAnUnknownIdNone()
+	public void AfterAGuestLoginTheSignInInfoAndTheMailListReachTheirManagers()
 	{
-		int code = 0;
-		ProtobufDispatcher.getInstance().RegisterMessageCallback<MsgErrorCodeRep>(rep => code = rep.code, 30001);
-		ProtobufDispatcher.getInstance().Dispatch(ProtobufDispatcher.Pack(30001, new MsgErrorCodeRep { code = 4 }));
-		Assert.Equal(4, code);
+		TestGame.Launch();
+		SignInDataManager.getInstance().decode(0, null, 0);
+		string title = "welcome " + Guid.NewGuid();
+		Scenes.gameServer.AddMail(new VitServer.Mail { title = title, sendName = "GM", sendTime = "2024-01-01", content = "c", mailReward = { new Item { type = 8, number = 300 } } });
+
+		Servers.Account account = GuestLogin();
+		Assert.True(TestGame.StepUntil(() => SignInDataManager.getInstance().rewardList != null && MailDataManager.getInstance().mailDataList.Count > 0));
+		Assert.Equal(account.uid.ToString(), UserData.instance.userName);
+		Assert.Equal(account.signCount, SignInDataManager.getInstance().lastIndex);
+		Assert.NotEqual(0, SignInDataManager.getInstance().signed);
+		global::Mail mail = Assert.Single(MailDataManager.getInstance().mailDataList.Values, m => m.title == title);
+		Assert.Equal(300, mail.reward[0].number);
+		Assert.True(MailDataManager.getInstance().hasNew());
+		Assert.Empty(Host.Exceptions);
+	}
+
+	[Fact]
+	public void AnEmailAccountLogsInWithItsPasswordOnly()
+	{
+		TestGame.Launch();
+		new GameObject("Account").AddComponent<AccountManager>();
+		string email = Guid.NewGuid().ToString("N") + "@example.com";
+		HttpMsgHandler.register(email, PlayerPrefsX.Md5Sum("secret"));
+		Assert.True(TestGame.StepUntil(() => UserData.instance.token != ""));
+		Servers.Account account = Scenes.accounts.ByToken(UserData.instance.token);
+		Assert.Equal(email, account.email);
+		Assert.Equal(account.uid, UserData.instance.guid);
+
+		// The login request is sent while no login is done, as at the start.
+		typeof(HttpMsgHandler).GetField("isLogin", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+		string token = UserData.instance.token;
+		HttpMsgHandler.login(email, PlayerPrefsX.Md5Sum("wrong"));
+		Assert.True(TestGame.StepUntil(() => Host.LogLines.Exists(l => l.Contains("/api/user/check failed"))));
+		Assert.Equal(token, UserData.instance.token);
+
+		HttpMsgHandler.login(email, PlayerPrefsX.Md5Sum("secret"));
+		Assert.True(TestGame.StepUntil(() => UserData.instance.token != token));
+		Assert.Equal(account.token, UserData.instance.token);
+		Assert.Equal(account.uid, UserData.instance.guid);
+		Assert.Empty(Host.Exceptions);
+	}
+
+	[Fact]
+	public void ABadTokenIsAnsweredWithAnErrorThatReachesOnError()
+	{
+		TestGame.Launch();
+		HttpMsgHandler.currentErrorCode = -1;
+		HttpMsgHandler.sendGetMailList("not-a-token");
+		Assert.True(TestGame.StepUntil(() => HttpMsgHandler.currentErrorCode != -1));
+		Assert.Equal(3, HttpMsgHandler.currentErrorCode);
+		Assert.Equal("invalid token", HttpMsgHandler.currentErrorContent);
 		Assert.Equal(-1, ProtobufDispatcher.getInstance().Dispatch(ProtobufDispatcher.Pack(39999, new MsgErrorCodeRep())));
+		Assert.Empty(Host.Exceptions);
+	}
+
+	[Fact]
+	public void SigningInMarksTheDaySoASecondSignInGivesNoReward()
+	{
+		TestGame.Launch();
+		lock (Scenes.accounts)
+		{
+			Scenes.gameServer.SignInRewards.Clear();
+			Scenes.gameServer.SignInRewards.Add(new Item { type = 8, item = 0, number = 500 });
+		}
+		SignInDataManager.getInstance().decode(0, null, 0);
+		Servers.Account account = GuestLogin();
+		Assert.True(TestGame.StepUntil(() => SignInDataManager.getInstance().rewardList != null));
+		lock (Scenes.accounts) { account.signDay = default(DateTime); account.signCount = 0; }
+		HttpMsgHandler.sendSignInInfo(UserData.instance.token);
+		Assert.True(TestGame.StepUntil(() => SignInDataManager.getInstance().signed == 2));
+		SignManager sign = new GameObject("SignIn").AddComponent<SignManager>();
+		sign.btnSign = new GameObject("BtnSign");
+		int gold = UserData.instance.gold;
+
+		sign.OnSignClick();
+		Assert.True(TestGame.StepUntil(() => SignInDataManager.getInstance().signed == 1));
+		Assert.Equal(gold + 500, (int)UserData.instance.gold);
+		Assert.Equal(1, SignInDataManager.getInstance().lastIndex);
+		Assert.False(sign.btnSign.activeSelf);
+
+		// The client refuses at once; the server refuses a request sent anyway.
+		sign.OnSignClick();
+		Assert.Equal("Tip_NoRepeatSign", TipText());
+		UITipManager.instance.BtnOK();
+		HttpMsgHandler.sendSignIn(UserData.instance.token);
+		Assert.True(TestGame.StepUntil(() => UITipManager.instance.pnlNormal.gameObject.activeSelf));
+		Assert.Equal("Tip_NoRepeatSign", TipText());
+		Assert.Equal(gold + 500, (int)UserData.instance.gold);
+		Assert.Equal(1, account.signCount);
+		Assert.Empty(Host.Exceptions);
 	}
 }

@@ -63,7 +63,8 @@ public class MonoInstancePool
 		getInstance<HeroManager>();
 	}
 
-	// Destroys every singleton's object; the next getInstance<T> builds a fresh one.
+	// Destroys every singleton's object; the next getInstance<T> builds a fresh one. HeroManager.instance
+	// is set only in its Awake, so its new one is built at once.
 	public static void ResetAllInstance()
 	{
 		List<Component> all = new List<Component>(instances.Values);
@@ -75,5 +76,6 @@ public class MonoInstancePool
 				UnityEngine.Object.DestroyImmediate(c.gameObject);
 			}
 		}
+		getInstance<HeroManager>();
 	}
 }

@@ -54,6 +54,7 @@ namespace Servers
 					lock (accounts) {
 						answer = Answer(context.Request, body.ToArray(), ref status, out contentType);
 					}
+					Console.WriteLine(GetType().Name + ": " + context.Request.Url.AbsolutePath + " answered " + status);
 					response.StatusCode = status;
 					response.ContentType = contentType;
 					response.ContentLength64 = answer.Length;
