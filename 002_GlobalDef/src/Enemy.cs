@@ -81,7 +81,8 @@ public class Enemy : Character
 	{
 		if (GameCtrl.isPause)
 			return;
-		if (m_data != null && !IsDead())
+		// A unit whose data is not set up yet (a building before its stage) has nothing to update.
+		if (m_data != null && m_data.GetBufferController != null && !IsDead())
 			m_data.Update();
 		UpdateActionState();
 		if (!IsDead())

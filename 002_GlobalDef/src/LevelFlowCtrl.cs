@@ -199,8 +199,11 @@ public class LevelFlowCtrl : MonoBehaviour
 			ArcadeCtrl.instance.Init();
 		if (LevelData.levelType == GlobalDef.LevelType.Endless && EndLessCtrl.instance != null)
 			EndLessCtrl.instance.GameStart();
-		// Without the battle screen nothing else starts the fight.
-		if (UIBattleManager.instance == null)
+		// A story level shows its goals first, and the player starts the fight from them (UIBattlePvePanel.BattleBegin);
+		// other levels, or a level without the battle screen, start at once.
+		if (UIBattleManager.instance != null && !LevelData.IsPVPMode && LevelData.levelType != GlobalDef.LevelType.Arcade)
+			UIBattleManager.instance.ShowPVEAchievement();
+		else
 			FightBegin();
 	}
 

@@ -39,6 +39,7 @@ public class MainMenuManager : MonoBehaviour
 
 	void Start()
 	{
+		UserData.instance.CheckLocalDailyTimeStamp();
 		checkFunction();
 		CheckFuncTip();
 		refreshGiftIcon();

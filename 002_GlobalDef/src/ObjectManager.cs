@@ -9,7 +9,20 @@ public class ObjectManager
 	public static Character enemyPlayer;
 	public static Character enemyGeneral;
 	public static Camera mainCamera;
-	public static UICamera uiCamera;
+
+	// The UI camera of the scene, found the first time it is asked for.
+	private static UICamera s_uiCamera;
+	public static UICamera uiCamera
+	{
+		get
+		{
+			if (s_uiCamera == null)
+			{
+				s_uiCamera = Object.FindObjectOfType(typeof(UICamera)) as UICamera;
+			}
+			return s_uiCamera;
+		}
+	}
 
 	// The skill editor's configs, loaded from their prefab the first time they are asked for.
 	private static SkillConfigs s_skillConfigs;

@@ -2,8 +2,9 @@ using UnityEngine;
 using System.Collections.Generic;
 using CodeStage.AntiCheat.ObscuredTypes;
 
-// End-of-battle panel: on a win it shows and hands over the battle's gifts (gold, diamonds, items,
-// generals and exp from LevelDataManager), then pops its items in one after another.
+// End-of-battle panel: on a win it passes the level (stars, first-pass award, the next level opened), shows and
+// hands over the battle's gifts (gold, diamonds, items, generals and exp from LevelDataManager), then pops its
+// items in one after another.
 public class UIBattleFinishPanel : MonoBehaviour
 {
 	public static LevelDataManager giftManager
@@ -34,8 +35,29 @@ public class UIBattleFinishPanel : MonoBehaviour
 	{
 		SafeGameObject.SetActiveSafe(gameObject, true);
 		if (GameCtrl.instance != null && GameCtrl.instance.isWin)
+		{
+			if (!LevelData.IsPVPMode)
+				PassDungeon();
 			ShowGift();
+		}
 		AddTweenToItem();
+	}
+
+	// A won level is passed: its first-pass award joins the gifts the first time, clearing it earns the star of
+	// its first goal (the best result is kept), and the dungeon it leads to opens.
+	void PassDungeon()
+	{
+		if (isGiftGiven)
+			return;
+		DungeonData data = DungeonDataManager.GetStaticData(LevelData.curDungeonId);
+		if (!data.IsPassed())
+			giftManager.AddFirstPassAward(DungeonDataManager.GetFirstPassAward(data.templateID));
+		data.starLst[0] = true;
+		int star = data.starLst.FindAll(done => done).Count;
+		if (star > data.star)
+			data.star = star;
+		DungeonDataManager.instance.UnlockDungeon(data.templateID);
+		DungeonDataManager.instance.saveData();
 	}
 
 	// Gifts are handed over once per panel.
