@@ -20,9 +20,10 @@ public static class Program
 		Host.LoadScene("Menu");
 		Debug.Log((firstLaunch ? "first launch, profile set: " : "profile loaded: ") + "gold " + UserData.instance.gold
 			+ ", diamonds " + UserData.instance.diamond + ", main hero level " + HeroManager.instance.getMainHero().level);
-		Player player = new Player();
+		PlayerTaps player = new PlayerTaps();
 		string scene = Application.loadedLevelName;
-		for (int i = 0; i < frames && !Host.QuitRequested && !player.Done; i++)
+		int frame = 0;
+		for (; frame < frames && !Host.QuitRequested && !player.Done; frame++)
 		{
 			Host.Step();
 			if (Application.loadedLevelName != scene)
@@ -35,7 +36,7 @@ public static class Program
 			System.Threading.Thread.Sleep(2);
 		}
 		PlayerPrefs.Save();
-		Debug.Log("frames run: " + Time.frameCount + ", scene: " + Application.loadedLevelName);
+		Debug.Log("frames run: " + frame + ", scene: " + Application.loadedLevelName);
 		Scenes.StopServers();
 		return 0;
 	}

@@ -1,3 +1,4 @@
+using System.Linq;
 using System;
 using System.IO;
 using System.Reflection;
@@ -57,7 +58,7 @@ public class ProtocolTests
 		Scenes.gameServer.AddMail(new VitServer.Mail { title = title, sendName = "GM", sendTime = "2024-01-01", content = "c", mailReward = { new Item { type = 8, number = 300 } } });
 
 		Servers.Account account = GuestLogin();
-		Assert.True(TestGame.StepUntil(() => SignInDataManager.getInstance().rewardList != null && MailDataManager.getInstance().mailDataList.Count > 0));
+		Assert.True(TestGame.StepUntil(() => SignInDataManager.getInstance().rewardList != null && MailDataManager.getInstance().mailDataList.Values.Any(m => m.title == title)));
 		Assert.Equal(account.uid.ToString(), UserData.instance.userName);
 		Assert.Equal(account.signCount, SignInDataManager.getInstance().lastIndex);
 		Assert.NotEqual(0, SignInDataManager.getInstance().signed);

@@ -164,7 +164,8 @@ public class ScreenTests
 		gift.mailReward.Add(new VitServer.Item { type = 8, number = 500 });
 		int giftId = Scenes.gameServer.AddMail(gift, uid);
 		MailManager mail = Open<MailManager>(GlobalDef.UIState.UI_MAIL, "Mail");
-		Transform[] rows = mail.offest.transform.Cast<Transform>().ToArray();
+		// Mails other tests sent to every player are listed too; these two are this test's.
+		Transform[] rows = mail.offest.transform.Cast<Transform>().Where(r => Text(r, "Title") == "Welcome" || Text(r, "Title") == "Gift").ToArray();
 		Assert.Equal(new[] { "Welcome", "Gift" }, rows.Select(r => Text(r, "Title")));
 		Assert.Equal("GM", Text(rows[1], "Name"));
 		Assert.False(mail.notice.gameObject.activeSelf);

@@ -15,6 +15,8 @@ public static class TestGame
 		Host.Reset();
 		Host.PrefsFile = prefsFile;
 		File.Delete(prefsFile);
+		// The LocalInt store is a static singleton: read it again, as a new process would.
+		LocalData29.instance.LoadData();
 		Scenes.StartServers();
 		Scenes.Register();
 	}

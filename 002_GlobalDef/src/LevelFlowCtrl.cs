@@ -246,6 +246,7 @@ public class LevelFlowCtrl : MonoBehaviour
 		{
 			MyPlayer player = CreateHero<MyPlayer>(mainData, "MyPlayer", curConfig.playerPos);
 			player.m_unitType = enCharacterType.CHAR_TYPE_MYPLAYER;
+			player.gameObject.AddComponent<UserCursorControl>();
 			ObjectManager.myPlayer = player;
 		}
 		HeroData generalData = HeroManager.instance.getGeneralHero();

@@ -1,8 +1,8 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-// The skill editor's configs (Prefab/SkillEdit/SkillConfigs). An id the prefab lacks but a skill of
-// the skill table names as editor_config_id gets a plain config: no extra animations, no effects.
+// The skill editor's configs (Prefab/SkillEdit/SkillConfigs). The prefab is a blank placeholder, so every id
+// asked for gets a plain config: no extra animations, no effects.
 public class SkillConfigs : MonoBehaviour
 {
 	public List<Config> m_configs = new List<Config>();
@@ -10,7 +10,7 @@ public class SkillConfigs : MonoBehaviour
 	public Config GetConfigByID(int configId)
 	{
 		Config config = m_configs.Find(c => c.id == configId);
-		if (config == null && IsInSkillTable(configId))
+		if (config == null)
 		{
 			config = new Config();
 			config.id = configId;
@@ -19,19 +19,5 @@ public class SkillConfigs : MonoBehaviour
 			m_configs.Add(config);
 		}
 		return config;
-	}
-
-	static HashSet<int> tableIds;
-
-	static bool IsInSkillTable(int configId)
-	{
-		if (tableIds == null)
-		{
-			tableIds = new HashSet<int>();
-			StaticSkill table = StaticSkill.Instance();
-			foreach (int id in table.allID)
-				tableIds.Add(table.getInt(id, "editor_config_id"));
-		}
-		return tableIds.Contains(configId);
 	}
 }
