@@ -21,7 +21,6 @@ namespace Servers
 		// What a test or the start sets or adds; every player sees it.
 		public Func<DateTime> Now = () => DateTime.Now;
 		public string ServerName = "local";
-		public int GmResult = 1;
 		public string UnlockUrl = string.Empty;
 		public MsgAccountOnOffRep Switches = new MsgAccountOnOffRep { result = 1, pvp = 1, arcade = 1, blood = 1, lottery = 1, clearLevel = 1, url = string.Empty, adsOption = string.Empty };
 		public readonly List<Item> SignInRewards = new List<Item>();
@@ -88,8 +87,9 @@ namespace Servers
 			On<MsgPayAppleReq>("/applePay", 25001, 25002, (q, a) => new MsgPayAppleRep { result = 0, payCode = string.Empty });
 			On<MsgAisiPayGetReq>("/aisiGet", 30100, 30101, (q, a) => new MsgAisiPayGetRep { order = a.uid + "-" + nextOrder++ });
 			On<MsgAisiPayCheckReq>("/aisiCheck", 30102, 30103, (q, a) => new MsgAisiPayCheckRep { result = 0, order = q.order });
-			On<MsgAndroidCodeReq>("/androidCode", 30002, 30003, (q, a) => new MsgAndroidCodeRep { result = 1 });
-			On<MsgGMReq>("/gm", 30004, 30005, (q, a) => new MsgGMRep { result = GmResult });
+			// The build-integrity report is kept but not verified, and the GM switch (debug controls) stays off.
+			On<MsgAndroidCodeReq>("/androidCode", 30002, 30003, (q, a) => Report(q, new MsgAndroidCodeRep { result = 0 }));
+			On<MsgGMReq>("/gm", 30004, 30005, (q, a) => new MsgGMRep { result = 0 });
 			On<MsgPayLogReq>("/payLog", 30006, 30007, (q, a) => Report(q, new MsgPayLogRep { result = 1 }));
 
 			On<MsgPlunderStartReq>("/startPlunderFighting", 30300, 30301, StartPlunder);
