@@ -90,6 +90,8 @@ public static class Scenes
 		Child<UICamera>(ui, "Camera").gameObject.AddComponent<Camera>();
 		Child<PlayerUI>(ui, "PlayerUI");
 		MainMenuManager menu = Child<MainMenuManager>(ui, "MainMenu");
+		// The first mail list answered in the main city only checks for new mail.
+		menu.isCheckNewMail = true;
 		UICurrencyManager money = Child<UICurrencyManager>(ui, "Money");
 		money.labGold = Child<UILabel>(money.gameObject, "Gold");
 		money.labDiamond = Child<UILabel>(money.gameObject, "Diamond");

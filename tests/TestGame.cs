@@ -15,8 +15,9 @@ public static class TestGame
 		Host.Reset();
 		Host.PrefsFile = prefsFile;
 		File.Delete(prefsFile);
-		// The LocalInt store is a static singleton: read it again, as a new process would.
+		// These stores are static singletons: read them again from the empty profile, as a new process would.
 		LocalData29.instance.LoadData();
+		EndLessManager.instance.readData();
 		Scenes.StartServers();
 		Scenes.Register();
 	}

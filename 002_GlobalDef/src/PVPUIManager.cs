@@ -1,11 +1,18 @@
+using System.Collections.Generic;
 using UnityEngine;
+using VitServer;
 
-// Arena screen: shows today's remaining fights (of 5), which HttpMsgHandler updates when a fight starts.
+// Arena screen: today's remaining fights (of 5), which HttpMsgHandler updates when a fight starts, and one row
+// per opponent of the server's list; clicking a row starts the fight against that player.
 public class PVPUIManager : MonoBehaviour
 {
 	public static PVPUIManager _instance;
 
 	public UILabel times;
+	public UIGrid grid;
+	public UILabel prbRow;
+
+	private List<UILabel> rows = new List<UILabel>();
 
 	void Awake()
 	{
@@ -26,5 +33,40 @@ public class PVPUIManager : MonoBehaviour
 		{
 			times.text = "" + PVPRankData._instance.fightTimes + "/5";
 		}
+		if (grid && prbRow)
+		{
+			loadList();
+		}
+	}
+
+	void loadList()
+	{
+		List<PVP_Data> lst = PVPRankData._instance.pvpList;
+		for (int i = 0; i < lst.Count; ++i)
+		{
+			if (i >= rows.Count)
+			{
+				rows.Add(KMTools.AddChild<UILabel>(grid.gameObject, prbRow));
+			}
+			PVP_Data other = lst[i];
+			rows[i].text = other.rank + "  " + other.name + "  " + other.fightPower;
+			SafeGameObject.SetActiveSafe(rows[i].gameObject, true);
+			UIEventListener.Get(rows[i].gameObject).onClick = go => fight(other);
+		}
+		for (int i = lst.Count; i < rows.Count; ++i)
+		{
+			SafeGameObject.SetActiveSafe(rows[i].gameObject, false);
+		}
+		grid.repositionNow = true;
+	}
+
+	void fight(PVP_Data other)
+	{
+		if (other.guid == (int)UserData.instance.guid)
+		{
+			return;
+		}
+		PVPRankData._instance.fightOtherData = other;
+		HttpMsgHandler.SendStartPVPFightReq(other.guid);
 	}
 }

@@ -1,0 +1,223 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using StandIn;
+using UnityEngine;
+using Xunit;
+
+// The account, equipment and endless screens: opened as the game opens them, filled from the player's data,
+// their buttons running the jobs.
+public class LocalScreenTests
+{
+	// The main city, after a guest login through the stand-ins when the job needs the server.
+	static void MainCity(bool login)
+	{
+		TestGame.Launch();
+		if (login)
+			ProtocolTests.GuestLogin();
+		Host.LoadScene("DemoMainScene");
+		Host.Run(3);
+		Assert.Empty(Host.Exceptions);
+	}
+
+	// The scene's account manager, holding the account views as its prefabs, under a panel of its own.
+	static AccountManager AccountWindows()
+	{
+		GameObject go = new GameObject("Account");
+		go.SetActive(false);
+		AccountManager accounts = go.AddComponent<AccountManager>();
+		accounts.Parent = new GameObject("AccountRoot").AddComponent<UIPanel>();
+		accounts.UIPrefabs = new[] { "Account", "AccountLogin", "AccountRules", "AccountUnlock" }
+			.Select(n => ((GameObject)Resources.Load(UIManager.ViewPath + n)).transform).ToArray();
+		go.SetActive(true);
+		return accounts;
+	}
+
+	static Transform Window(string name)
+	{
+		Assert.True(UIManager.instance.isActive(name));
+		return UIManager.instance.transform.Find(name);
+	}
+
+	static void Click(Transform view, string path)
+	{
+		view.Find(path).gameObject.SendMessage("OnClick");
+	}
+
+	static void Fill(Transform login, string email, string password)
+	{
+		login.Find("Email").GetComponent<UIInput>().value = email;
+		login.Find("Password").GetComponent<UIInput>().value = password;
+	}
+
+	static string Tip(UITipPanel panel)
+	{
+		Assert.True(panel.gameObject.activeSelf);
+		return panel.labText.text;
+	}
+
+	static int ProfileInt(Servers.Account account, GlobalDef.UserPro pro)
+	{
+		lock (Scenes.accounts) return account.profile.intInfo.First(v => v.key == UserDataDef.UserProName[(int)pro]).value;
+	}
+
+	[Fact]
+	public void RegisteringAnEmailFromTheAccountScreenBindsTheGuestToIt()
+	{
+		MainCity(true);
+		Servers.Account guest = Scenes.accounts.ByToken(UserData.instance.token);
+		UserData.instance.gold = 4321;
+		LocalData.instance().SaveData();
+		AccountManager accounts = AccountWindows();
+		FuncWindowControl.Show(GlobalDef.UIState.UI_ACCOUNT);
+		Transform account = Window("Account");
+		Click(account, "Register");
+		Transform login = accounts.getPanel("AccountLogin");
+		Assert.True(login.gameObject.activeSelf);
+		Assert.True(login.Find("Register").gameObject.activeSelf);
+		Assert.False(login.Find("Login").gameObject.activeSelf);
+
+		string email = Guid.NewGuid().ToString("N") + "@example.com";
+		Fill(login, email, "secret");
+		Click(login, "Register");
+		Assert.True(TestGame.StepUntil(() => UserData.instance.guid != guest.uid));
+		Servers.Account bound = Scenes.accounts.ByToken(UserData.instance.token);
+		Assert.Equal(email, bound.email);
+		Assert.Equal(PlayerPrefsX.Md5Sum("secret"), bound.password);
+		Assert.Equal(bound.uid, UserData.instance.guid);
+		Assert.True(LocalData.instance().existLocalAccount());
+		Assert.False(login.gameObject.activeSelf);
+		// The account shift uploads the player's profile to the new account.
+		Assert.True(TestGame.StepUntil(() => { lock (Scenes.accounts) return bound.profile != null; }));
+		Assert.Equal(4321, ProfileInt(bound, GlobalDef.UserPro.PRO_GOLD));
+		Assert.Empty(Host.Exceptions);
+
+		// The same email again is refused.
+		Click(account, "Register");
+		Fill(login, email, "other");
+		Click(login, "Register");
+		Assert.True(TestGame.StepUntil(() => UITipManager.instance.pnlNormal.labText.text == "Tip_EmailUsed"));
+		Assert.Equal(bound.uid, UserData.instance.guid);
+		Assert.Empty(Host.Exceptions);
+	}
+
+	[Fact]
+	public void LoggingInWithAnEmailOnANewDeviceBringsItsProfileDown()
+	{
+		// An email account with a saved profile, made on another device.
+		TestGame.Launch();
+		Servers.Account owner = ProtocolTests.GuestLogin();
+		UserData.instance.gold = 4321;
+		LocalData.instance().SaveData();
+		HttpMsgHandler.updateUserInfo();
+		Assert.True(TestGame.StepUntil(() => !GlobalData.isSaveData));
+		string email = Guid.NewGuid().ToString("N") + "@example.com";
+		lock (Scenes.accounts) { owner.email = email; owner.password = PlayerPrefsX.Md5Sum("secret"); owner.guestDevice = "other"; }
+
+		// A first launch here, before any login, as LoginUI opens the account screen.
+		TestGame.Launch();
+		typeof(HttpMsgHandler).GetField("isLogin", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+		Assert.NotEqual(4321, (int)UserData.instance.gold);
+		AccountManager accounts = AccountWindows();
+		accounts.showAccount();
+		Transform account = accounts.getPanel("Account");
+		Click(account, "Rules");
+		Assert.True(accounts.isActive("AccountRules"));
+		Assert.False(account.gameObject.activeSelf);
+		accounts.show("AccountRules");
+		Assert.True(account.gameObject.activeSelf);
+
+		Click(account, "Login");
+		Transform login = accounts.getPanel("AccountLogin");
+		Assert.False(account.gameObject.activeSelf);
+		Assert.True(login.Find("Login").gameObject.activeSelf);
+		Assert.False(login.Find("Register").gameObject.activeSelf);
+		Fill(login, email, "secret");
+		Click(login, "Login");
+		Assert.True(TestGame.StepUntil(() => UserData.instance.gold == 4321));
+		Assert.Equal(owner.uid, UserData.instance.guid);
+		Assert.False(login.gameObject.activeSelf);
+		Assert.False(account.gameObject.activeSelf);
+		Assert.Empty(Host.Exceptions);
+	}
+
+	[Fact]
+	public void TheUnlockScreenShowsTheAccountSavesItAndUnbindsTheDevice()
+	{
+		MainCity(true);
+		Servers.Account bound = Scenes.accounts.ByToken(UserData.instance.token);
+		string email = Guid.NewGuid().ToString("N") + "@example.com";
+		lock (Scenes.accounts) { bound.email = email; bound.boundDevice = GlobalFunc.getDeviceID(); bound.profile = null; }
+		UserData.instance.email = email;
+		UserData.instance.passWord = PlayerPrefsX.Md5Sum("secret");
+		LocalData.instance().saveEmailAndPassword();
+		AccountWindows();
+		FuncWindowControl.Show(GlobalDef.UIState.UI_ACCOUNT);
+		Transform unlock = Window("AccountUnlock");
+		Assert.Equal(bound.uid.ToString(), unlock.Find("Guid").GetComponent<UILabel>().text);
+		Assert.Equal(email, unlock.Find("Email").GetComponent<UILabel>().text);
+		Assert.True(unlock.Find("UnLock").gameObject.activeSelf);
+		Assert.False(unlock.Find("LoginSuccess").gameObject.activeSelf);
+
+		Click(unlock, "Save");
+		Assert.True(TestGame.StepUntil(() => { lock (Scenes.accounts) return bound.profile != null; }));
+
+		Click(unlock, "UnLock");
+		UITipPanel sure = UITipManager.instance.pnlSure;
+		Assert.Equal("Tip_ACCOUNT_UNLOCK", Tip(sure));
+		Click(sure.transform, "OK");
+		Assert.True(TestGame.StepUntil(() => Host.QuitRequested));
+		Assert.Null(bound.boundDevice);
+		Assert.Equal("", PlayerPrefsX.GetString(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_EMAIL]));
+		Assert.Empty(Host.Exceptions);
+	}
+
+	[Fact]
+	public void TheEquipmentScreenOpensAndClosesFromItsButton()
+	{
+		MainCity(false);
+		FuncWindowControl.Show(GlobalDef.UIState.UI_PRACTICE);
+		Assert.NotNull(Window("EquipmentPanel").GetComponent<UIEquipBack>());
+		FuncWindowControl.Show(GlobalDef.UIState.UI_PRACTICE);
+		Assert.False(UIManager.instance.isActive("EquipmentPanel"));
+		Assert.Empty(Host.Exceptions);
+	}
+
+	[Fact]
+	public void TheEndlessScreenShowsTheTriesLeftAndEnteringUsesOne()
+	{
+		MainCity(false);
+		EndLessManager endless = EndLessManager.instance;
+		Assert.Equal(EndLessManager.BASE_COUNT, endless.count);
+		// No tries left: the battle button offers the VIP screen instead.
+		endless.count = 0;
+		FuncWindowControl.Show(GlobalDef.UIState.UI_ENDLESS);
+		Transform panel = Window("pnl_EndLess");
+		UILabel num = panel.Find("Num").GetComponent<UILabel>();
+		Assert.Equal("0 / 3", num.text);
+		Assert.Equal(Color.red, num.color);
+		Assert.NotEqual(0, UserData.instance.functionUse & (int)GlobalDef.FunctionUse.ENDLESS);
+		Click(panel, "Battle");
+		UITipPanel sure = UITipManager.instance.pnlSure;
+		Assert.Equal("Tip_ENDLESS_COUNT_0", Tip(sure));
+		Click(sure.transform, "OK");
+		Assert.True(UIManager.instance.isActive("VIP"));
+		Assert.False(panel.gameObject.activeSelf);
+
+		endless.ResetCount();
+		FuncWindowControl.Show(GlobalDef.UIState.UI_ENDLESS);
+		Assert.Equal("3 / 3", num.text);
+		Assert.Equal(Color.green, num.color);
+		string scores = string.Format(TextDataManager.GetText("UI_TEXT_ENDLESS_SCORE_DESC1"), 0, 1, 0) + TextDataManager.GetText("UI_TEXT_ENDLESS_SCORE_DESC3");
+		Assert.Equal(scores, panel.Find("Scores").GetComponent<UILabel>().text);
+		Assert.DoesNotContain("{", scores);
+		Assert.True(panel.Find("NoSweep").gameObject.activeSelf);
+		Assert.False(panel.Find("Sweep").gameObject.activeSelf);
+		Click(panel, "Battle");
+		Assert.Equal(2, endless.count);
+		Assert.Equal(2, PlayerPrefsX.GetInt(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_ENDLESS_COUNT]));
+		Assert.Equal(399001, LevelData.curDungeonId);
+		Assert.Equal(SceneCtrl.SCENE_GAME, UserData.instance.redirectSceneName);
+		Assert.Empty(Host.Exceptions);
+	}
+}
