@@ -98,7 +98,7 @@ public class LocalInt<T,U> where T : LocalInt<T,U>
 	/// </summary>
 	public virtual void LoadData() {
 
-		if(LocalTools.hasKey(key))
+		if(LocalTools.HasKey(key))
 		{
 			string json = LocalTools.GetString(key, string.Empty);
 			JSONNode node = JSON.Parse(json);
@@ -276,7 +276,7 @@ public class LocalListInt<T,U> where T : LocalListInt<T,U>
 	/// </summary>
 	public virtual void LoadData() {
 		
-		if(LocalTools.hasKey(key))
+		if(LocalTools.HasKey(key))
 		{
 			string json = LocalTools.GetString(key, string.Empty);
 			JSONNode node = JSON.Parse(json);
@@ -461,7 +461,7 @@ public class LocalListFloat<T,U> where T : LocalListFloat<T,U>
 	
 	public virtual void LoadData() {
 		
-		if(LocalTools.hasKey(key))
+		if(LocalTools.HasKey(key))
 		{
 			string json = LocalTools.GetString(key, string.Empty);
 			JSONNode node = JSON.Parse(json);

@@ -3,7 +3,7 @@ using UnityEngine;
 
 public class LocalTools
 {
-	public static bool hasKey(string key)
+	public static bool HasKey(string key)
 	{
 		return PlayerPrefs.HasKey(key);
 	}
