@@ -96,6 +96,13 @@ public static class Scenes
 		money.labGold = Child<UILabel>(money.gameObject, "Gold");
 		money.labDiamond = Child<UILabel>(money.gameObject, "Diamond");
 		money.rightPart = Child<Transform>(money.gameObject, "Right").gameObject;
+		// The account windows, kept by their own manager under a panel of its own.
+		AccountManager accounts = Child<AccountManager>(ui, "AccountManager");
+		accounts.Parent = Child<UIPanel>(ui, "AccountRoot");
+		accounts.UIPrefabs = new Transform[4];
+		string[] accountViews = { "Account", "AccountLogin", "AccountRules", "AccountUnlock" };
+		for (int i = 0; i < accountViews.Length; i++)
+			accounts.UIPrefabs[i] = ((GameObject)Resources.Load(UIManager.ViewPath + accountViews[i])).transform;
 		GeneralShowUI show = Child<GeneralShowUI>(ui, "GeneralShow");
 		show.sceneGameObj = Child<Transform>(show.gameObject, "Scene").gameObject;
 		show.bk = Child<Transform>(show.gameObject, "Back").gameObject;

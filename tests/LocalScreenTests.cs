@@ -20,19 +20,6 @@ public class LocalScreenTests
 		Assert.Empty(Host.Exceptions);
 	}
 
-	// The scene's account manager, holding the account views as its prefabs, under a panel of its own.
-	static AccountManager AccountWindows()
-	{
-		GameObject go = new GameObject("Account");
-		go.SetActive(false);
-		AccountManager accounts = go.AddComponent<AccountManager>();
-		accounts.Parent = new GameObject("AccountRoot").AddComponent<UIPanel>();
-		accounts.UIPrefabs = new[] { "Account", "AccountLogin", "AccountRules", "AccountUnlock" }
-			.Select(n => ((GameObject)Resources.Load(UIManager.ViewPath + n)).transform).ToArray();
-		go.SetActive(true);
-		return accounts;
-	}
-
 	static Transform Window(string name)
 	{
 		Assert.True(UIManager.instance.isActive(name));
@@ -68,7 +55,7 @@ public class LocalScreenTests
 		Servers.Account guest = Scenes.accounts.ByToken(UserData.instance.token);
 		UserData.instance.gold = 4321;
 		LocalData.instance().SaveData();
-		AccountManager accounts = AccountWindows();
+		AccountManager accounts = AccountManager.instance;
 		FuncWindowControl.Show(GlobalDef.UIState.UI_ACCOUNT);
 		Transform account = Window("Account");
 		Click(account, "Register");
@@ -118,7 +105,7 @@ public class LocalScreenTests
 		TestGame.Launch();
 		typeof(HttpMsgHandler).GetField("isLogin", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
 		Assert.NotEqual(4321, (int)UserData.instance.gold);
-		AccountManager accounts = AccountWindows();
+		AccountManager accounts = AccountManager.instance;
 		accounts.showAccount();
 		Transform account = accounts.getPanel("Account");
 		Click(account, "Rules");
@@ -151,7 +138,6 @@ public class LocalScreenTests
 		UserData.instance.email = email;
 		UserData.instance.passWord = PlayerPrefsX.Md5Sum("secret");
 		LocalData.instance().saveEmailAndPassword();
-		AccountWindows();
 		FuncWindowControl.Show(GlobalDef.UIState.UI_ACCOUNT);
 		Transform unlock = Window("AccountUnlock");
 		Assert.Equal(bound.uid.ToString(), unlock.Find("Guid").GetComponent<UILabel>().text);
