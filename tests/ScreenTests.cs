@@ -11,7 +11,6 @@ public class ScreenTests
 	static void MainMenu()
 	{
 		TestGame.Launch();
-		ShopManager.DestroyInstance();
 		new GameObject("InitInstance").AddComponent<InitInstance>();
 		lock (Scenes.accounts)
 		{

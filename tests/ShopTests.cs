@@ -14,7 +14,6 @@ public class ShopTests
 	public static void LoggedIn()
 	{
 		TestGame.Launch();
-		ShopManager.DestroyInstance();
 		Host.LoadScene("Menu");
 		Assert.True(TestGame.StepUntil(() => UserData.instance.token != ""));
 		// The login's common requests (mail, activities, ...) are answered before the main menu is there to show them.
