@@ -41,11 +41,6 @@ public class ScreenTests
 		return UIManager.instance.transform.Find(wndName).GetComponent<T>();
 	}
 
-	static string Text(Component view, string path)
-	{
-		return view.transform.Find(path).GetComponent<UILabel>().text;
-	}
-
 	[Fact]
 	public void TipPanelsShowTheirTextAndTheirButtonsRunTheCallback()
 	{
@@ -54,15 +49,15 @@ public class ScreenTests
 		UITipManager.instance.ShowNormal("Tip_PayByDiamond", () => ok++);
 		Transform normal = UITipManager.instance.transform.Find("Normal");
 		Assert.True(normal.gameObject.activeSelf);
-		Assert.Equal(TextDataManager.GetText("Tip_PayByDiamond"), Text(normal, "Text"));
-		Assert.NotEqual("Tip_PayByDiamond", Text(normal, "Text"));
+		Assert.Equal(TextDataManager.GetText("Tip_PayByDiamond"), TestGame.Text(normal, "Text"));
+		Assert.NotEqual("Tip_PayByDiamond", TestGame.Text(normal, "Text"));
 		normal.Find("OK").gameObject.SendMessage("OnClick");
 		Assert.Equal(1, ok);
 		Assert.False(normal.gameObject.activeSelf);
 
 		UITipManager.instance.ShowAreYouSure(null, "Tip_NoDiamond", () => ok++, () => cancel++);
 		Transform sure = UITipManager.instance.transform.Find("Sure");
-		Assert.Equal(TextDataManager.GetText("Tip_NoDiamond"), Text(sure, "Text"));
+		Assert.Equal(TextDataManager.GetText("Tip_NoDiamond"), TestGame.Text(sure, "Text"));
 		sure.Find("Cancel").gameObject.SendMessage("OnClick");
 		Assert.Equal(1, ok);
 		Assert.Equal(1, cancel);
@@ -70,7 +65,7 @@ public class ScreenTests
 
 		// A screen that needs the server tells the player, with no sign-in.
 		FuncWindowControl.Show(GlobalDef.UIState.UI_MAIL);
-		Assert.Equal(TextDataManager.GetText("Tip_NeedNetworking"), Text(normal, "Text"));
+		Assert.Equal(TextDataManager.GetText("Tip_NeedNetworking"), TestGame.Text(normal, "Text"));
 		Assert.True(normal.gameObject.activeSelf);
 		Assert.Empty(Host.Exceptions);
 	}
@@ -104,10 +99,10 @@ public class ScreenTests
 			new SuccessItem("item_exp_c6", "Exp", 20) }, () => closed++);
 		Host.Step();
 		Transform item0 = popup.transform.Find("item0"), item1 = popup.transform.Find("item1");
-		Assert.Equal("Gold", Text(item0, "Name"));
-		Assert.Equal("x500", Text(item0, "Count"));
+		Assert.Equal("Gold", TestGame.Text(item0, "Name"));
+		Assert.Equal("x500", TestGame.Text(item0, "Count"));
 		Assert.Equal("ui_mon_yinliang1", item0.Find("Photo").GetComponent<UISprite>().spriteName);
-		Assert.Equal("Exp", Text(item1, "Name"));
+		Assert.Equal("Exp", TestGame.Text(item1, "Name"));
 		GameObject close = popup.transform.Find("Close").gameObject;
 		Assert.True(TestGame.StepUntil(() => close.activeSelf, 60));
 		close.SendMessage("OnClick");
@@ -164,15 +159,15 @@ public class ScreenTests
 		int giftId = Scenes.gameServer.AddMail(gift, uid);
 		MailManager mail = Open<MailManager>(GlobalDef.UIState.UI_MAIL, "Mail");
 		// Mails other tests sent to every player are listed too; these two are this test's.
-		Transform[] rows = mail.offest.transform.Cast<Transform>().Where(r => Text(r, "Title") == "Welcome" || Text(r, "Title") == "Gift").ToArray();
-		Assert.Equal(new[] { "Welcome", "Gift" }, rows.Select(r => Text(r, "Title")));
-		Assert.Equal("GM", Text(rows[1], "Name"));
+		Transform[] rows = mail.offest.transform.Cast<Transform>().Where(r => TestGame.Text(r, "Title") == "Welcome" || TestGame.Text(r, "Title") == "Gift").ToArray();
+		Assert.Equal(new[] { "Welcome", "Gift" }, rows.Select(r => TestGame.Text(r, "Title")));
+		Assert.Equal("GM", TestGame.Text(rows[1], "Name"));
 		Assert.False(mail.notice.gameObject.activeSelf);
 
 		rows[1].gameObject.SendMessage("OnClick");
 		Assert.True(mail.content.activeSelf);
-		Assert.Equal("Gold for you", Text(mail.content.transform, "ContentScrollView/Content"));
-		Assert.Equal("500", Text(mail.rewardOffest.transform.GetChild(0), "Num"));
+		Assert.Equal("Gold for you", TestGame.Text(mail.content.transform, "ContentScrollView/Content"));
+		Assert.Equal("500", TestGame.Text(mail.rewardOffest.transform.GetChild(0), "Num"));
 		int gold = UserData.instance.getMoney((int)GlobalDef.MoneyType.MONEY_GOLD);
 		mail.content.transform.Find("Draw").gameObject.SendMessage("OnClick");
 		Assert.True(TestGame.StepUntil(() => UserData.instance.getMoney((int)GlobalDef.MoneyType.MONEY_GOLD) == gold + 500, 300));

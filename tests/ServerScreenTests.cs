@@ -21,11 +21,6 @@ public class ServerScreenTests
 		return grid.transform.Cast<Transform>().Where(t => t.gameObject.activeSelf).ToArray();
 	}
 
-	static string Text(Component view, string path)
-	{
-		return view.transform.Find(path).GetComponent<UILabel>().text;
-	}
-
 	static int Gold { get { return UserData.instance.getMoney((int)GlobalDef.MoneyType.MONEY_GOLD); } }
 
 	[Fact]
@@ -45,7 +40,7 @@ public class ServerScreenTests
 		FuncWindowControl.Show(GlobalDef.UIState.UI_SIGNIN);
 		SignManager sign = Screen<SignManager>("SignIn");
 		Assert.True(TestGame.StepUntil(() => Rows(sign.grid).Length == 2, 300));
-		Assert.Equal(new[] { "500", "800" }, Rows(sign.grid).Select(r => Text(r, "Num")));
+		Assert.Equal(new[] { "500", "800" }, Rows(sign.grid).Select(r => TestGame.Text(r, "Num")));
 		Assert.True(sign.btnSign.activeSelf);
 
 		int gold = Gold;

@@ -43,4 +43,10 @@ public static class TestGame
 		}
 		return false;
 	}
+
+	// The text of the label at path under a screen's object.
+	public static string Text(Component view, string path)
+	{
+		return view.transform.Find(path).GetComponent<UILabel>().text;
+	}
 }
