@@ -31,13 +31,16 @@ public class FeatureTests
 		Assert.True(TestGame.StepUntil(() => MailManager.Instance != null && GameObject.FindObjectsOfType<ClickMailItem>().Any(c => c.index == id), 300));
 		int gold = Gold, before = gold;
 		GameObject draw = MailManager.Instance.transform.Find("Content/Draw").gameObject;
-		for (int i = 0; i < 2; i++)
+		// The mail opened from the list, and its attachment claimed; the second time it stays taken.
+		Tap(GameObject.FindObjectsOfType<ClickMailItem>().First(c => c.index == id).gameObject);
+		Tap(draw);
+		Assert.True(TestGame.StepUntil(() => Gold != before, 100));
+		Tap(GameObject.FindObjectsOfType<ClickMailItem>().First(c => c.index == id).gameObject);
+		Tap(draw);
+		for (int i = 0; i < 30; i++)
 		{
-			// The mail opened from the list, and its attachment claimed; the second time it stays taken.
-			Tap(GameObject.FindObjectsOfType<ClickMailItem>().First(c => c.index == id).gameObject);
-			Tap(draw);
-			TestGame.StepUntil(() => Gold != before, 100);
-			before = Gold;
+			Host.Step();
+			System.Threading.Thread.Sleep(2);
 		}
 		Assert.Equal(gold + 777, Gold);
 		Assert.Empty(Host.Exceptions);

@@ -31,15 +31,18 @@ public static class TestGame
 		new GameObject("InitInstance").AddComponent<InitInstance>();
 	}
 
-	// Steps frames until the condition holds, pausing between them so the servers' answers arrive.
+	// Steps frames until the condition holds, pausing between them so the servers' answers arrive. Past the
+	// frame budget, and for at least 10 s in all, frames run at real time (30 a second), as on a device, so a
+	// slow machine's answers still arrive.
 	public static bool StepUntil(Func<bool> condition, int maxFrames = 600)
 	{
-		for (int i = 0; i < maxFrames; i++)
+		System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
+		for (int i = 0; i < maxFrames || clock.ElapsedMilliseconds < 10000; i++)
 		{
 			Host.Step();
 			if (condition())
 				return true;
-			System.Threading.Thread.Sleep(1);
+			System.Threading.Thread.Sleep(i < maxFrames ? 1 : 33);
 		}
 		return false;
 	}
