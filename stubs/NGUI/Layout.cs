@@ -28,13 +28,7 @@ public class UIGrid : UIWidgetContainer
 	public void Reposition()
 	{
 		repositionNow = false;
-		List<Transform> list = new List<Transform>();
-		Transform t = transform;
-		for (int i = 0; i < t.childCount; ++i)
-		{
-			Transform child = t.GetChild(i);
-			if (child.gameObject.activeSelf) list.Add(child);
-		}
+		List<Transform> list = ActiveChildren();
 		int x = 0, y = 0;
 		foreach (Transform child in list)
 		{
@@ -78,13 +72,7 @@ public class UITable : UIWidgetContainer
 	public void Reposition()
 	{
 		repositionNow = false;
-		List<Transform> list = new List<Transform>();
-		Transform t = transform;
-		for (int i = 0; i < t.childCount; ++i)
-		{
-			Transform child = t.GetChild(i);
-			if (child.gameObject.activeSelf) list.Add(child);
-		}
+		List<Transform> list = ActiveChildren();
 		int cols = columns > 0 ? columns : Mathf.Max(1, list.Count);
 		int rows = (list.Count + cols - 1) / cols;
 		float[] colWidth = new float[cols];

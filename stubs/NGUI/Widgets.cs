@@ -1,8 +1,20 @@
 // Stand-in for the NGUI UI plug-in: the widgets and panels; they keep the values they are given and draw nothing.
+using System.Collections.Generic;
 using UnityEngine;
 
 public class UIWidgetContainer : MonoBehaviour
 {
+	// The active children, in order: what a grid or table lays out.
+	protected List<Transform> ActiveChildren()
+	{
+		List<Transform> list = new List<Transform>();
+		for (int i = 0; i < transform.childCount; ++i)
+		{
+			Transform child = transform.GetChild(i);
+			if (child.gameObject.activeSelf) list.Add(child);
+		}
+		return list;
+	}
 }
 
 public class UIRect : MonoBehaviour
