@@ -50,7 +50,6 @@ public class FeatureTests
 	public void ADailyTaskProgressesIsRewardedOnceAndIsRenewedOnANewServerDay()
 	{
 		ShopTests.LoggedIn();
-		UserData.instance.functionClose |= (int)UserDataDef.BitFunction.DailyTask;
 		DateTime today = DateTime.Now;
 		Scenes.gameServer.Now = () => today;
 		ShopTests.DailyCheck();

@@ -50,7 +50,7 @@ public class DailyTaskDataManager
     {
         bool rlt = true;
         int func = MonoInstancePool.getInstance<UserData>(true, null).functionClose;
-        if ((func & ((int)UserDataDef.BitFunction.DailyTask)) == 0)
+        if ((func & ((int)UserDataDef.BitFunction.DailyTask)) != 0)
         {
             rlt = false;
         }
