@@ -83,7 +83,7 @@ public class LocalScreenTests
 		Click(account, "Register");
 		Fill(login, email, "other");
 		Click(login, "Register");
-		Assert.True(TestGame.StepUntil(() => UITipManager.instance.pnlNormal.labText.text == "Tip_EmailUsed"));
+		Assert.True(TestGame.StepUntil(() => UITipManager.instance.pnlNormal.labText.text == TextDataManager.GetText("Tip_EmailUsed")));
 		Assert.Equal(bound.uid, UserData.instance.guid);
 		Assert.Empty(Host.Exceptions);
 	}
@@ -150,7 +150,7 @@ public class LocalScreenTests
 
 		Click(unlock, "UnLock");
 		UITipPanel sure = UITipManager.instance.pnlSure;
-		Assert.Equal("Tip_ACCOUNT_UNLOCK", Tip(sure));
+		Assert.Equal(TextDataManager.GetText("Tip_ACCOUNT_UNLOCK"), Tip(sure));
 		Click(sure.transform, "OK");
 		Assert.True(TestGame.StepUntil(() => Host.QuitRequested));
 		Assert.Null(bound.boundDevice);
@@ -185,7 +185,7 @@ public class LocalScreenTests
 		Assert.NotEqual(0, UserData.instance.functionUse & (int)GlobalDef.FunctionUse.ENDLESS);
 		Click(panel, "Battle");
 		UITipPanel sure = UITipManager.instance.pnlSure;
-		Assert.Equal("Tip_ENDLESS_COUNT_0", Tip(sure));
+		Assert.Equal(TextDataManager.GetText("Tip_ENDLESS_COUNT_0"), Tip(sure));
 		Click(sure.transform, "OK");
 		Assert.True(UIManager.instance.isActive("VIP"));
 		Assert.False(panel.gameObject.activeSelf);

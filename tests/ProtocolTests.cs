@@ -134,11 +134,11 @@ public class ProtocolTests
 
 		// The client refuses at once; the server refuses a request sent anyway.
 		sign.OnSignClick();
-		Assert.Equal("Tip_NoRepeatSign", TipText());
+		Assert.Equal(TextDataManager.GetText("Tip_NoRepeatSign"), TipText());
 		UITipManager.instance.BtnOK();
 		HttpMsgHandler.sendSignIn(UserData.instance.token);
 		Assert.True(TestGame.StepUntil(() => UITipManager.instance.pnlNormal.gameObject.activeSelf));
-		Assert.Equal("Tip_NoRepeatSign", TipText());
+		Assert.Equal(TextDataManager.GetText("Tip_NoRepeatSign"), TipText());
 		Assert.Equal(gold + 500, (int)UserData.instance.gold);
 		Assert.Equal(1, account.signCount);
 		Assert.Empty(Host.Exceptions);

@@ -15,10 +15,11 @@ public static class TestGame
 		Host.Reset();
 		Host.PrefsFile = prefsFile;
 		File.Delete(prefsFile);
-		// These stores and the shop are static singletons: read them again from the empty profile, or drop them,
+		// These stores, the claimed activities and the shop are static singletons: read them again from the empty profile, or drop them,
 		// as a new process would.
 		LocalData29.instance.LoadData();
 		EndLessManager.instance.readData();
+		ActivityDataManager.getInstance().activityTakenDict.Clear();
 		ShopManager.DestroyInstance();
 		Scenes.StartServers();
 		Scenes.Register();

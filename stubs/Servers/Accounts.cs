@@ -14,6 +14,8 @@ namespace Servers
 		public MsgInfoUpdateReq profile;
 		public DateTime signDay, cardRefreshDay, collectedDay;
 		public int signCount, pvpTarget;
+		// Profile uploads and downloads of a day.
+		public KeyValuePair<DateTime, int> uploads, downloads;
 		public Dictionary<int, DateTime> cardBought = new Dictionary<int, DateTime>(), cardTaken = new Dictionary<int, DateTime>();
 		public HashSet<int> readMails = new HashSet<int>();
 		public MsgRankListReq rank;

@@ -16,6 +16,8 @@ namespace Servers
 	public class GameServer : HttpStandIn
 	{
 		public const int MonthCardDays = 30;
+		// The game's own shop tables, as ShopManager.LoadDataFromStatic reads them: list type 0 (SHORTMSG) and 1 (PREFERENTIAL).
+		static readonly string[] shopTables = { "Data/shop.csv", "Data/shop2.csv" };
 		const int ERROR_ID = 30001, ERROR_TOKEN = 10001, ERROR_REPEAT_SIGN = 20005;
 
 		// What a test or the start sets or adds; every player sees it.
@@ -24,7 +26,16 @@ namespace Servers
 		public string UnlockUrl = string.Empty;
 		public MsgAccountOnOffRep Switches = new MsgAccountOnOffRep { result = 1, pvp = 1, arcade = 1, blood = 1, lottery = 1, clearLevel = 1, url = string.Empty, adsOption = string.Empty };
 		public readonly List<Item> SignInRewards = new List<Item>();
-		public readonly List<ArcadeAward> ArcadeAwards = new List<ArcadeAward>();
+		// The arcade rank's award tiers (rank_min <= rank < rank_max); types 4 diamonds, 8 gold, 2 a material.
+		public readonly List<ArcadeAward> ArcadeAwards = new List<ArcadeAward> {
+			new ArcadeAward { rank_min = 1, rank_max = 2, type1 = 4, num1 = 500, type2 = 8, num2 = 100000, type3 = 2, itemid3 = 510004, num3 = 5 },
+			new ArcadeAward { rank_min = 2, rank_max = 4, type1 = 4, num1 = 300, type2 = 8, num2 = 50000, type3 = 2, itemid3 = 510003, num3 = 5 },
+			new ArcadeAward { rank_min = 4, rank_max = 11, type1 = 4, num1 = 200, type2 = 8, num2 = 30000, type3 = 2, itemid3 = 510002, num3 = 5 },
+			new ArcadeAward { rank_min = 11, rank_max = 51, type1 = 4, num1 = 100, type2 = 8, num2 = 10000 },
+			new ArcadeAward { rank_min = 51, rank_max = 1001, type1 = 4, num1 = 50, type2 = 8, num2 = 5000 },
+		};
+		// Profile uploads (through /infoUploadCheck) and downloads (/infoGet) each player may make a day.
+		public int DailyUploads = 1, DailyDownloads = 1;
 		// Feedback, pay records, pay logs and statistics as they came in.
 		public readonly List<object> Reports = new List<object>();
 
@@ -53,7 +64,7 @@ namespace Servers
 			On<MsgMailListReq>("/mailList", 10007, 10008, (q, a) => new MsgMailListRep { mailList = [.. MailsOf(a)] });
 			On<MsgReadMailReq>("/readMail", 10009, 10010, ReadMail);
 			On<MsgRankListReq>("/rankList", 10011, 10012, RankList);
-			On<MsgDrawActivityReq>("/drawActivity", 10015, 10016, (q, a) => new MsgDrawActivityRep { result = activities.Exists(x => x.id == q.activityId) ? 1 : 0 });
+			On<MsgDrawActivityReq>("/drawActivity", 10015, 10016, (q, a) => new MsgDrawActivityRep { result = activities.Exists(x => x.content.Exists(c => c.id == q.activityId)) ? 1 : 0 });
 			On<MsgCardReq>("/cardInfo", 10017, 10018, CardInfo);
 			On<MsgGiftListReq>("/giftList", 10100, 10101, (q, a) => new MsgGiftListRep { giftList = [.. gifts] });
 			On<MsgNoticesReq>("/notices", 10103, 10104, (q, a) => new MsgNoticesRep { notices = string.Join("\n", notices), time = noticeTime });
@@ -67,8 +78,8 @@ namespace Servers
 			On<MsgAccountOnOffReq>("/accountOnOff", 20009, 20010, (q, a) => Switches);
 			On<MsgAccountBindReq>("/accountBind", 20011, 20012, (q, a) => { a.boundDevice = q.deviceid; return new MsgAccountBindRep { result = true }; });
 			On<MsgUserMonitorReq>("/userMonitor", 20013, 20014, (q, a) => Report(q, new MsgUserMonitorRep { version = 1 }));
-			On<MsgInfoUploadCheckReq>("/infoUploadCheck", 20056, 20057, (q, a) => new MsgInfoUploadCheckRep { result = 1 });
-			On<MsgInfoDownloadCheckReq>("/infoDownloadCheck", 20058, 20059, (q, a) => new MsgInfoDownloadCheckRep { result = a.profile != null ? 1 : 0, infoDownloadCount = 1 });
+			On<MsgInfoUploadCheckReq>("/infoUploadCheck", 20056, 20057, InfoUploadCheck);
+			On<MsgInfoDownloadCheckReq>("/infoDownloadCheck", 20058, 20059, (q, a) => new MsgInfoDownloadCheckRep { result = a.profile != null ? 1 : 0, infoDownloadCount = Math.Max(0, DailyDownloads - TodaysCount(a.downloads)) });
 			On<MsgAccountCheckReq>("/accountCheck", 20060, 20061, (q, a) => new MsgAccountCheckRep { result = q.uid == a.uid ? 1 : 0 });
 
 			On<MsgGetPVPListReq>("/getPVP", 20017, 20018, GetPvp);
@@ -98,6 +109,17 @@ namespace Servers
 			On<MsgPlunderEnemyListReq>("/getPlunderEnemy", 30312, 30313, PlunderEnemy);
 			On<MsgPlunderRecordReq>("/getPlunderRecord", 30314, 30315, (q, a) => new MsgPlunderRecordRep { result = 1, dataList = [.. a.plunderRecords] });
 			On<MsgDungeonCollectionReq>("/getDungeonCollection", 30316, 30317, DungeonCollection);
+
+			for (int type = 0; type < shopTables.Length; type++) {
+				string text = File.ReadAllText(Path.Combine(StandIn.Host.ResourcesRoot, shopTables[type]));
+				csvDataParent table = new csvDataParent();
+				table.ParseData(text);
+				string[] columns = text.Split('\n')[0].Trim().Split(',');
+				string[,] cells = table.getDataArray();
+				for (int i = 0; i < table.num(); i++) {
+					shopItems[type].Add(Enumerable.Range(0, columns.Length).ToDictionary(j => columns[j], j => cells[i, j] ?? string.Empty));
+				}
+			}
 		}
 
 		public void Start() { Start(HttpMsgHandler.OFFLINE_GAME_HOST); }
@@ -136,6 +158,9 @@ namespace Servers
 		}
 
 		DateTime Today { get { return Now().Date; } }
+
+		// A daily count (day, count) of an account: 0 when its day is past.
+		int TodaysCount(KeyValuePair<DateTime, int> count) { return count.Key == Today ? count.Value : 0; }
 
 		void On<T>(string path, int reqId, int repId, Func<T, Account, object> answer)
 		{
@@ -286,7 +311,18 @@ namespace Servers
 			return new MsgAccountShiftRep { result = old != null };
 		}
 
-		// result 0: the account is bound to another device; 1: the profile; 2: nothing uploaded yet.
+		// result 1 while today's uploads are under DailyUploads; the game uploads at once on it.
+		object InfoUploadCheck(MsgInfoUploadCheckReq q, Account a)
+		{
+			int uploads = TodaysCount(a.uploads);
+			if (uploads >= DailyUploads) {
+				return new MsgInfoUploadCheckRep { result = 0 };
+			}
+			a.uploads = new KeyValuePair<DateTime, int>(Today, uploads + 1);
+			return new MsgInfoUploadCheckRep { result = 1 };
+		}
+
+		// result 0: the account is bound to another device; 1: the profile (a download of today's); 2: nothing uploaded yet.
 		object InfoGet(MsgInfoGetReq q, Account a)
 		{
 			if (a.boundDevice != null && a.boundDevice != q.deviceid) {
@@ -296,6 +332,7 @@ namespace Servers
 			if (p == null) {
 				return new MsgInfoGetRep { result = 2, url = string.Empty };
 			}
+			a.downloads = new KeyValuePair<DateTime, int>(Today, TodaysCount(a.downloads) + 1);
 			return new MsgInfoGetRep { result = 1, url = string.Empty, intInfo = [.. p.intInfo], boolInfo = [.. p.boolInfo], stringInfo = [.. p.stringInfo], arrayInfo = [.. p.arrayInfo], boolAryInfo = [.. p.boolAryInfo], strAryInfo = [.. p.strAryInfo] };
 		}
 
