@@ -110,6 +110,7 @@ namespace Servers
 			On<MsgPlunderRecordReq>("/getPlunderRecord", 30314, 30315, (q, a) => new MsgPlunderRecordRep { result = 1, dataList = [.. a.plunderRecords] });
 			On<MsgDungeonCollectionReq>("/getDungeonCollection", 30316, 30317, DungeonCollection);
 
+			// The shop starts with the rows of the game's own shop tables, at version 0.
 			for (int type = 0; type < shopTables.Length; type++) {
 				string text = File.ReadAllText(Path.Combine(StandIn.Host.ResourcesRoot, shopTables[type]));
 				csvDataParent table = new csvDataParent();
