@@ -49,22 +49,30 @@ public static class Scenes
 		return go.AddComponent<T>();
 	}
 
+	// A copy of a view that holds a part of the scene, under parent (or at the root), named as the view.
+	static GameObject View(GameObject parent, string path)
+	{
+		GameObject prefab = (GameObject)Resources.Load(path);
+		GameObject go = (GameObject)Object.Instantiate(prefab);
+		go.name = prefab.name;
+		if (parent != null)
+			go.transform.parent = parent.transform;
+		return go;
+	}
+
+	// The background music, as each scene holds it: one sound, started at once.
+	public static void Music()
+	{
+		GameObject go = new GameObject("BackGroundSound");
+		go.SetActive(false);
+		go.AddComponent<BackGroundSoundManager>().m_sounds = new StSound[] { new StSound { startDelay = 0 } };
+		go.SetActive(true);
+	}
+
 	static void BuildMenu()
 	{
 		new GameObject("InitInstance").AddComponent<InitInstance>();
-		GameObject root = new GameObject("LoginUI");
-		root.SetActive(false);
-		LoginUI login = root.AddComponent<LoginUI>();
-		login.btns = new Transform[0];
-		login.versionNumber = Child<UILabel>(root, "VersionNumber");
-		login.moreGameBtn = Child<UIButton>(root, "MoreGame");
-		login.exitGameBtn = Child<UIButton>(root, "ExitGame");
-		login.closeGuideBtn = Child<UIToggle>(root, "CloseGuide");
-		login.clearDataBtn = Child<Transform>(root, "ClearData");
-		login.Version = Child<Transform>(root, "Version");
-		login.pnlTips = Child<Transform>(root, "Tips");
-		Child<UIButton>(root, "EnterGame").onClick.Add(new EventDelegate(login, "EnterGame"));
-		root.SetActive(true);
+		View(null, "Prefab/UI/Menu/LoginUI");
 	}
 
 	static void BuildLoadingBar()
@@ -88,10 +96,9 @@ public static class Scenes
 		ui.SetActive(false);
 		ui.AddComponent<UIManager>();
 		Child<UICamera>(ui, "Camera").gameObject.AddComponent<Camera>();
-		Child<PlayerUI>(ui, "PlayerUI");
-		MainMenuManager menu = Child<MainMenuManager>(ui, "MainMenu");
-		// The first mail list answered in the main city only checks for new mail.
-		menu.isCheckNewMail = true;
+		Child<PlayerUI>(ui, "PlayerUI").gameObject.AddComponent<BoxCollider>();
+		MainMenuManager menu = View(ui, "Prefab/UI/MainCity/MainMenu").GetComponent<MainMenuManager>();
+		menu.btnGM.GetComponent<OpenGM>().GM = (GameObject)Resources.Load(UIManager.ViewPath + "GM");
 		UICurrencyManager money = Child<UICurrencyManager>(ui, "Money");
 		money.labGold = Child<UILabel>(money.gameObject, "Gold");
 		money.labDiamond = Child<UILabel>(money.gameObject, "Diamond");
@@ -136,6 +143,9 @@ public static class Scenes
 			stage.AddComponent<SphereCollider>();
 			stage.AddComponent<Icon_Stage>();
 		}
+		GameScene.Set(map, "uiDungeonMng", View(ui, "Prefab/UI/MainCity/DungeonPanel").GetComponent<UIDungeonManager>());
+		new GameObject("LevelSetting").AddComponent<LevelSetting>().highQualityObjs = new GameObject[] { map.curDungeonBackEf.gameObject, map.curDungeonFrontEf.gameObject };
+		Music();
 		menu.mapObj = mapObj;
 		mapObj.SetActive(true);
 		ui.SetActive(true);
