@@ -99,4 +99,134 @@ public class SceneTests
 		Assert.False(menu.btnGM.activeSelf);
 		Assert.Empty(Host.Exceptions);
 	}
+
+	[Fact]
+	public void TheDungeonPanelSwitchesToTheHardStagesAndGivesTheDailyCollectionOnceOneIsPassed()
+	{
+		MainCity();
+		Tap("UI Root/DungeonPanel/Special");
+		Assert.Equal(GlobalDef.DungeonDiffType.SPECIAL, DungeonDataManager.instance.diffType);
+		UIButton collect = GameObject.Find("UI Root/DungeonPanel/CollectionButton").GetComponent<UIButton>();
+		Host.Step();
+		Assert.False(collect.isEnabled);
+		// The hard stage 361001 passed: 100 gold and 10 diamonds a day.
+		DungeonDataManager.GetStaticData(361001).star = 1;
+		Host.Step();
+		Assert.True(collect.isEnabled);
+		int gold = UserData.instance.gold, diamonds = UserData.instance.diamond;
+		Tap("UI Root/DungeonPanel/CollectionButton");
+		Assert.True(TestGame.StepUntil(() => GameObject.Find("UI Root/DungeonPanel/Collection/Take") != null, 300));
+		Tap("UI Root/DungeonPanel/Collection/Take");
+		Assert.True(TestGame.StepUntil(() => UserData.instance.gold == gold + 100, 300));
+		Assert.Equal(diamonds + 10, (int)UserData.instance.diamond);
+		Assert.False(GameObject.Find("UI Root/DungeonPanel/Collection/Take").GetComponent<UIButton>().isEnabled);
+		Assert.Empty(Host.Exceptions);
+	}
+
+	[Fact]
+	public void ATapOnTheMainCityRaysAtTheHerosCollider()
+	{
+		MainCity();
+		Host.PressKey(KeyCode.Mouse0);
+		Host.Step();
+		Host.Step();
+		Assert.Empty(Host.Exceptions);
+	}
+
+	[Fact]
+	public void TheMusicAndQualitySwitchesReachTheMainCitysMusicAndEffects()
+	{
+		MainCity();
+		AudioSource music = GameObject.Find("BackGroundSound").GetComponent<AudioSource>();
+		HighLevelSwitch musicSwitch = new GameObject("MusicSwitch").AddComponent<HighLevelSwitch>();
+		musicSwitch.switchType = GlobalDef.SwitchType.BACKGROUND_SOUND;
+		musicSwitch.OffHighLevel();
+		Assert.Equal(0f, music.volume);
+		musicSwitch.OnHighLevel();
+		Assert.Equal(1f, music.volume);
+		HighLevelSwitch hd = new GameObject("HDSwitch").AddComponent<HighLevelSwitch>();
+		hd.switchType = GlobalDef.SwitchType.SCREEN_QUALITY;
+		hd.OffHighLevel();
+		Assert.False(UIDungeonMap3D.instance.curDungeonFrontEf.gameObject.activeSelf);
+		Assert.Empty(Host.Exceptions);
+	}
+
+	// The Game scene of that dungeon, entered as the game does after the loading screen.
+	static void EnterLevel(int dungeonId)
+	{
+		TestGame.Launch();
+		LevelData.SetData(dungeonId, 1);
+		Host.LoadScene("Game");
+		Host.Step();
+	}
+
+	static void Begin()
+	{
+		Tap(Ui + "PVE/AchievementTip/Begin");
+		Assert.True(TestGame.StepUntil(() => LevelFlowCtrl.instance.curStep == 1, 60));
+	}
+
+	[Fact]
+	public void TheHeroCastsASkillByTappingItsButton()
+	{
+		EnterLevel(StaticDungeon.Instance().allID[0]);
+		Begin();
+		UIBattleSkill skill = GameObject.Find(Ui + "PVE/Hero").GetComponentsInChildren<UIBattleSkill>()[0];
+		Transform mask = skill.transform.Find("CDMask");
+		Assert.False(mask.GetComponent<UISprite>().enabled);
+		skill.gameObject.SendMessage("OnClick");
+		Host.Step();
+		Assert.True(mask.GetComponent<UISprite>().enabled);
+		Assert.True(skill.transform.Find("CD").GetComponent<UILabel>().enabled);
+		Assert.Empty(Host.Exceptions);
+	}
+
+	[Fact]
+	public void AFallenHeroIsAskedToReviveForDiamondsAndRevivedOnOK()
+	{
+		EnterLevel(StaticDungeon.Instance().allID[0]);
+		Begin();
+		int cost = GlobalData.BATTLE_REVIVE_COST_DIAMOND[0];
+		UserData.instance.addMoney(GlobalDef.MoneyType.MONEY_DIAMOND, cost, UDStatistics.DataKey.GemByOther);
+		int diamonds = UserData.instance.diamond;
+		MyPlayer hero = ObjectManager.myPlayer;
+		hero.OnHit((int)hero.GetMaxHp(), GlobalDef.enHitType.HIT_TYPE_NONE, hero, false);
+		Assert.True(TestGame.StepUntil(() => GameObject.Find(Ui + "ReviveTip") != null, 120));
+		Assert.Equal(TextDataManager.GetText("BATTLE_REVIVE_ASK"), GameObject.Find(Ui + "ReviveTip/Text").GetComponent<UILabel>().text);
+		Assert.Equal(cost.ToString(), GameObject.Find(Ui + "ReviveTip/Cost").GetComponent<UILabel>().text);
+		Tap(Ui + "ReviveTip/OK");
+		Assert.Equal(diamonds - cost, (int)UserData.instance.diamond);
+		Assert.False(hero.IsDead());
+		Assert.Empty(Host.Exceptions);
+	}
+
+	[Fact]
+	public void TheEndlessFinishPanelShowsTheGiftsAndIsLeftByItsExitButton()
+	{
+		EnterLevel(399001);
+		Begin();
+		UIBattleManager.instance.BtnExitForPausePanel();
+		Assert.True(TestGame.StepUntil(() => GameObject.Find(Ui + "PVE/EndLessFinish/Exit") != null, 60));
+		Assert.Equal(LevelDataManager.instance.gold.ToString(), GameObject.Find(Ui + "PVE/EndLessFinish/Gold").GetComponent<UILabel>().text);
+		Tap(Ui + "PVE/EndLessFinish/Exit");
+		Assert.True(TestGame.StepUntil(() => Application.loadedLevelName == "DemoMainScene", 300));
+		Assert.Empty(Host.Exceptions);
+	}
+
+	[Fact]
+	public void TheArcadeWinPanelsNextLevelButtonEntersTheNextStage()
+	{
+		EnterLevel(ArcadeCtrl.First_Level_ID);
+		foreach (int count in new[] { 3, 4 })
+		{
+			Assert.True(TestGame.StepUntil(() => EnemyCtrl.instance.existingEnemyCount == count, 300));
+			foreach (Enemy e in EnemyCtrl.instance.GetExistingEnemies().ToArray())
+				e.OnHit((int)e.GetMaxHp(), GlobalDef.enHitType.HIT_TYPE_NONE, ObjectManager.myPlayer, false);
+		}
+		Assert.True(TestGame.StepUntil(() => GameObject.Find(Ui + "Arcade/FinishWin/NextLevel") != null, 300));
+		Tap(Ui + "Arcade/FinishWin/NextLevel");
+		Assert.Equal(ArcadeCtrl.First_Level_ID + 1, LevelData.curDungeonId);
+		Assert.True(TestGame.StepUntil(() => Application.loadedLevelName == "Game" && LevelFlowCtrl.instance != null, 300));
+		Assert.Empty(Host.Exceptions);
+	}
 }
