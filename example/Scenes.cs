@@ -88,8 +88,9 @@ public static class Scenes
 		root.SetActive(true);
 	}
 
-	// The main city: its UI root with the menu, the money bar and the hero stage, and the dungeon map with
-	// one stage icon per normal stage of the dungeon table.
+	// The main city: its UI root with the menu and its buttons (a view), the money bar and the hero stage, the
+	// dungeon map with one stage icon per normal stage of the dungeon table and its panel (a view), the quality
+	// switch's effects and the music.
 	static void BuildMainMenu()
 	{
 		GameObject ui = new GameObject("UI Root");

@@ -98,6 +98,9 @@ public class SceneTests
 		HttpMsgHandler.OnGMRep(new VitServer.MsgGMRep { result = 0 });
 		Assert.False(menu.btnGM.activeSelf);
 		Assert.Empty(Host.Exceptions);
+		// These flags outlive the test (static managers): later logins must not open the windows.
+		SignInDataManager.getInstance().showSignIn = false;
+		ActivityDataManager.getInstance().showUI = false;
 	}
 
 	[Fact]
