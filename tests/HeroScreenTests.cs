@@ -22,6 +22,16 @@ public class HeroScreenTests
 		view.Find(path).gameObject.SendMessage("OnClick");
 	}
 
+	// The next launch: the profile saved, then read back into fresh singletons (the card and expedition
+	// managers load only from a saved profile).
+	static void Relaunch()
+	{
+		LocalData.instance().SaveData();
+		MonoInstancePool.ResetAllInstance();
+		MonoInstancePool.InitData();
+		LocalData.instance().readData(false);
+	}
+
 	static void SetGold(int gold)
 	{
 		UserData.instance.subMoney(GlobalDef.MoneyType.MONEY_GOLD, UserData.instance.gold - gold);
@@ -62,6 +72,65 @@ public class HeroScreenTests
 
 		Assert.True(TestGame.StepUntil(() => wnd.Find("UpgradeSuc").gameObject.activeSelf, 120));
 		Assert.Equal("Lv" + general.level, TestGame.Text(wnd, "UpgradeSuc/Level"));
+		Assert.Empty(Host.Exceptions);
+	}
+
+	[Fact]
+	public void TheHeroScreenShowsTheMainHeroAndItsMedicinesAsTheGMChangesThem()
+	{
+		TestGame.Launch();
+		Transform wnd = Open(GlobalDef.UIState.UI_LIEUT_ATTRIBUTE, "HeroSysProperty");
+		Assert.Equal(Main.level.ToString(), TestGame.Text(wnd, "Level"));
+		Assert.Equal(((int)Main.getMaxPro((int)TBeProperty.HP)).ToString(), TestGame.Text(wnd, "Hp"));
+		Assert.Equal("0/0", TestGame.Text(wnd, "Medicine0"));
+		GameObject gm = new GameObject("GM");
+		gm.SetActive(false);
+		gm.AddComponent<GM>().addHaveMedicineNum();
+		Assert.Equal("1/0", TestGame.Text(wnd, "Medicine0"));
+		Tap(wnd, "Close");
+		Assert.False(wnd.gameObject.activeSelf);
+		Assert.Empty(Host.Exceptions);
+	}
+
+	[Fact]
+	public void TheCardScreenOpensTheCollectedGeneralsAndMarksThemSeen()
+	{
+		TestGame.Launch();
+		HeroManager.instance.DrawOneGeneral(100002);
+		Relaunch();
+		Assert.True(LieutCardManager.instance.isRedPoint);
+		Transform wnd = Open(GlobalDef.UIState.UI_LIEUTCARD, "LieutCardCtrl");
+		Transform[] cards = wnd.Find("List/Scroll/Grid").Cast<Transform>().ToArray();
+		Assert.Equal(LieutCardManager.instance.showList.Count, cards.Length);
+		Transform card = cards.Single(c => !c.Find("Lock").gameObject.activeSelf);
+		Assert.Equal(HeroItem.GetData(100002).name, TestGame.Text(card, "Name"));
+		Assert.True(card.Find("New").gameObject.activeSelf);
+		Assert.Equal("1/" + cards.Length, TestGame.Text(wnd, "Collected"));
+		Assert.False(LieutCardManager.instance.isRedPoint);
+		Assert.Empty(Host.Exceptions);
+	}
+
+	[Fact]
+	public void ASkillIsRaisedForItsGoldAndRefusedWhenTheGoldIsShort()
+	{
+		TestGame.Launch();
+		Main.LevelUp(2);
+		Transform wnd = Open(GlobalDef.UIState.UI_SKILL_WND, "SkillUpgradeWnd2");
+		Assert.Same(wnd.GetComponent<SkillUpgradeController2>(), HeroSkillDataSource.instance.uiMng);
+		Transform row = wnd.Find("List/Scroll/Grid").Cast<Transform>().First(r => TestGame.Text(r, "Name") == "Whirlwind");
+		Assert.Equal("Lv1", TestGame.Text(row, "Level"));
+		Assert.Equal("100", TestGame.Text(row, "Cost"));
+		SetGold(99);
+		Tap(row, "Upgrade");
+		Assert.Equal("Tip_NoMoney", UITipManager.instance.pnlSure.labText.text);
+		Assert.Equal(1, HeroSkillDataSource.instance.GetSkillLevelByID(400102));
+
+		SetGold(150);
+		Tap(row, "Upgrade");
+		Assert.Equal(2, HeroSkillDataSource.instance.GetSkillLevelByID(400102));
+		Assert.Equal(50, (int)UserData.instance.gold);
+		Assert.Equal("Lv2", TestGame.Text(row, "Level"));
+		Assert.Equal("200", TestGame.Text(row, "Cost"));
 		Assert.Empty(Host.Exceptions);
 	}
 }
