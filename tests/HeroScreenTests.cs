@@ -133,4 +133,46 @@ public class HeroScreenTests
 		Assert.Equal("200", TestGame.Text(row, "Cost"));
 		Assert.Empty(Host.Exceptions);
 	}
+
+	[Fact]
+	public void AGeneralSentOnAnExpeditionFromTheScreenComesBackWithItsGold()
+	{
+		TestGame.Launch();
+		HeroData general = HeroManager.instance.DrawOneGeneral(100002);
+		Relaunch();
+		general = HeroManager.instance.getHeroByGuid(general.guid);
+		// A task this general meets in full, so it succeeds for sure.
+		FortressTask task = FortressTaskManager.instance.GetTask(2);
+		task.limitHeroCount = 1;
+		task.limitLevel = 1;
+		task.limitSkillIds = new System.Collections.Generic.List<int>(new int[FortressTask.LIMIT_COUNT]);
+		Transform wnd = Open(GlobalDef.UIState.UI_FORTRESS_WINDOW, "FortressTaskPanel");
+		Tap(wnd, "Tabs/Tab2");
+		Assert.Equal(task.rewardGold.ToString(), TestGame.Text(wnd, "Tabs/Tab2/Gold"));
+		Assert.Equal(string.Format(TextDataManager.GetText("UI_TEXT_FORTRESS_SUCCESS_PROBABILITY"), 0), TestGame.Text(wnd, "Table/Detail/Percent"));
+		GameObject hero = wnd.Find("Heroes/Scroll/Grid").GetChild(0).gameObject;
+		hero.SendMessage("OnPress", true);
+		hero.SendMessage("OnPress", false);
+		Host.Step();
+		Assert.True(general.isExpedition);
+		Assert.Equal(general.icon, wnd.Find("Table/Detail/Hero0/Icon").GetComponent<UISprite>().spriteName);
+		Assert.Equal(string.Format(TextDataManager.GetText("UI_TEXT_FORTRESS_SUCCESS_PROBABILITY"), 100), TestGame.Text(wnd, "Table/Detail/Percent"));
+
+		Tap(wnd, "Table/Detail/Start");
+		Assert.Equal(FortressTaskStatus.InProgress, task.currentStatus);
+		Assert.True(wnd.Find("Table/Detail/Process").gameObject.activeSelf);
+		Host.Step();
+		Assert.True(hero.transform.Find("Expedition").gameObject.activeSelf);
+
+		// The task's time passes; the timer the loading bar starts ends it.
+		int gold = UserData.instance.gold;
+		task.startTime -= task.duration;
+		FortressTaskManager.instance.TaskTimer();
+		Assert.Equal(gold + task.rewardGold, (int)UserData.instance.gold);
+		Assert.False(general.isExpedition);
+		Host.Run(2);
+		Assert.True(wnd.Find("Table/Finish/Success").gameObject.activeSelf);
+		Assert.Equal(TextDataManager.GetText("UI_TEXT_FORTRESS_SUCCESS"), TestGame.Text(wnd, "Table/Finish/Result"));
+		Assert.Empty(Host.Exceptions);
+	}
 }
