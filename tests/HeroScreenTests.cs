@@ -32,6 +32,16 @@ public class HeroScreenTests
 		LocalData.instance().readData(false);
 	}
 
+	// The count of a template in a bag, from its saved id,count pairs.
+	static int Held(BagStruct bag, int id)
+	{
+		int[] pairs = bag.serializeArrData();
+		for (int i = 0; i + 1 < pairs.Length; i += 2)
+			if (pairs[i] == id)
+				return pairs[i + 1];
+		return 0;
+	}
+
 	static void SetGold(int gold)
 	{
 		UserData.instance.subMoney(GlobalDef.MoneyType.MONEY_GOLD, UserData.instance.gold - gold);
@@ -173,6 +183,42 @@ public class HeroScreenTests
 		Host.Run(2);
 		Assert.True(wnd.Find("Table/Finish/Success").gameObject.activeSelf);
 		Assert.Equal(TextDataManager.GetText("UI_TEXT_FORTRESS_SUCCESS"), TestGame.Text(wnd, "Table/Finish/Result"));
+		Assert.Empty(Host.Exceptions);
+	}
+
+	[Fact]
+	public void AStarAwardIsTakenOnceAndARowNotReachedGoesBackToTheMap()
+	{
+		TestGame.Launch();
+		Host.LoadScene("DemoMainScene");
+		Host.Run(3);
+		// Three stars on the first stage, as a won battle's finish panel records them.
+		DungeonDataManager.GetStaticData(StaticDungeon.Instance().allID[0]).star = 3;
+		Transform wnd = Open(GlobalDef.UIState.UI_MANAGE, "DungeonStarAwardSysWnd");
+		Transform[] rows = wnd.Find("List/Scroll/Grid").Cast<Transform>().ToArray();
+		Assert.Equal(StaticStar_award.Instance().num(), rows.Length);
+		Assert.Equal("x3", TestGame.Text(rows[0], "StarNum"));
+		Assert.Equal("x1000", TestGame.Text(rows[0], "AwardLbl1"));
+		Assert.True(rows[0].Find("Take").gameObject.activeSelf);
+		Assert.True(rows[1].Find("Goto").gameObject.activeSelf);
+
+		int gold = UserData.instance.gold;
+		BagStruct materials = BagManager.instance.getBagByType(GlobalDef.UD_PRICE_TYPE_MATERIAL);
+		int stones = Held(materials, 510001);
+		Tap(rows[0], "Take");
+		Assert.Equal(gold + 1000, (int)UserData.instance.gold);
+		Assert.Equal(stones + 2, Held(materials, 510001));
+		Assert.True(rows[0].Find("Taken").gameObject.activeSelf);
+		Assert.False(rows[0].Find("Take").gameObject.activeSelf);
+		rows[0].GetComponent<UIDungeonStarAwardItem>().OnTakeClick();
+		Assert.Equal(gold + 1000, (int)UserData.instance.gold);
+		Assert.Equal(stones + 2, Held(materials, 510001));
+
+		Tap(rows[1], "Goto");
+		Assert.False(wnd.gameObject.activeSelf);
+		Assert.True(MainMenuManager.instance.mapObj.activeSelf);
+		Relaunch();
+		Assert.True(DungeonDataManager.instance.HasStarAwardTaken(3));
 		Assert.Empty(Host.Exceptions);
 	}
 }

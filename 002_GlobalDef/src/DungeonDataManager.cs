@@ -219,6 +219,18 @@ public class DungeonDataManager
 		return starAwardTaken.Contains(nStar);
 	}
 
+	// Records the award of that star count as taken; false when it is taken already or the stars are short.
+	public bool TakeStarAward(int nStar)
+	{
+		if (HasStarAwardTaken(nStar) || GetTotalStar() < nStar)
+		{
+			return false;
+		}
+		starAwardTaken.Add(nStar);
+		saveData();
+		return true;
+	}
+
 	// Opens the dungeon and the one it leads to, and its special dungeon once it is passed.
 	public void UnlockDungeon(int dungeonId)
 	{
