@@ -22,8 +22,8 @@ public class HeroScreenTests
 		view.Find(path).gameObject.SendMessage("OnClick");
 	}
 
-	// The next launch: the profile saved, then read back into fresh singletons (the card and expedition
-	// managers load only from a saved profile).
+	// The next launch: the profile saved, then read back into fresh singletons (the card list and the
+	// expedition tasks are read from a saved profile).
 	static void Relaunch()
 	{
 		LocalData.instance().SaveData();
