@@ -71,7 +71,7 @@ public class HeroScreenTests
 		int cost = StaticGlobal_parameter.Instance().getInt(850003, "parameter");
 		SetGold(cost - 1);
 		Tap(wnd, "Upgrade/Confirm");
-		Assert.Equal("Tip_NoMoney", UITipManager.instance.pnlSure.labText.text);
+		Assert.Equal("Not enough gold. Buy some?", UITipManager.instance.pnlSure.labText.text);
 		Assert.Equal(2, HeroManager.instance.getGeneralCount());
 
 		SetGold(cost);
@@ -132,7 +132,7 @@ public class HeroScreenTests
 		Assert.Equal("100", TestGame.Text(row, "Cost"));
 		SetGold(99);
 		Tap(row, "Upgrade");
-		Assert.Equal("Tip_NoMoney", UITipManager.instance.pnlSure.labText.text);
+		Assert.Equal("Not enough gold. Buy some?", UITipManager.instance.pnlSure.labText.text);
 		Assert.Equal(1, HeroSkillDataSource.instance.GetSkillLevelByID(400102));
 
 		SetGold(150);
