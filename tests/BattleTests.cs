@@ -12,19 +12,31 @@ public class BattleTests
 	const string Ui = "UI Root/Camera/UIBattleManager/";
 
 	// The Game scene of that dungeon, entered as the game does after the loading screen.
+	// The loading screen pools the effects a picked-up drop plays (LoadResToPool.LoadEffectUI).
 	static void EnterLevel(int dungeonId)
 	{
 		TestGame.Launch();
 		LevelData.SetData(dungeonId, 1);
+		LoadResToPool.LoadEffectUI();
 		Host.LoadScene("Game");
 		Host.Step();
 	}
 
-	// The player starts the fight from the level's goals.
+	// The player taps through the opening dialogue, then starts the fight from the level's goals.
 	static void Begin()
 	{
+		Assert.True(TestGame.StepUntil(() => TapDialog() && GameObject.Find(Ui + "PVE/AchievementTip/Begin") != null, 600));
 		GameObject.Find(Ui + "PVE/AchievementTip/Begin").SendMessage("OnClick");
 		Assert.True(TestGame.StepUntil(() => LevelFlowCtrl.instance.curStep == 1, 60));
+	}
+
+	// Taps the dialogue shown, every tenth frame; always true.
+	static bool TapDialog()
+	{
+		DialogManager dialog = Object.FindObjectOfType(typeof(DialogManager)) as DialogManager;
+		if (dialog != null && dialog.pnlDialog.gameObject.activeInHierarchy && Time.frameCount % 10 == 0)
+			dialog.pnlDialog.gameObject.SendMessage("OnClick");
+		return true;
 	}
 
 	static Enemy Spawn(int id, Vector3 pos)
@@ -164,15 +176,16 @@ public class BattleTests
 		Assert.True(TestGame.StepUntil(() => Object.FindObjectOfType(typeof(Boss)) != null, 1200));
 		Kill((Boss)Object.FindObjectOfType(typeof(Boss)));
 		Assert.True(TestGame.StepUntil(() => LevelFlowCtrl.instance.curStep == 2, 300));
-		Assert.Equal(80, (int)EndLessCtrl.instance.score);	// the boss fell with the hero above 80% HP
+		// The boss fell with the hero above 80% HP (80), as the run's fifth kill (12).
+		Assert.Equal(80 + 12, (int)EndLessCtrl.instance.score);
 		// Leaving an endless run is its end.
 		UIBattleManager.instance.BtnExitForPausePanel();
 		Assert.True(TestGame.StepUntil(() => GameObject.Find(Ui + "PVE/EndLessFinish") != null, 60));
-		int score = 4 * 3 + 1 * 10 + 2 * 100 + 80;
+		int score = 4 * 3 + 1 * 10 + 2 * 100 + 80 + 12;
 		Assert.Equal(score.ToString(), GameObject.Find(Ui + "PVE/EndLessFinish/Score").GetComponent<UILabel>().text);
 		Assert.Equal(score, EndLessManager.instance.highScore);
-		// Reaching the first step gives 50 gold, clearing it 100.
-		Assert.Equal(gold + 150, UserData.instance.getMoney((int)GlobalDef.MoneyType.MONEY_GOLD));
+		// Reaching the first step gives 50 gold, clearing it 100; the finish pays the 50 each soldier dropped.
+		Assert.Equal(gold + 150 + 4 * 50, UserData.instance.getMoney((int)GlobalDef.MoneyType.MONEY_GOLD));
 		Assert.Empty(Host.Exceptions);
 	}
 
@@ -205,7 +218,7 @@ public class BattleTests
 		int gold = UserData.instance.getMoney((int)GlobalDef.MoneyType.MONEY_GOLD);
 		LevelData.SetData(first, 1);
 		SceneCtrl.ToGame();
-		Assert.True(TestGame.StepUntil(() => GameObject.Find(Ui + "PVE/AchievementTip/Begin") != null, 300));
+		Assert.True(TestGame.StepUntil(() => TapDialog() && GameObject.Find(Ui + "PVE/AchievementTip/Begin") != null, 600));
 		GameObject.Find(Ui + "AutoFight").SendMessage("OnClick");
 		GameObject.Find(Ui + "PVE/AchievementTip/Begin").SendMessage("OnClick");
 		Assert.Equal(enStat.STAT_CONTROL_AI, ObjectManager.myPlayer.GetCurControlState());
@@ -225,7 +238,173 @@ public class BattleTests
 		Assert.Equal(1, (int)data.star);
 		Assert.True(DungeonDataManager.GetStaticData(data.linkeddg).unlock);
 		Assert.Equal(data.linkeddg, DungeonDataManager.instance.lastDungeonID);
-		Assert.Equal(gold + DungeonDataManager.GetFirstPassAward(first).gold, UserData.instance.getMoney((int)GlobalDef.MoneyType.MONEY_GOLD));
+		Assert.Equal(gold + DungeonDataManager.GetFirstPassAward(first).gold + LevelDataManager.instance.gold, UserData.instance.getMoney((int)GlobalDef.MoneyType.MONEY_GOLD));
+		Assert.Empty(Host.Exceptions);
+	}
+
+	static int Gold { get { return UserData.instance.getMoney((int)GlobalDef.MoneyType.MONEY_GOLD); } }
+
+	static bool Shown(string path) { return GameObject.Find(Ui + path) != null; }
+
+	// Kills the enemies on the field as they come until the level ends.
+	static bool KillUntil(string end)
+	{
+		return TestGame.StepUntil(() =>
+		{
+			TapDialog();
+			if (EnemyCtrl.instance != null)
+				foreach (Enemy e in EnemyCtrl.instance.GetExistingEnemies().ToArray())
+					if (!e.IsDead()) Kill(e);
+			return Shown(end);
+		}, 1200);
+	}
+
+	[Fact]
+	public void AWonStagePaysTheGoldAndExpPickedUpFromItsKills()
+	{
+		EnterLevel(DungeonDataManager.instance.lastDungeonID);	// soldiers drop 50 gold (drop row 3) and give 10 exp
+		int gold = Gold;
+		Begin();
+		KillAll(3);
+		// The coins fly to the hero 5 s after they land, into the level's gifts, not the purse.
+		Assert.True(TestGame.StepUntil(() => LevelDataManager.instance.gold == 3 * 50, 600));
+		Assert.Equal(gold, Gold);
+		Assert.True(KillUntil("PVE/FinishWin"));
+		Assert.Equal(7 * 10, (int)LevelDataManager.instance.exp);
+		Assert.Equal(7, DailyTaskDataManager.instance.killOnceCount);
+		Assert.Equal(gold + DungeonDataManager.GetFirstPassAward(LevelData.curDungeonId).gold + LevelDataManager.instance.gold, Gold);
+		Assert.Empty(Host.Exceptions);
+	}
+
+	[Fact]
+	public void AnArenaFightIsFoughtAgainstTheOpponentAndWonWhenItsHeroFalls()
+	{
+		ShopTests.LoggedIn();
+		Servers.Account rival;
+		lock (Scenes.accounts)
+		{
+			rival = Scenes.accounts.Create();
+			VitServer.Hero_Data hero = PVPRankData._instance.getData(HeroManager.instance.getMainHero(), 1);
+			rival.pvp = new VitServer.PVP_Data { guid = rival.uid, name = "Rival", rank = 0, fightPower = 999, hero = hero, generalHero = hero };
+		}
+		PVPRankData._instance.fightTimes = 5;
+		FuncWindowControl.Show(GlobalDef.UIState.UI_PVP);
+		Assert.True(TestGame.StepUntil(() => UIManager.instance.isActive("PVP_UI"), 300));
+		Host.Step();
+		UIManager.instance.transform.Find("PVP_UI").GetComponent<PVPUIManager>().grid.transform.GetChild(0).gameObject.SendMessage("OnClick");
+		Assert.True(TestGame.StepUntil(() => Application.loadedLevelName == "Game" && LevelFlowCtrl.instance != null, 600));
+		Host.Run(30);
+		Player enemy = ObjectManager.enemyPlayer as Player;
+		Assert.Same(PVPManager.instance.enemyPlayer, enemy.heroData);
+		Assert.True(enemy.IsEnemyPlayer() && ObjectManager.enemyGeneral.IsEnmeyAttendant());
+		Assert.False(GameCtrl.instance.isOver);
+		Kill(enemy);
+		Assert.True(TestGame.StepUntil(() => Shown("PVP/FinishWin"), 120));
+		Assert.True(PVPRankData._instance.isWin);
+		Assert.Empty(Host.Exceptions);
+	}
+
+	[Fact]
+	public void AfterTheFirstBattleIsWonTheNextLaunchGoesToTheMainCity()
+	{
+		TestGame.Fresh();
+		Host.LoadScene("Menu");
+		PlayerTaps player = new PlayerTaps();
+		Assert.True(TestGame.StepUntil(() => { player.Play(); return Application.loadedLevelName == "DemoMainScene"; }, 6000));
+		Assert.Equal(LevelFlowCtrl.FIRST_BATTLE_ID, LevelData.curDungeonId);
+		PlayerPrefs.Save();
+
+		MonoInstancePool.ResetAllInstance();
+		Host.Reset();
+		Scenes.Register();
+		Host.LoadScene("Menu");
+		player = new PlayerTaps();
+		bool battle = false;
+		Assert.True(TestGame.StepUntil(() => { player.Play(); battle |= Application.loadedLevelName == "Game"; return Application.loadedLevelName == "DemoMainScene"; }, 3000));
+		Assert.False(battle);
+		Assert.Empty(Host.Exceptions);
+	}
+
+	[Fact]
+	public void AStagesOpeningDialoguePlaysBeforeItsFight()
+	{
+		EnterLevel(DungeonDataManager.instance.lastDungeonID);	// gamebegin_dialog 1001
+		Host.Run(30);
+		DialogManager dialog = DialogManager.instance;
+		Assert.True(dialog.pnlDialog.gameObject.activeInHierarchy);
+		Assert.False(Shown("PVE/AchievementTip"));
+		Assert.Equal(0, LevelFlowCtrl.instance.curStep);
+		Begin();
+		Assert.False(dialog.gameObject.activeInHierarchy);
+		Assert.Empty(Host.Exceptions);
+	}
+
+	[Fact]
+	public void TheMainCitysMapWorksAfterAnEndlessRun()
+	{
+		TestGame.Launch();
+		Host.LoadScene("DemoMainScene");
+		Assert.True(TestGame.StepUntil(() => UIDungeonMap3D.instance != null && UIDungeonMap3D.instance.m_root.GetComponentInChildren<Icon_Stage>().uiInfo != null, 300));
+		LevelData.SetData(399001, 1);
+		SceneCtrl.ToGame();
+		Assert.True(TestGame.StepUntil(() => Application.loadedLevelName == "Game" && LevelFlowCtrl.instance != null, 600));
+		Begin();
+		UIBattleManager.instance.BtnExitForPausePanel();
+		Assert.True(TestGame.StepUntil(() => Shown("PVE/EndLessFinish"), 60));
+		UIBattleManager.instance.pnlPVE.BtnExit();
+		Assert.True(TestGame.StepUntil(() => Application.loadedLevelName == "DemoMainScene" && UIDungeonMap3D.instance != null, 600));
+		Host.Run(5);
+		UIDungeonMap3D.instance.OnClickDungeon(StaticDungeon.Instance().allID[0]);
+		Assert.True(TestGame.StepUntil(() => GameObject.Find("UI Root/DungeonInfo/Fight") != null, 60));
+		Assert.Empty(Host.Exceptions);
+	}
+
+	[Fact]
+	public void TheGodEquipmentTrialGivesTheHerosOwnGearBackWhenItEnds()
+	{
+		TestGame.Launch();
+		GameObject root = new GameObject("TryGodEquip");
+		TryGodEquip tryGod = root.AddComponent<TryGodEquip>();
+		tryGod.Icons = new UISprite[6];
+		for (int i = 0; i < 6; i++)
+			tryGod.Icons[i] = Scenes.Child<UISprite>(root, "Icon" + i);
+		HeroData main = HeroManager.instance.getMainHero();
+		int[] own = Worn(main);
+		Assert.Equal(InitData.instance().initEquipment, own);
+		Host.Step();
+		tryGod.tryGodEquip();
+		Assert.True(TestGame.StepUntil(() => Application.loadedLevelName == "Game" && LevelFlowCtrl.instance != null, 600));
+		Assert.Equal(new[] { 650105, 650106, 650107, 650108, 650109, 650110 }, Worn(main));
+		Begin();
+		Assert.True(KillUntil("PVE/FinishWin"));
+		Assert.Equal(own, Worn(main));
+		Assert.Empty(BagManager.instance.getEquipmentBag().GetList());
+		Assert.Empty(Host.Exceptions);
+	}
+
+	static int[] Worn(HeroData hero)
+	{
+		return Enumerable.Range(1, 6).Select(t => (int)hero.equipmentList.GetItemByType((GlobalDef.EquipmentTpye)t).templateID).ToArray();
+	}
+
+	[Fact]
+	public void AnArcadeRunPlayedToItsTenthStageUploadsItsScore()
+	{
+		ShopTests.LoggedIn();
+		ArcadeManager.instance.SetDataByIdx(1);
+		LevelData.SetData(ArcadeCtrl.First_Level_ID, 1);
+		SceneCtrl.ToGame();
+		for (int stage = ArcadeCtrl.First_Level_ID; stage <= ArcadeCtrl.Last_Level_ID; stage++)
+		{
+			Assert.True(TestGame.StepUntil(() => Application.loadedLevelName == "Game" && LevelFlowCtrl.instance != null && LevelData.curDungeonId == stage, 600));
+			Assert.True(KillUntil("Arcade/FinishWin"));
+			if (stage < ArcadeCtrl.Last_Level_ID)
+				((UIBattleArcadePanel)Object.FindObjectOfType(typeof(UIBattleArcadePanel))).BtnToNextLevel();
+		}
+		Servers.Account account = Scenes.accounts.ByToken(UserData.instance.token);
+		Assert.True(TestGame.StepUntil(() => account.arcade != null, 300));
+		Assert.Equal(ArcadeCtrl.sumRecord.score, account.arcade.score);
+		Assert.Equal(10, account.arcade.dungeon);
 		Assert.Empty(Host.Exceptions);
 	}
 }

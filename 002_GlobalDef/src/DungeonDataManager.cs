@@ -19,7 +19,13 @@ public class DungeonDataManager
 	public bool bDailyCollectionTaken;
 	// The furthest normal dungeon open.
 	public int lastDungeonID;
-	public UIDungeonMap3D uiMng { get; set; }
+	// Each new map (a new main city) builds its stage icons once.
+	private UIDungeonMap3D m_uiMng;
+	public UIDungeonMap3D uiMng
+	{
+		get { return m_uiMng; }
+		set { m_uiMng = value; isDirty = true; }
+	}
 	// Today's plunder results the server reports: defences lost and attacks won.
 	public int defFail;
 	public int atkSuc;

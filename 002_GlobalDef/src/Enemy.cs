@@ -29,6 +29,7 @@ public class Enemy : Character
 	private float m_generalDamage;
 	private float m_totalDamage;
 	private bool m_bomberWarning;
+	private Character m_lastAtker;
 
 	public Transform targetTransform
 	{
@@ -282,6 +283,8 @@ public class Enemy : Character
 	{
 		if (hp > 0 && invincible)
 			return false;
+		if (hp > 0 && attacker != null)
+			m_lastAtker = attacker;
 		bool hit = base.OnHit(hp, type, attacker, isSkill);
 		if (hit && hp > 0)
 		{
@@ -342,7 +345,51 @@ public class Enemy : Character
 		if (m_ai != null)
 			m_ai.Stop();
 		m_ai = null;
+		if (m_lastAtker != null && m_lastAtker.IsMySide() && m_lastAtker.IsEnemy(this))
+			OnKilledByMySide();
 		return true;
+	}
+
+	// A kill by my side: the level gains the unit's exp, its drop is rolled, and the daily kill task counts it.
+	private void OnKilledByMySide()
+	{
+		LevelDataManager.instance.AddExp(m_data.GetExp());
+		MonsterData data = m_data as MonsterData;
+		if (data != null && data.dropId != 0)
+			Drop(data.dropId);
+		DailyTaskDataManager.instance.killOnceCount++;
+		DailyTaskDataManager.instance.RecordKillOnce();
+	}
+
+	// Rolls the drop table row and throws its box out where the unit fell.
+	private void Drop(int dropId)
+	{
+		DropItem drop = new DropItem();
+		drop.parseData(dropId);
+		int item = drop.RockItem();
+		if (item == 0)
+			return;
+		GameObject prefab = Resources.Load("Prefab/Item/ItemBox") as GameObject;
+		ItemBox box = PrefabManager.Instance().Spawn(prefab.transform, GetCurPos() + Vector3.up * 0.3f, Quaternion.identity).GetComponent<ItemBox>();
+		box.Show();
+		switch ((GlobalDef.enItemType)drop.itemType)
+		{
+			case GlobalDef.enItemType.COIN:
+				box.SetGold(dropId, item, m_curDir);
+				break;
+			case GlobalDef.enItemType.DIAMOND:
+				box.SetDiamond(dropId, item, m_curDir);
+				break;
+			case GlobalDef.enItemType.DRINK:
+				box.SetFood(m_curDir);
+				break;
+			case GlobalDef.enItemType.SP:
+				box.SetSp(m_curDir);
+				break;
+			default:
+				box.SetBox(drop.itemType, item, m_curDir);
+				break;
+		}
 	}
 
 	public virtual void PlayDeadEffect()

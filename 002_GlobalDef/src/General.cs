@@ -5,6 +5,19 @@ public class General : Player
 {
 	public Hero m_hero;
 
+	// Each skill my general starts (by the AI or the skill button) counts toward the daily task of general skills in one game.
+	public override bool SetCurActionState(enStat curStat, System.Collections.Generic.Dictionary<string, object> hashParams = null)
+	{
+		if (!base.SetCurActionState(curStat, hashParams))
+			return false;
+		if (curStat == enStat.STAT_ACTION_SKILL && IsAttendant())
+		{
+			DailyTaskDataManager.instance.useGeneralSkillInOneGameCount++;
+			DailyTaskDataManager.instance.RecordGeneralSkillInOneGame();
+		}
+		return true;
+	}
+
 	// Loads the hero's UI model under this object and keeps its Hero script.
 	public void CreateCharacterUIShow(string str)
 	{

@@ -23,11 +23,13 @@ public class GlobalData
 	public const int GOD_GENERAL_ID_DIAOCHAN = 100004;
 	public static int[] UI_GOD_GENERAL_ID = { GOD_GENERAL_ID_SUNSHANGXIANG, GOD_GENERAL_ID_DIAOCHAN };
 
-	public const int GUIDE_DUNGEON_ID = 360100;
+	// The god-equipment trial's dungeon (TryGodEquip): its end gives the hero's own gear back.
+	public const int GUIDE_DUNGEON_ID = 360005;
 	public const int GUIDE_DUNGEON_ID2 = 360002;
 	public const int GUIDE_DUNGEON_ID4 = 360004;
 	public const int GUIDE_DUNGEON_ID8 = 360008;
-	public const int PVP_DUNGEON_ID = 369000;
+	// Arena and plunder fights (UIBattlePanel.ShowGameEnd reports them by this dungeon).
+	public const int PVP_DUNGEON_ID = 399101;
 
 	// Pay ids of the goods bought outside the shop table (kept apart from its ids).
 	public const int PAY_ID_LEVEL_GIFT_BAG = 9006;

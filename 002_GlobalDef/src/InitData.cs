@@ -8,7 +8,7 @@ public class InitData
 
 	public ObscuredInt initGold = 5000;
 	public ObscuredInt initDiamond = 100;
-	public int[] initEquipment = { 650001 };
+	public int[] initEquipment = { 650001, 650201, 650202, 650203, 650204, 650205 };
 	// One of the first five is drawn as the starting companion; 0 gives none.
 	public List<int> initGeneral = new List<int> { 100002, 100003, 100004, 100002, 100003 };
 	public int initSkill_1 = 400102;

@@ -176,7 +176,11 @@ public class LevelFlowCtrl : MonoBehaviour
 	private int barrackKills;
 	private bool isFight;
 	private bool isOver;
+	private bool isGuide;
 	private GameObject levelRoot;
+
+	// The first-launch battle, played as guide module 0 (LoginUI.EnterGame); its win saves the module.
+	public const int FIRST_BATTLE_ID = 399102;
 
 	void Awake()
 	{
@@ -188,10 +192,26 @@ public class LevelFlowCtrl : MonoBehaviour
 		curConfig = LoadLevelConfig.config != null && LoadLevelConfig.config.dungeonId == LevelData.curDungeonId ? LoadLevelConfig.config : LevelConfig.Load(LevelData.curDungeonId);
 		LevelData.isInGame = true;
 		ObjectManager.mainCamera = Camera.main;
+		// The level's gifts start empty under the dungeon's caps, and the one-game daily counters from 0.
+		LevelDataManager.instance.InitMax();
+		DailyTaskDataManager.instance.killOnceCount = 0;
+		DailyTaskDataManager.instance.useGeneralSkillInOneGameCount = 0;
+		isGuide = LevelData.curDungeonId == FIRST_BATTLE_ID;
+		if (isGuide)
+			MonoInstancePool.getInstance<GuideLocalData>().curGuideModule = (int)GuideModuleType.NORMAL;
 		BuildLevel();
 	}
 
+	// The stage's opening dialogue plays first (a replayed stage has none); the level begins in its callback.
 	void Start()
+	{
+		if (UIBattleManager.instance != null)
+			DialogManager.instance.ShowDungeonOPDialog(BeginLevel);
+		else
+			BeginLevel();
+	}
+
+	private void BeginLevel()
 	{
 		if (delInit != null)
 			delInit();
@@ -212,6 +232,8 @@ public class LevelFlowCtrl : MonoBehaviour
 		if (mInstance == this)
 			mInstance = null;
 		LevelData.isInGame = false;
+		if (isGuide && MonoInstancePool.getInstance<GuideLocalData>().curGuideModule == (int)GuideModuleType.NORMAL)
+			MonoInstancePool.getInstance<GuideLocalData>().curGuideModule = -1;
 	}
 
 	void Update()
@@ -257,6 +279,23 @@ public class LevelFlowCtrl : MonoBehaviour
 			general.m_unitType = enCharacterType.CHAR_TYPE_ATTENDANT;
 			ObjectManager.myGeneral = general;
 		}
+		// A versus fight: the other side's hero and general; the fight is won when its hero falls.
+		ObjectManager.enemyPlayer = null;
+		ObjectManager.enemyGeneral = null;
+		HeroData enemyData = PVPManager.instance.enemyPlayer;
+		if (LevelData.IsPVPMode && enemyData != null)
+		{
+			string model = enemyData.resname;
+			FashionData fashion = FashionManager.instance.GetOtherDressedFashion();
+			if (model == "xiahoudun_1" && fashion != null)
+				model = fashion.resname;
+			Player enemy = CreateOtherHero<Player>(enemyData, model, "EnemyPlayer", curConfig.enemyPos);
+			enemy.eventDead += c => GameCtrl.instance.GameWin(1f);
+			ObjectManager.enemyPlayer = enemy;
+			HeroData enemyGeneral = PVPManager.instance.enemyGeneral;
+			if (enemyGeneral != null)
+				ObjectManager.enemyGeneral = CreateOtherHero<General>(enemyGeneral, enemyGeneral.resname, "EnemyGeneral", curConfig.enemyPos + new Vector3(0.5f, 0f, 0.3f));
+		}
 
 		curConfig.wayCtrl = FindObjectOfType(typeof(LevelWayCtrl)) as LevelWayCtrl;
 		if (curConfig.castleId > 0)
@@ -295,6 +334,24 @@ public class LevelFlowCtrl : MonoBehaviour
 			hero = go.AddComponent<T>();
 		hero.InitHero(data);
 		hero.bEnemy = false;
+		return hero;
+	}
+
+	// The other side's hero or general, on the model the loading pooled for it (LoadResToPool.LoadGameOtherHero, LoadGameHero).
+	private T CreateOtherHero<T>(HeroData data, string model, string name, Vector3 pos) where T : Player
+	{
+		GameObject go = KMTools.AddGameObj(levelRoot);
+		go.name = name;
+		go.transform.position = pos;
+		if (PrefabManager.Instance().ContainsByScene(model))
+		{
+			Transform mod = PrefabManager.Instance().Spawn(model, pos, Quaternion.identity);
+			if (mod != null)
+				mod.parent = go.transform;
+		}
+		T hero = go.AddComponent<T>();
+		hero.InitHero(data);
+		EnemyCtrl.instance.AddEnemy(hero);
 		return hero;
 	}
 
@@ -350,6 +407,9 @@ public class LevelFlowCtrl : MonoBehaviour
 			GameCtrl.instance.GameStart();
 		if (LevelData.levelType == GlobalDef.LevelType.Endless && EndLessCtrl.instance != null)
 			EndLessCtrl.instance.Init();
+		// A versus fight has no stages: it ends when one side's hero falls.
+		if (LevelData.IsPVPMode)
+			return;
 		NextStep();
 	}
 

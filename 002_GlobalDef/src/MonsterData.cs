@@ -1,4 +1,4 @@
-// A monster's or building's data: its stats from Resources/Data/monster.csv, kept as max and current values.
+// A monster's or building's data: its stats, drop and exp from Resources/Data/monster.csv, kept as max and current values.
 using UnityEngine;
 
 public class MonsterData : CharacterData
@@ -7,6 +7,9 @@ public class MonsterData : CharacterData
 	public EnemyProperty property = new EnemyProperty();
 	private float m_atkDis = 0.5f;
 	private float m_idleBeforeAtk = 0.5f;
+	private int m_exp;
+	// The drop table row (drop.csv) rolled when my side kills it; 0 drops nothing.
+	public int dropId;
 
 	public static csvDataParent Table
 	{
@@ -30,6 +33,8 @@ public class MonsterData : CharacterData
 		SetPro(GlobalDef.ProType.PRO_SPEED_ACK, 1f);
 		m_atkDis = t.getFloat(templateId, "atkdis");
 		m_idleBeforeAtk = t.getFloat(templateId, "idle_before_atk");
+		dropId = t.getInt(templateId, "drop");
+		m_exp = t.getInt(templateId, "exp");
 		GetSkillManager().Clear();
 		int skill = t.getInt(templateId, "skill");
 		if (skill != 0)
@@ -77,6 +82,12 @@ public class MonsterData : CharacterData
 	public override void setMaxPro(int type, float value)
 	{
 		proMaxNum[type] = value;
+	}
+
+	// The exp the level gains from its kill.
+	public override int GetExp()
+	{
+		return m_exp;
 	}
 
 	public override float GetNormalAtkDis()

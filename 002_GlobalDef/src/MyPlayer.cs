@@ -226,22 +226,40 @@ public class MyPlayer : Player
 		return true;
 	}
 
-	// A picked-up drop: coins and diamonds go to the purse (endless counts its own), a drink heals a fifth of the HP, SP fills SP.
+	// A picked-up drop: coins, diamonds and items join the level's gifts (LevelDataManager, which the finish panel
+	// pays out within the dungeon's caps); a drink heals a fifth of the HP and SP fills SP at once.
 	public override void GetDropItem(int type, int id, int num)
 	{
 		switch ((GlobalDef.enItemType)type)
 		{
 			case GlobalDef.enItemType.COIN:
-				UserData.instance.addMoney(GlobalDef.MoneyType.MONEY_GOLD, num, LevelData.levelType == GlobalDef.LevelType.Endless ? UDStatistics.DataKey.GoldByEndless : UDStatistics.DataKey.GoldByLevel);
+				LevelDataManager.instance.AddGold(num);
 				break;
 			case GlobalDef.enItemType.DIAMOND:
-				UserData.instance.addMoney(GlobalDef.MoneyType.MONEY_DIAMOND, num, UDStatistics.DataKey.GemByOther);
+				LevelDataManager.instance.AddDiamond(num);
 				break;
 			case GlobalDef.enItemType.DRINK:
 				OnHit(-(int)(GetMaxHp() * 0.2f * num), GlobalDef.enHitType.HIT_TYPE_NONE, this, false);
 				break;
 			case GlobalDef.enItemType.SP:
 				OnSp(num);
+				break;
+			default:
+				switch ((GlobalDef.BagType)type)
+				{
+					case GlobalDef.BagType.Equipment:
+						LevelDataManager.instance.AddEquipment(id, num);
+						break;
+					case GlobalDef.BagType.Material:
+						LevelDataManager.instance.AddMeterial(id, num);
+						break;
+					case GlobalDef.BagType.PotionItem:
+						LevelDataManager.instance.AddMedicine(id, num);
+						break;
+					case GlobalDef.BagType.HERO:
+						LevelDataManager.instance.AddGeneral(id, num);
+						break;
+				}
 				break;
 		}
 	}

@@ -35,9 +35,10 @@ public class SceneCtrl
 		ToGame();
 	}
 
-	// The plunder fight in the dungeon PVPManager picked.
+	// The plunder fight against the player PVPManager picked.
 	public static void ToPlunder()
 	{
+		LevelData.SetData(GlobalData.PVP_DUNGEON_ID, 1);
 		LevelData.levelType = GlobalDef.LevelType.Plunder;
 		LevelData.IsPVPMode = true;
 		ToGame();
