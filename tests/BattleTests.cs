@@ -297,10 +297,44 @@ public class BattleTests
 		Player enemy = ObjectManager.enemyPlayer as Player;
 		Assert.Same(PVPManager.instance.enemyPlayer, enemy.heroData);
 		Assert.True(enemy.IsEnemyPlayer() && ObjectManager.enemyGeneral.IsEnmeyAttendant());
+		// The opponent goes for my hero, and the fight goes on while both heroes stand.
+		Assert.Same(ObjectManager.myPlayer, enemy.target);
 		Assert.False(GameCtrl.instance.isOver);
 		Kill(enemy);
 		Assert.True(TestGame.StepUntil(() => Shown("PVP/FinishWin"), 120));
 		Assert.True(PVPRankData._instance.isWin);
+		// The win is reported: the server swaps the two ranks. The next arena test starts from the list without them.
+		Servers.Account me = Scenes.accounts.ByToken(UserData.instance.token);
+		Assert.True(TestGame.StepUntil(() => me.pvp.rank == 0, 300));
+		lock (Scenes.accounts)
+		{
+			Scenes.accounts.all.Remove(rival);
+			me.pvp = null;
+		}
+		Assert.Empty(Host.Exceptions);
+	}
+
+	[Fact]
+	public void APlunderIsFoughtAgainstTheTargetAndLostWhenTheHeroFallsIsReported()
+	{
+		ShopTests.LoggedIn();
+		Servers.Account target;
+		lock (Scenes.accounts)
+		{
+			target = Scenes.accounts.Create();
+			VitServer.Hero_Data hero = PVPRankData._instance.getData(HeroManager.instance.getMainHero(), 1);
+			target.plunder = new VitServer.PlunderPlayerData { guid = target.uid, name = "Target", selfData = hero, generalData = hero };
+			target.plunder.dungeonIdList.Add(new VitServer.DungeonData { id = 360001 });
+		}
+		HttpMsgHandler.SendPlunderStart(target.uid);
+		Assert.True(TestGame.StepUntil(() => Application.loadedLevelName == "Game" && LevelFlowCtrl.instance != null, 600));
+		Host.Run(30);
+		Assert.Equal(GlobalDef.LevelType.Plunder, LevelData.levelType);
+		Assert.True(ObjectManager.enemyPlayer.IsEnemyPlayer());
+		Kill(ObjectManager.myPlayer);
+		Assert.True(TestGame.StepUntil(() => Shown("PVP/FinishLose"), 120));
+		Assert.True(TestGame.StepUntil(() => target.plunderRecords.Count == 1, 300));
+		Assert.Equal(0, target.plunderRecords[0].result);
 		Assert.Empty(Host.Exceptions);
 	}
 

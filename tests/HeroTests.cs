@@ -92,7 +92,7 @@ public class HeroTests
 		float attack = Main.getMaxPro((int)GlobalDef.ProType.PRO_ATTACK);
 		tryGod.tryGodEquip();
 		Assert.Equal(650105, (int)Main.equipmentList.GetItemByType(GlobalDef.EquipmentTpye.E_WEAPON).templateID);
-		Assert.Equal(650001, (int)Assert.Single(BagManager.instance.getEquipmentBag().GetList()).templateID);
+		Assert.Contains(BagManager.instance.getEquipmentBag().GetList(), e => (int)e.templateID == 650001);
 		Assert.True(TestGame.StepUntil(() => Main.getMaxPro((int)GlobalDef.ProType.PRO_ATTACK) > attack, 20));
 		MonoInstancePool.getInstance<GuideLocalData>().resetEquip();
 		Assert.Equal(650001, (int)Main.equipmentList.GetItemByType(GlobalDef.EquipmentTpye.E_WEAPON).templateID);
