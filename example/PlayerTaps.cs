@@ -43,7 +43,7 @@ public class PlayerTaps
 			LocalInt<LocalData29, ED_29>.instance.SetData(ED_29.InputMode, 1);
 		}
 		DialogManager dialog = Object.FindObjectOfType(typeof(DialogManager)) as DialogManager;
-		if (dialog != null && dialog.pnlDialog != null && Time.frameCount % 10 == 0)
+		if (dialog != null && dialog.pnlDialog.gameObject.activeInHierarchy && Time.frameCount % 10 == 0)
 			dialog.pnlDialog.gameObject.SendMessage("OnClick");
 		foreach (string end in new[] { "FinishWin", "FinishLose" })
 		{

@@ -224,14 +224,7 @@ public class BattleTests
 		Assert.Equal(enStat.STAT_CONTROL_AI, ObjectManager.myPlayer.GetCurControlState());
 
 		// The hero fights by itself; the player only taps through the closing dialog.
-		bool won = TestGame.StepUntil(() =>
-		{
-			DialogManager dialog = Object.FindObjectOfType(typeof(DialogManager)) as DialogManager;
-			if (dialog != null && Time.frameCount % 10 == 0)
-				dialog.pnlDialog.gameObject.SendMessage("OnClick");
-			return GameObject.Find(Ui + "PVE/FinishWin") != null;
-		}, 3000);
-		Assert.True(won);
+		Assert.True(TestGame.StepUntil(() => TapDialog() && GameObject.Find(Ui + "PVE/FinishWin") != null, 3000));
 		Assert.True(GameCtrl.instance.isWin);
 		Assert.Equal(7, EnemyCtrl.instance.enemyKills);
 		DungeonData data = DungeonDataManager.GetStaticData(first);
