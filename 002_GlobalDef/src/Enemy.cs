@@ -1,4 +1,4 @@
-// A unit driven by AI tasks (monster, boss, building, convoy, and the heroes when the AI plays them): movement, HP bar, death and its task runner.
+// A unit driven by AI tasks (monster, boss, building, convoy, and the heroes when the AI plays them): movement, HP bar, death (a kill by my side gives its exp and drop) and its task runner.
 using System;
 using System.Collections.Generic;
 using UnityEngine;

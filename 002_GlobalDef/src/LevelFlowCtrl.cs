@@ -1,4 +1,4 @@
-// The level's flow: builds the level from its tables (heroes, castle, one stage per enemy wave, the boss), runs the stages in turn, and ends the level.
+// The level's flow: builds the level from its tables (heroes, the versus opponent, castle, one stage per enemy wave, the boss), plays the opening dialogue, runs the stages in turn, and ends the level.
 using System;
 using System.Collections;
 using System.Collections.Generic;
