@@ -270,6 +270,17 @@ public class BattleTests
 	}
 
 	[Fact]
+	public void PickedUpGoldStopsAtTheDungeonsCap()
+	{
+		EnterLevel(DungeonDataManager.instance.lastDungeonID);	// max_drop1: 500 gold
+		int gold = Gold;
+		ObjectManager.myPlayer.GetDropItem((int)GlobalDef.enItemType.COIN, 0, 400);
+		ObjectManager.myPlayer.GetDropItem((int)GlobalDef.enItemType.COIN, 0, 400);
+		Assert.Equal(500, (int)LevelDataManager.instance.gold);
+		Assert.Equal(gold, Gold);
+	}
+
+	[Fact]
 	public void AnArenaFightIsFoughtAgainstTheOpponentAndWonWhenItsHeroFalls()
 	{
 		ShopTests.LoggedIn();
