@@ -23,7 +23,7 @@ public class BattleTests
 	}
 
 	// The player taps through the opening dialogue, then starts the fight from the level's goals.
-	static void Begin()
+	internal static void Begin()
 	{
 		Assert.True(TestGame.StepUntil(() => TapDialog() && GameObject.Find(Ui + "PVE/AchievementTip/Begin") != null, 600));
 		GameObject.Find(Ui + "PVE/AchievementTip/Begin").SendMessage("OnClick");

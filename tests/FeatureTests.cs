@@ -181,7 +181,7 @@ public class FeatureTests
 		Assert.True(TestGame.StepUntil(() => Account.arcade != null, 300));
 		ArcadeManager.instance.UpdateData(15000, 1, 2, ArcadeScore.Level.A);	// not a better run: kept
 		HttpMsgHandler.SendGetArcadeRankReq();
-		Assert.True(TestGame.StepUntil(() => ArcadeRankManager.Instance().GetDataList().Count > 0, 300));
+		Assert.True(TestGame.StepUntil(() => ArcadeRankManager.Instance().GetDataList().Any(r => r.uid == Account.uid), 300));
 		ArcadeRankItem mine = ArcadeRankManager.Instance().GetDataList().Single(r => r.uid == Account.uid);
 		Assert.Equal(16800, mine.score);
 		Assert.Equal((int)ArcadeScore.Level.S, mine.scoreLevel);

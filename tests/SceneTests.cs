@@ -163,17 +163,11 @@ public class SceneTests
 		Host.Step();
 	}
 
-	static void Begin()
-	{
-		Tap(Ui + "PVE/AchievementTip/Begin");
-		Assert.True(TestGame.StepUntil(() => LevelFlowCtrl.instance.curStep == 1, 60));
-	}
-
 	[Fact]
 	public void TheHeroCastsASkillByTappingItsButton()
 	{
 		EnterLevel(StaticDungeon.Instance().allID[0]);
-		Begin();
+		BattleTests.Begin();
 		UIBattleSkill skill = GameObject.Find(Ui + "PVE/Hero").GetComponentsInChildren<UIBattleSkill>()[0];
 		Transform mask = skill.transform.Find("CDMask");
 		Assert.False(mask.GetComponent<UISprite>().enabled);
@@ -188,7 +182,7 @@ public class SceneTests
 	public void AFallenHeroIsAskedToReviveForDiamondsAndRevivedOnOK()
 	{
 		EnterLevel(StaticDungeon.Instance().allID[0]);
-		Begin();
+		BattleTests.Begin();
 		int cost = GlobalData.BATTLE_REVIVE_COST_DIAMOND[0];
 		UserData.instance.addMoney(GlobalDef.MoneyType.MONEY_DIAMOND, cost, UDStatistics.DataKey.GemByOther);
 		int diamonds = UserData.instance.diamond;
@@ -207,7 +201,7 @@ public class SceneTests
 	public void TheEndlessFinishPanelShowsTheGiftsAndIsLeftByItsExitButton()
 	{
 		EnterLevel(399001);
-		Begin();
+		BattleTests.Begin();
 		UIBattleManager.instance.BtnExitForPausePanel();
 		Assert.True(TestGame.StepUntil(() => GameObject.Find(Ui + "PVE/EndLessFinish/Exit") != null, 60));
 		Assert.Equal(LevelDataManager.instance.gold.ToString(), GameObject.Find(Ui + "PVE/EndLessFinish/Gold").GetComponent<UILabel>().text);
