@@ -572,6 +572,7 @@ public class HeroData : CharacterData
 		{
 			EquipmentItem old = GetItemByType(item.e_Type);
 			Put(item);
+			Refresh();
 			if (owner.IsLocalMainHero())
 			{
 				HeroManager.isRefreshEquipListState = true;
