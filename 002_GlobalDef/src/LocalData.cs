@@ -280,6 +280,7 @@ public class LocalData
 				}
 			}
 			GlobalData.bLoadRecordSuccess = true;
+			ArcadeManager.instance.LoadLocalData();
 
             SaveData();
 			return;
