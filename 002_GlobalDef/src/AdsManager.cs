@@ -83,7 +83,7 @@ public class AdsManager
 
 	public void OnClickResult()
 	{
-		AndroidScript.instance.LogEvent("ads", "click");
+		AndroidScript.instance.LogEvent("ads", "{\"status\":\"click\"}");
 	}
 
 	public void OnCloseResult()
