@@ -17,7 +17,7 @@ public class UIManager : MonoBehaviour
 		{
 			if (s_instance == null)
 			{
-				s_instance = MonoInstancePool.getInstance<UIManager>();
+				s_instance = MonoInstancePool.getInstance<UIManager>(false);
 			}
 			return s_instance;
 		}
