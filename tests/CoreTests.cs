@@ -1,3 +1,4 @@
+using System.Linq;
 using StandIn;
 using UnityEngine;
 using Xunit;
@@ -127,5 +128,43 @@ public class CoreTests
 		Assert.Equal(9, (int)UserData.instance.vipExp);
 		Assert.Equal(3, UserData.instance.getTrainLevelByIdx(2));
 		Assert.Empty(Host.Exceptions);
+	}
+
+	[Fact]
+	public void TheUserReportSendsTheSavedValuesUnderTheNamesItReads()
+	{
+		TestGame.Launch();
+		int reports;
+		lock (Scenes.accounts) reports = Scenes.gameServer.Reports.Count;
+		ProtocolTests.GuestLogin();
+		VitServer.MsgUserMonitorReq report = null;
+		Assert.True(TestGame.StepUntil(() => { lock (Scenes.accounts) report = Scenes.gameServer.Reports.Skip(reports).OfType<VitServer.MsgUserMonitorReq>().FirstOrDefault(); return report != null; }));
+		Assert.Equal((int)InitData.instance().initGold, report.intInfo.Single(v => v.key == "gold").value);
+		Assert.Equal((int)InitData.instance().initDiamond, report.intInfo.Single(v => v.key == "diamond").value);
+		Assert.Equal(1, report.intInfo.Single(v => v.key == "level").value);
+		Assert.NotEmpty(report.arrayInfo.Single(v => v.key == "mainHero").value);
+		Assert.Empty(Host.Exceptions);
+	}
+
+	[Fact]
+	public void TheArcadeRankAnswersOnAFirstLaunch()
+	{
+		TestGame.Launch();
+		ProtocolTests.GuestLogin();
+		FuncWindowControl.Show(GlobalDef.UIState.UI_ArcadeRank);
+		ArcadeRankManager rank = ArcadeRankManager.Instance();
+		Assert.True(rank.bEnterArcadeUI);
+		Assert.True(TestGame.StepUntil(() => !rank.bEnterArcadeUI || Host.Exceptions.Count > 0));
+		Assert.Empty(Host.Exceptions);
+		Assert.Equal((int)UserData.instance.guid, rank.GetSelfData().uid);
+		Assert.Equal(0, rank.GetSelfData().score);
+	}
+
+	[Fact]
+	public void AnAdClickIsLoggedWithItsAttributes()
+	{
+		TestGame.Launch();
+		AndroidScript.instance.AdClickResult("success");
+		Assert.Equal("Event(ads, {status=click})", Umeng.Analytics.calls.Last());
 	}
 }

@@ -264,4 +264,20 @@ public class HeroTests
 		Assert.Equal(generals, HeroManager.instance.getGeneralCount());
 		Assert.Empty(Host.Exceptions);
 	}
+
+	[Fact]
+	public void ADrawnGeneralsAttackIncludesHisWeaponAtOnce()
+	{
+		TestGame.Launch();
+		FuncWindowControl.Show(GlobalDef.UIState.UI_GENERAL_SUMMON);
+		Host.Step();
+		Tap("UIManager/GeneralLottery/Main/One");
+		HeroData general = HeroManager.instance.getHeroByIdx(0);
+		HeroData bare = new HeroData();
+		bare.parseData(general.templateID);
+		float weapon = general.equipmentList.GetItemByType(GlobalDef.EquipmentTpye.E_WEAPON).GetPro(GlobalDef.ProType.PRO_ATTACK);
+		Assert.True(weapon > 0);
+		Assert.Equal(bare.getMaxPro((int)GlobalDef.ProType.PRO_ATTACK) + weapon, general.getMaxPro((int)GlobalDef.ProType.PRO_ATTACK));
+		Assert.Empty(Host.Exceptions);
+	}
 }

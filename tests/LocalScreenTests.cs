@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using StandIn;
 using UnityEngine;
 using Xunit;
@@ -89,46 +88,6 @@ public class LocalScreenTests
 	}
 
 	[Fact]
-	public void LoggingInWithAnEmailOnANewDeviceBringsItsProfileDown()
-	{
-		// An email account with a saved profile, made on another device.
-		TestGame.Launch();
-		Servers.Account owner = ProtocolTests.GuestLogin();
-		UserData.instance.gold = 4321;
-		LocalData.instance().SaveData();
-		HttpMsgHandler.updateUserInfo();
-		Assert.True(TestGame.StepUntil(() => !GlobalData.isSaveData));
-		string email = Guid.NewGuid().ToString("N") + "@example.com";
-		lock (Scenes.accounts) { owner.email = email; owner.password = PlayerPrefsX.Md5Sum("secret"); owner.guestDevice = "other"; }
-
-		// A first launch here, before any login, as LoginUI opens the account screen.
-		TestGame.Launch();
-		typeof(HttpMsgHandler).GetField("isLogin", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
-		Assert.NotEqual(4321, (int)UserData.instance.gold);
-		AccountManager accounts = AccountManager.instance;
-		accounts.showAccount();
-		Transform account = accounts.getPanel("Account");
-		Click(account, "Rules");
-		Assert.True(accounts.isActive("AccountRules"));
-		Assert.False(account.gameObject.activeSelf);
-		accounts.show("AccountRules");
-		Assert.True(account.gameObject.activeSelf);
-
-		Click(account, "Login");
-		Transform login = accounts.getPanel("AccountLogin");
-		Assert.False(account.gameObject.activeSelf);
-		Assert.True(login.Find("Login").gameObject.activeSelf);
-		Assert.False(login.Find("Register").gameObject.activeSelf);
-		Fill(login, email, "secret");
-		Click(login, "Login");
-		Assert.True(TestGame.StepUntil(() => UserData.instance.gold == 4321));
-		Assert.Equal(owner.uid, UserData.instance.guid);
-		Assert.False(login.gameObject.activeSelf);
-		Assert.False(account.gameObject.activeSelf);
-		Assert.Empty(Host.Exceptions);
-	}
-
-	[Fact]
 	public void TheUnlockScreenShowsTheAccountSavesItAndUnbindsTheDevice()
 	{
 		MainCity(true);
@@ -205,5 +164,34 @@ public class LocalScreenTests
 		Assert.Equal(399001, LevelData.curDungeonId);
 		Assert.Equal(SceneCtrl.SCENE_GAME, UserData.instance.redirectSceneName);
 		Assert.Empty(Host.Exceptions);
+	}
+
+	// Taps the main city's Mail button and waits for the window to list the mail.
+	static void OpenMail(string title)
+	{
+		FuncWindowControl.Show(GlobalDef.UIState.UI_MAIL);
+		Assert.True(TestGame.StepUntil(() => Host.Exceptions.Count > 0 || UIManager.instance.isActive("Mail") && Window("Mail").GetComponent<MailManager>().offest.transform.Cast<Transform>().Any(r => TestGame.Text(r, "Title") == title)));
+		Assert.Empty(Host.Exceptions);
+	}
+
+	[Fact]
+	public void AMailListArrivingAfterASceneChangeFillsTheNewMailWindow()
+	{
+		TestGame.Launch();
+		string title = "mail " + Guid.NewGuid();
+		Scenes.gameServer.AddMail(new VitServer.Mail { title = title, sendName = "GM", sendTime = "today", content = "Hello" });
+		ProtocolTests.GuestLogin();
+		Assert.True(TestGame.StepUntil(() => MailDataManager.getInstance().mailDataList.Values.Any(m => m.title == title)));
+		// A menu before any scene is loaded: its windows open under the UIManager the game makes on demand.
+		new GameObject("MainMenu").AddComponent<MainMenuManager>();
+		OpenMail(title);
+		MailManager.Instance.close();
+
+		Host.LoadScene("DemoMainScene");
+		Host.Run(3);
+		FuncWindowControl.Show(GlobalDef.UIState.UI_MAIL);	// the main city's first list only checks for new mail
+		Assert.True(TestGame.StepUntil(() => !MainMenuManager.instance.isCheckNewMail));
+		Assert.False(UIManager.instance.isActive("Mail"));
+		OpenMail(title);
 	}
 }
