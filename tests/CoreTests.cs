@@ -134,11 +134,9 @@ public class CoreTests
 	public void TheUserReportSendsTheSavedValuesUnderTheNamesItReads()
 	{
 		TestGame.Launch();
-		int reports;
-		lock (Scenes.accounts) reports = Scenes.gameServer.Reports.Count;
 		ProtocolTests.GuestLogin();
 		VitServer.MsgUserMonitorReq report = null;
-		Assert.True(TestGame.StepUntil(() => { lock (Scenes.accounts) report = Scenes.gameServer.Reports.Skip(reports).OfType<VitServer.MsgUserMonitorReq>().FirstOrDefault(); return report != null; }));
+		Assert.True(TestGame.StepUntil(() => { lock (Scenes.accounts) report = Scenes.gameServer.Reports.OfType<VitServer.MsgUserMonitorReq>().FirstOrDefault(r => r.token == UserData.instance.token); return report != null; }));
 		Assert.Equal((int)InitData.instance().initGold, report.intInfo.Single(v => v.key == "gold").value);
 		Assert.Equal((int)InitData.instance().initDiamond, report.intInfo.Single(v => v.key == "diamond").value);
 		Assert.Equal(1, report.intInfo.Single(v => v.key == "level").value);

@@ -4,7 +4,7 @@ using StandIn;
 using UnityEngine;
 using Xunit;
 
-// The account, equipment and endless screens: opened as the game opens them, filled from the player's data,
+// The account, equipment, endless and mail screens: opened as the game opens them, filled from the player's data,
 // their buttons running the jobs.
 public class LocalScreenTests
 {
