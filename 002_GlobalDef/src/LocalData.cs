@@ -590,7 +590,6 @@ public class LocalData
 		UserData.instance.LoadDailyTimeStamp();
 		GiftBagDataManager.instance.ReadLevelGift();
 		HeadSetting.instance.InitData();
-		ArcadeManager.instance.LoadLocalData();
 	}
 
 	public bool hasKey(string key)
