@@ -23,7 +23,7 @@ public class LocalScreenTests
 	static Transform Window(string name)
 	{
 		Assert.True(UIManager.instance.isActive(name));
-		return UIManager.instance.transform.Find(name);
+		return UIManager.instance.transform.Find(name) ?? AccountManager.instance.getPanel(name);
 	}
 
 	static void Click(Transform view, string path)
@@ -79,7 +79,9 @@ public class LocalScreenTests
 		Assert.Equal(4321, ProfileInt(bound, GlobalDef.UserPro.PRO_GOLD));
 		Assert.Empty(Host.Exceptions);
 
-		// The same email again is refused.
+		// The same email again is refused. The bind closed the one account window: opened again as AccountLogin does.
+		Assert.False(account.gameObject.activeSelf);
+		accounts.show("Account");
 		Click(account, "Register");
 		Fill(login, email, "other");
 		Click(login, "Register");

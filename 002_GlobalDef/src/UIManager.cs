@@ -4,7 +4,7 @@ using System.Linq;
 
 /// <summary>
 /// Opens each window by its prefab name (Resources "Prefab/UI/" + name) under its own object and
-/// keeps the opened ones on a stack, as AccountManager does for the account windows.
+/// keeps the opened ones on a stack, as AccountManager does for the account windows, which it hands to that manager.
 /// </summary>
 public class UIManager : MonoBehaviour
 {
@@ -59,11 +59,27 @@ public class UIManager : MonoBehaviour
 		return window;
 	}
 
+	// The account windows named in AccountManager.UIPrefabs are that manager's, which keeps each of them once.
+	private static AccountManager accountsOf(string wndName)
+	{
+		AccountManager accounts = AccountManager.instance;
+		if (accounts != null && accounts.UIPrefabs != null && System.Array.Exists(accounts.UIPrefabs, p => p != null && p.name == wndName))
+		{
+			return accounts;
+		}
+		return null;
+	}
+
 	/// <summary>
 	/// An open window closes (and leaves the stack); a closed one opens and is pushed.
 	/// </summary>
 	public Transform show(string wndName, bool record = true)
 	{
+		AccountManager accounts = accountsOf(wndName);
+		if (accounts != null)
+		{
+			return accounts.show(wndName, record);
+		}
 		Transform window;
 		if (dict.TryGetValue(wndName, out window) && window != null)
 		{
@@ -119,6 +135,12 @@ public class UIManager : MonoBehaviour
 
 	public void hide(string wndName)
 	{
+		AccountManager accounts = accountsOf(wndName);
+		if (accounts != null)
+		{
+			accounts.hide(wndName);
+			return;
+		}
 		Transform window;
 		if (dict.TryGetValue(wndName, out window) && window != null)
 		{
@@ -128,6 +150,11 @@ public class UIManager : MonoBehaviour
 
 	public bool isActive(string wndName)
 	{
+		AccountManager accounts = accountsOf(wndName);
+		if (accounts != null)
+		{
+			return accounts.isActive(wndName);
+		}
 		Transform window;
 		return dict.TryGetValue(wndName, out window) && window != null && window.gameObject.activeSelf;
 	}
