@@ -55,4 +55,22 @@ public class WindowTests
 		Assert.False(account.gameObject.activeSelf);
 		Assert.Empty(Host.Exceptions);
 	}
+
+	[Fact]
+	public void TheArcadeScreenShowsTheRankAndStartsARunWithTheChosenHero()
+	{
+		MainCity(true);
+		Transform arcade = Open(GlobalDef.UIState.UI_ArcadeRank, "UI_JieJiManager");
+		Assert.Equal(ArcadeRankManager.Instance().GetSelfData().score.ToString(), TestGame.Text(arcade, "Self/Score"));
+		Assert.Equal("Spearman", TestGame.Text(arcade, "Heroes/Hero2"));
+		Click(arcade, "Heroes/Hero2");
+		Assert.True(arcade.Find("Heroes/Hero2/Selected").gameObject.activeSelf);
+		Assert.False(arcade.Find("Heroes/Hero1/Selected").gameObject.activeSelf);
+		Click(arcade, "Start");
+		Assert.True(TestGame.StepUntil(() => Application.loadedLevelName == "Game"));
+		Assert.Equal(2, ArcadeManager.instance.player.selectIdx);
+		Assert.Equal(ArcadeCtrl.First_Level_ID, LevelData.curDungeonId);
+		Assert.Equal(GlobalDef.LevelType.Arcade, LevelData.levelType);
+		Assert.Empty(Host.Exceptions);
+	}
 }
