@@ -73,4 +73,36 @@ public class WindowTests
 		Assert.Equal(GlobalDef.LevelType.Arcade, LevelData.levelType);
 		Assert.Empty(Host.Exceptions);
 	}
+
+	[Fact]
+	public void ThePlunderScreenListsTheMatchesAndTheRecordAndARowStartsThePlunder()
+	{
+		MainCity(true);
+		Servers.Account rival;
+		lock (Scenes.accounts)
+		{
+			rival = Scenes.accounts.Create();
+			Hero_Data hero = PVPRankData._instance.getData(HeroManager.instance.getMainHero(), 1);
+			rival.plunder = new PlunderPlayerData { guid = rival.uid, name = "Rival", level = 7, fightPower = 999, selfData = hero, generalData = hero };
+			rival.plunder.dungeonIdList.Add(new VitServer.DungeonData { id = 361001 });
+			Servers.Account self = Scenes.accounts.ByToken(UserData.instance.token);
+			self.plunderRecords.Clear();
+			self.plunderRecords.Add(new PlunderRecordData { uid = rival.uid, name = "Rival", isAtk = 0, result = 1, gold = 300, time = DateTime.Now.AddMinutes(-5).ToString("yyyy-MM-dd HH:mm:ss") });
+		}
+		PlunderDataManager.instance.RefreshDaily();
+		Transform plunder = Open(GlobalDef.UIState.UI_PLUNDER, "UIPlunder");
+		Assert.Equal("Plunders left 5/5", TestGame.Text(plunder, "Self/Count"));
+		Transform row = plunder.Find("Matches").Cast<Transform>().Single(r => TestGame.Text(r, "Name") == "Rival");
+		Assert.Equal("999", TestGame.Text(row, "FightPower"));
+		Assert.True(TestGame.StepUntil(() => plunder.Find("Records").childCount == 1, 300));
+		Transform record = plunder.Find("Records").GetChild(0);
+		Assert.Equal(new[] { "Rival", "Defence failed", "5 minutes ago", "Gold[FF0000]300[-]" }, new[] { "Name", "Result", "Time", "Awards/Gold" }.Select(p => TestGame.Text(record, p)));
+		Assert.True(TestGame.StepUntil(() => TestGame.Text(plunder, "Profits/DefLose") == "Defences lost: 1", 300));
+
+		row.gameObject.SendMessage("OnClick");
+		Assert.True(TestGame.StepUntil(() => PlunderDataManager.instance.dailyPlunderCount == 1, 300));
+		Assert.Equal(rival.uid, PVPManager.instance.targetUid);
+		Assert.Equal(GlobalDef.LevelType.Plunder, LevelData.levelType);
+		Assert.Empty(Host.Exceptions);
+	}
 }

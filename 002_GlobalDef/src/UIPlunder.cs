@@ -1,0 +1,82 @@
+using UnityEngine;
+using System.Collections.Generic;
+using VitServer;
+
+// Plunder screen, opened once the match list has arrived: the player's own card with the plunders left today, one
+// card per player of the match list (a tap starts the plunder of that player), the record of past plunders and
+// the day's profits, each asked of the server as the screen opens.
+public class UIPlunder : MonoBehaviour
+{
+	public UIPlunderSelfInfo selfInfo;
+	public UIGrid matchGrid;
+	public UIPlunderPlayerInfo prbMatch;
+	public UIGrid recordGrid;
+	public UIPlunderRecordListItem prbRecord;
+	public UIPlunderProfits profits;
+
+	private List<UIPlunderPlayerInfo> matches = new List<UIPlunderPlayerInfo>();
+	private List<UIPlunderRecordListItem> records = new List<UIPlunderRecordListItem>();
+
+	void OnEnable()
+	{
+		UserData user = UserData.instance;
+		PlunderPlayerDataSimple self = new PlunderPlayerDataSimple();
+		self.guid = (int)user.guid;
+		self.name = user.userName;
+		self.level = user.level;
+		self.fightPower = (int)user.fighting;
+		self.vip = (int)user.vipLevel;
+		self.head = HeadSetting.instance.myHeadIconId;
+		selfInfo.SetData(self);
+
+		List<PlunderPlayerDataSimple> lst = PlunderDataManager.instance.matchList;
+		for (int i = 0; i < lst.Count; ++i)
+		{
+			if (i >= matches.Count)
+			{
+				matches.Add(KMTools.AddChild<UIPlunderPlayerInfo>(matchGrid.gameObject, prbMatch));
+			}
+			int uid = lst[i].guid;
+			matches[i].SetData(lst[i]);
+			SafeGameObject.SetActiveSafe(matches[i].gameObject, true);
+			UIEventListener.Get(matches[i].gameObject).onClick = go => HttpMsgHandler.SendPlunderStart(uid);
+		}
+		for (int i = lst.Count; i < matches.Count; ++i)
+		{
+			SafeGameObject.SetActiveSafe(matches[i].gameObject, false);
+		}
+		matchGrid.repositionNow = true;
+
+		HttpMsgHandler.SendPlunderRecord(loadRecords);
+		HttpMsgHandler.SendDungeonCollection(GlobalDef.DungeonCollectionInfoType.GET_INFO, profits.UpdateUI);
+	}
+
+	// The server's result is the attack's outcome; the row shows the outcome for this player's side.
+	void loadRecords()
+	{
+		List<PlunderRecordData> lst = PlunderDataManager.instance.recordList;
+		for (int i = 0; i < lst.Count; ++i)
+		{
+			if (i >= records.Count)
+			{
+				records.Add(KMTools.AddChild<UIPlunderRecordListItem>(recordGrid.gameObject, prbRecord));
+			}
+			PlunderRecordData d = lst[i];
+			PlunderRecordListItem item = new PlunderRecordListItem();
+			item.action = d.isAtk == 1;
+			item.state = item.action == (d.result == 1);
+			item.playerName = d.name;
+			item.recordTime = new System.DateTimeOffset(System.DateTime.Parse(d.time)).ToUnixTimeSeconds();
+			item.awardGold = d.gold;
+			item.awardDiamond = d.gem;
+			item.awardMaterial = d.equipMat;
+			records[i].SetData(item);
+			records[i].Show();
+		}
+		for (int i = lst.Count; i < records.Count; ++i)
+		{
+			records[i].Hide();
+		}
+		recordGrid.repositionNow = true;
+	}
+}
