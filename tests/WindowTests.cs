@@ -105,4 +105,57 @@ public class WindowTests
 		Assert.Equal(GlobalDef.LevelType.Plunder, LevelData.levelType);
 		Assert.Empty(Host.Exceptions);
 	}
+
+	static int[] Worn()
+	{
+		return HeroManager.instance.getMainHero().equipmentList.GetEquipment().Select(e => (int)e.templateID).OrderBy(id => id).ToArray();
+	}
+
+	static readonly int[] DragonScale = { 650105, 650106, 650107, 650108, 650109, 650110 };
+
+	[Fact]
+	public void TheLegendarySetIsGivenOnlyOnceTheBillingAnswersPaid()
+	{
+		MainCity(false);
+		Transform wnd = Open(GlobalDef.UIState.UI_DIAMOND_NOTENOUGH, "BuyGodEquip");
+		Assert.Equal("equip_650110", wnd.Find("Try/Jewelry").GetComponent<UISprite>().spriteName);
+		Transform buy = new[] { "Right/One", "Right/Two/ShortMsg" }.Select(p => wnd.Find(p)).First(t => t.gameObject.activeInHierarchy);
+		buy.gameObject.SendMessage("OnClick");
+		Host.Run(3);
+		Assert.Contains(Host.JavaCalls, c => c.Method == "Pay");
+		Assert.Equal(0, UserData.instance.buyGoldEquip_2);
+		Assert.NotEqual(DragonScale, Worn());
+
+		Host.PayAnswersPaid = true;
+		buy.gameObject.SendMessage("OnClick");
+		Host.Run(5);
+		Assert.Equal(1, UserData.instance.buyGoldEquip_2);
+		Assert.Equal(DragonScale, Worn());
+		Assert.Empty(Host.Exceptions);
+	}
+
+	[Fact]
+	public void TheTrialWearsTheLegendarySetIntoItsStage()
+	{
+		MainCity(false);
+		Transform wnd = Open(GlobalDef.UIState.UI_DIAMOND_NOTENOUGH, "BuyGodEquip");
+		Click(wnd, "Try");
+		Assert.Equal(DragonScale, Worn());
+		Assert.True(TestGame.StepUntil(() => LevelData.curDungeonId == 360005, 60));
+		Assert.Equal(SceneCtrl.SCENE_GAME, UserData.instance.redirectSceneName);
+		Assert.Empty(Host.Exceptions);
+	}
+
+	[Fact]
+	public void TheArenaRankUpWindowClosesAndTheEndOfAFightShowsItAgain()
+	{
+		MainCity(false);
+		Transform wnd = Open(GlobalDef.UIState.UI_PVP_LEVELUP, "PVP_UI_Level_UP");
+		Click(wnd, "Close");
+		Assert.False(wnd.gameObject.activeSelf);
+		HttpMsgHandler.OnEndPVPFightRep(new MsgEndFightRep { rank = 3 });	// the arena's end-of-fight answer
+		Assert.True(wnd.gameObject.activeSelf);
+		Assert.Equal(3, PVPRankData._instance.rank);
+		Assert.Empty(Host.Exceptions);
+	}
 }
