@@ -158,4 +158,39 @@ public class WindowTests
 		Assert.Equal(3, PVPRankData._instance.rank);
 		Assert.Empty(Host.Exceptions);
 	}
+
+	[Fact]
+	public void TheMusicSwitchTurnsTheMusicOffAndOnAndKeepsIt()
+	{
+		MainCity(false);
+		Transform settings = Open(GlobalDef.UIState.UI_Setting, "pnl_settingMainMenu");
+		Assert.Equal(new[] { "Sound", "Music" }, new[] { "Sound/Label", "Music/Label" }.Select(p => TestGame.Text(settings, p)));
+		Assert.False(settings.Find("Quality").gameObject.activeSelf);
+		string key = UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_BACKGROUND_SOUND_SWITCH];
+		Click(settings, "Music/On");
+		Assert.False(UserData.instance.backgroundSoundSwitch);
+		Assert.False(PlayerPrefsX.GetBool(key));
+		Assert.True(settings.Find("Music/Off").gameObject.activeSelf);
+		Assert.False(settings.Find("Music/On").gameObject.activeSelf);
+		Click(settings, "Music/Off");
+		Assert.True(UserData.instance.backgroundSoundSwitch);
+		Assert.True(PlayerPrefsX.GetBool(key));
+		Assert.True(UserData.instance.soundSwitch);
+		Assert.Empty(Host.Exceptions);
+	}
+
+	[Fact]
+	public void TheGMWindowOpensWithTheChannelAndAddsTheGeneralTyped()
+	{
+		MainCity(false);
+		Transform gm = Open(GlobalDef.UIState.UI_GM_WINDOW, "GM");
+		Assert.Equal(ChannelMgr.GetInstance().getChannelId(), gm.Find("ChannelID").GetComponent<UIInput>().value);
+		HeroData hero = HeroManager.instance.getMainHero();
+		Assert.Equal(hero.getCurPro(2) + "/" + hero.getMaxPro(2), TestGame.Text(gm, "HeroInfo/0"));
+		Assert.Null(HeroManager.instance.getHeroByTemplateID(100004));
+		gm.Find("GeneralID").GetComponent<UIInput>().value = "100004";
+		Click(gm, "addGeneral");
+		Assert.NotNull(HeroManager.instance.getHeroByTemplateID(100004));
+		Assert.Empty(Host.Exceptions);
+	}
 }
