@@ -193,4 +193,17 @@ public class WindowTests
 		Assert.NotNull(HeroManager.instance.getHeroByTemplateID(100004));
 		Assert.Empty(Host.Exceptions);
 	}
+
+	[Fact]
+	public void TheVipScreenShowsEachLevelsRewardsOnItsPage()
+	{
+		MainCity(false);
+		Transform vip = Open(GlobalDef.UIState.UI_VIP, "VIP");
+		Transform page = vip.Find("Pages/Grid/Page3");
+		Assert.Equal(new[] { "Gold", "4000", "Diamonds" }, new[] { "Item1/Name", "Item1/Price", "Item2/Name" }.Select(p => TestGame.Text(page, p)));
+		Assert.Equal("Buy gold 5 times a day", TestGame.Text(page, "Pros/Row2/Text"));
+		Assert.False(page.Find("Pros/Row3").gameObject.activeSelf);
+		Assert.Equal("Buy stamina 10 times a day", TestGame.Text(vip, "Pages/Grid/Page8/Pros/Row1/Text"));
+		Assert.Empty(Host.Exceptions);
+	}
 }

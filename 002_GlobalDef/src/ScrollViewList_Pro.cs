@@ -11,6 +11,16 @@ public class ScrollViewList_Pro : MonoBehaviour
 	public int maxLevel = 8;
 	public int curShowLevel = 1;
 
+	// The pages under grid show their levels' rewards and privileges, the first page minLevel.
+	void Start()
+	{
+		VipInfo[] pages = grid.GetComponentsInChildren<VipInfo>(true);
+		for (int i = 0; i < pages.Length; i++)
+		{
+			pages[i].refresh(minLevel + i);
+		}
+	}
+
 	public void centerAtLevel(int vipLevel)
 	{
 		curShowLevel = Mathf.Clamp(vipLevel, minLevel, maxLevel);
