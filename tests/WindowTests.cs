@@ -206,4 +206,24 @@ public class WindowTests
 		Assert.Equal("Buy stamina 10 times a day", TestGame.Text(vip, "Pages/Grid/Page8/Pros/Row1/Text"));
 		Assert.Empty(Host.Exceptions);
 	}
+
+	[Fact]
+	public void TheMailsBackButtonReturnsToTheListAndCloseLeavesTheWindow()
+	{
+		ShopTests.LoggedIn();
+		int uid = (int)UserData.instance.guid;
+		int id = Scenes.gameServer.AddMail(new VitServer.Mail { title = "Note", sendName = "GM", sendTime = "today", content = "Hello" }, uid);
+		FuncWindowControl.Show(GlobalDef.UIState.UI_MAIL);
+		Assert.True(TestGame.StepUntil(() => GameObject.FindObjectsOfType<ClickMailItem>().Any(c => c.index == id), 300));
+		Transform mail = MailManager.Instance.transform;
+		GameObject.FindObjectsOfType<ClickMailItem>().First(c => c.index == id).SendMessage("OnClick");
+		Assert.True(mail.Find("Content").gameObject.activeSelf);
+		Assert.Equal("Hello", TestGame.Text(mail, "Content/ContentScrollView/Content"));
+		Click(mail, "Content/Back");
+		Assert.False(mail.Find("Content").gameObject.activeSelf);
+		Assert.True(mail.Find("Item").gameObject.activeSelf);
+		Click(mail, "Close");
+		Assert.False(UIManager.instance.isActive("Mail"));
+		Assert.Empty(Host.Exceptions);
+	}
 }
