@@ -226,4 +226,20 @@ public class WindowTests
 		Assert.False(UIManager.instance.isActive("Mail"));
 		Assert.Empty(Host.Exceptions);
 	}
+
+	[Fact]
+	public void ATenDrawShowsTenResultsAndBackReturnsToTheDraws()
+	{
+		TestGame.Launch();
+		Transform lottery = Open(GlobalDef.UIState.UI_GENERAL_SUMMON, "GeneralLottery");
+		Click(lottery, "Main/Ten");
+		Transform result = lottery.Find("Result");
+		Assert.True(result.gameObject.activeSelf);
+		Assert.All(Enumerable.Range(0, 10), i => Assert.NotEqual("", TestGame.Text(result, "Name" + i)));
+		Assert.Equal(10, Enumerable.Range(0, 10).Count(i => result.Find("Icon" + i).gameObject.activeSelf));
+		Click(result, "Back");
+		Assert.False(result.gameObject.activeSelf);
+		Assert.True(lottery.Find("Main").gameObject.activeSelf);
+		Assert.Empty(Host.Exceptions);
+	}
 }
