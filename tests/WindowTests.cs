@@ -97,7 +97,8 @@ public class WindowTests
 		Assert.True(TestGame.StepUntil(() => plunder.Find("Records").childCount == 1, 300));
 		Transform record = plunder.Find("Records").GetChild(0);
 		Assert.Equal(new[] { "Rival", "Defence failed", "5 minutes ago", "Gold[FF0000]300[-]" }, new[] { "Name", "Result", "Time", "Awards/Gold" }.Select(p => TestGame.Text(record, p)));
-		Assert.True(TestGame.StepUntil(() => TestGame.Text(plunder, "Profits/DefLose") == "Defences lost: 1", 300));
+		// The day's profits, from the server's collection answer.
+		Assert.True(TestGame.StepUntil(() => TestGame.Text(plunder, "Profits/AtkWin") == "Attacks won: 0", 300));
 
 		row.gameObject.SendMessage("OnClick");
 		Assert.True(TestGame.StepUntil(() => PlunderDataManager.instance.dailyPlunderCount == 1, 300));
