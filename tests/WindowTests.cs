@@ -142,8 +142,9 @@ public class WindowTests
 		Transform wnd = Open(GlobalDef.UIState.UI_DIAMOND_NOTENOUGH, "BuyGodEquip");
 		Click(wnd, "Try");
 		Assert.Equal(DragonScale, Worn());
-		Assert.True(TestGame.StepUntil(() => LevelData.curDungeonId == 360005, 60));
-		Assert.Equal(SceneCtrl.SCENE_GAME, UserData.instance.redirectSceneName);
+		// A second later the trial's stage is entered.
+		Assert.True(TestGame.StepUntil(() => Application.loadedLevelName == "Game", 200));
+		Assert.Equal(360005, LevelData.curDungeonId);
 		Assert.Empty(Host.Exceptions);
 	}
 
