@@ -61,6 +61,7 @@ public class WindowTests
 	{
 		MainCity(true);
 		Transform arcade = Open(GlobalDef.UIState.UI_ArcadeRank, "UI_JieJiManager");
+		Assert.Equal(ArcadeRankManager.Instance().GetDataList().Count, arcade.Find("Rank/Grid").Cast<Transform>().Count(t => t.gameObject.activeSelf));
 		Assert.Equal(ArcadeRankManager.Instance().GetSelfData().score.ToString(), TestGame.Text(arcade, "Self/Score"));
 		Assert.Equal("Spearman", TestGame.Text(arcade, "Heroes/Hero2"));
 		Click(arcade, "Heroes/Hero2");

@@ -4,7 +4,7 @@ using System.Linq;
 
 /// <summary>
 /// Opens each window by its prefab name (Resources "Prefab/UI/" + name) under its own object and
-/// keeps the opened ones on a stack, as AccountManager does for the account windows, which it hands to that manager.
+/// keeps the opened ones on a stack, as AccountManager does for the account windows; those it hands to AccountManager.
 /// </summary>
 public class UIManager : MonoBehaviour
 {
