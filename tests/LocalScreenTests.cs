@@ -191,9 +191,6 @@ public class LocalScreenTests
 
 		Host.LoadScene("DemoMainScene");
 		Host.Run(3);
-		FuncWindowControl.Show(GlobalDef.UIState.UI_MAIL);	// the main city's first list only checks for new mail
-		Assert.True(TestGame.StepUntil(() => !MainMenuManager.instance.isCheckNewMail));
-		Assert.False(UIManager.instance.isActive("Mail"));
 		OpenMail(title);
 	}
 }

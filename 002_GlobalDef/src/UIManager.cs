@@ -168,6 +168,10 @@ public class UIManager : MonoBehaviour
 				SafeGameObject.SetActiveSafe(window.gameObject, false);
 			}
 		}
+		if (AccountManager.instance != null)
+		{
+			AccountManager.instance.hideAll();
+		}
 	}
 
 	public static bool IsAllHide()
@@ -183,7 +187,7 @@ public class UIManager : MonoBehaviour
 				return false;
 			}
 		}
-		return true;
+		return AccountManager.instance == null || AccountManager.instance.isAllHide();
 	}
 
 	public static void HideMainCamera()
