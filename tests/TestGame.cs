@@ -15,9 +15,8 @@ public static class TestGame
 		Host.Reset();
 		Host.PrefsFile = prefsFile;
 		File.Delete(prefsFile);
-		// These stores, the claimed activities, the shop and the arcade rank are static singletons: read them again from the empty profile,
-		// or drop them,
-		// as a new process would.
+		// These stores, the claimed activities, the shop and the arcade rank are static singletons: read them again
+		// from the empty profile, or drop them, as a new process would.
 		LocalData29.instance.LoadData();
 		EndLessManager.instance.readData();
 		ActivityDataManager.getInstance().activityTakenDict.Clear();
