@@ -60,12 +60,12 @@ public class DungeonDataManager
 
 	private static bool IsNormal(DungeonData data)
 	{
-		return data.myType == 1 && data.difficulty_type == 1;
+		return data.myType == 1 && data.difficulty_type == (int)GlobalDef.DungeonDiffType.NORAML;
 	}
 
 	private static bool IsSpecial(DungeonData data)
 	{
-		return data.difficulty_type == 2;
+		return data.difficulty_type == (int)GlobalDef.DungeonDiffType.SPECIAL;
 	}
 
 	private static List<DungeonData> AllDungeons()
