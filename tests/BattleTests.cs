@@ -307,14 +307,11 @@ public class BattleTests
 		Kill(enemy);
 		Assert.True(TestGame.StepUntil(() => Shown("PVP/FinishWin"), 120));
 		Assert.True(PVPRankData._instance.isWin);
-		// The win is reported: the server swaps the two ranks. The next arena test starts from the list without them.
+		// The win is reported: the server swaps the two ranks.
 		Servers.Account me = Scenes.accounts.ByToken(UserData.instance.token);
 		Assert.True(TestGame.StepUntil(() => me.pvp.rank == 0, 300));
-		lock (Scenes.accounts)
-		{
-			Scenes.accounts.all.Remove(rival);
-			me.pvp = null;
-		}
+		GameObject.Find(Ui + "PVP/FinishWin/Exit").SendMessage("OnClick");
+		Assert.True(TestGame.StepUntil(() => Application.loadedLevelName == "DemoMainScene", 300));
 		Assert.Empty(Host.Exceptions);
 	}
 
