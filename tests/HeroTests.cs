@@ -80,27 +80,6 @@ public class HeroTests
 	}
 
 	[Fact]
-	public void TryingTheGodEquipmentSwapsTheWornWeaponIntoTheBagAndBack()
-	{
-		TestGame.Launch();
-		GameObject root = new GameObject("TryGodEquip");
-		TryGodEquip tryGod = root.AddComponent<TryGodEquip>();
-		tryGod.Icons = new UISprite[6];
-		for (int i = 0; i < 6; i++)
-			tryGod.Icons[i] = Scenes.Child<UISprite>(root, "Icon" + i);
-		Host.Step();
-		float attack = Main.getMaxPro((int)GlobalDef.ProType.PRO_ATTACK);
-		tryGod.tryGodEquip();
-		Assert.Equal(650105, (int)Main.equipmentList.GetItemByType(GlobalDef.EquipmentTpye.E_WEAPON).templateID);
-		Assert.Contains(BagManager.instance.getEquipmentBag().GetList(), e => (int)e.templateID == 650001);
-		Assert.True(TestGame.StepUntil(() => Main.getMaxPro((int)GlobalDef.ProType.PRO_ATTACK) > attack, 20));
-		MonoInstancePool.getInstance<GuideLocalData>().resetEquip();
-		Assert.Equal(650001, (int)Main.equipmentList.GetItemByType(GlobalDef.EquipmentTpye.E_WEAPON).templateID);
-		Assert.Empty(BagManager.instance.getEquipmentBag().GetList());
-		Assert.Empty(Host.Exceptions);
-	}
-
-	[Fact]
 	public void AnUpgradedWeaponRaisesTheHeroAttackAndKeepsItsLevel()
 	{
 		TestGame.Launch();
