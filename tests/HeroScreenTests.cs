@@ -68,6 +68,10 @@ public class HeroScreenTests
 		Assert.True(TestGame.StepUntil(() => wnd.Find("Upgrade").gameObject.activeSelf, 30));
 		heads[1].SendMessage("OnClick");
 		Assert.True(wnd.Find("Upgrade/Other0/Icon").gameObject.activeSelf);
+		// A tap on the filled slot takes the general out again.
+		Tap(wnd, "Upgrade/Other0/Icon");
+		Assert.False(wnd.Find("Upgrade/Other0/Icon").gameObject.activeSelf);
+		heads[1].SendMessage("OnClick");
 		int cost = StaticGlobal_parameter.Instance().getInt(850003, "parameter");
 		SetGold(cost - 1);
 		Tap(wnd, "Upgrade/Confirm");
