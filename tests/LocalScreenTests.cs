@@ -168,6 +168,19 @@ public class LocalScreenTests
 		Assert.Empty(Host.Exceptions);
 	}
 
+	[Fact]
+	public void AFullEquipmentBagKeepsTheEndlessBattleShutWithItsTip()
+	{
+		MainCity(false);
+		for (int i = 0; i < EquipmentBag.MAX_VALUE; i++)
+			BagManager.instance.getEquipmentBag().AddItem(new EquipmentItem(new LocalEquipData(650002, 0, 0, 0)));
+		FuncWindowControl.Show(GlobalDef.UIState.UI_ENDLESS);
+		Click(Window("pnl_EndLess"), "Battle");
+		Assert.Equal("Your equipment bag is full", Tip(UITipManager.instance.pnlNormal));
+		Assert.Equal(EndLessManager.BASE_COUNT, EndLessManager.instance.count);
+		Assert.Empty(Host.Exceptions);
+	}
+
 	// Taps the main city's Mail button and waits for the window to list the mail.
 	static void OpenMail(string title)
 	{
