@@ -375,6 +375,24 @@ public class BattleTests
 	}
 
 	[Fact]
+	public void AStagePassedBeforeIsReplayedFromTheMapWithoutItsOpeningDialogueOrLosingTheProgress()
+	{
+		TestGame.Launch();
+		int first = StaticDungeon.Instance().allID[0];
+		DungeonDataManager.instance.UnlockDungeon(first);
+		int progress = DungeonDataManager.instance.lastDungeonID;
+		Host.LoadScene("DemoMainScene");
+		Assert.True(TestGame.StepUntil(() => UIDungeonMap3D.instance != null && UIDungeonMap3D.instance.m_root.GetComponentInChildren<Icon_Stage>().uiInfo != null, 300));
+		UIDungeonMap3D.instance.OnClickDungeon(first);
+		Assert.True(TestGame.StepUntil(() => GameObject.Find("UI Root/DungeonInfo/Fight") != null, 60));
+		GameObject.Find("UI Root/DungeonInfo/Fight").SendMessage("OnClick");
+		Assert.True(TestGame.StepUntil(() => Shown("PVE/AchievementTip/Begin"), 600));
+		Assert.False(DialogManager.instance.pnlDialog.gameObject.activeInHierarchy);
+		Assert.Equal(progress, DungeonDataManager.instance.lastDungeonID);
+		Assert.Empty(Host.Exceptions);
+	}
+
+	[Fact]
 	public void TheMainCitysMapWorksAfterAnEndlessRun()
 	{
 		TestGame.Launch();

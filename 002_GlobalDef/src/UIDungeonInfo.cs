@@ -48,7 +48,6 @@ public class UIDungeonInfo : MonoBehaviour
 		{
 			UserData.instance.subMoney(GlobalDef.MoneyType.STAMINA, cost);
 		}
-		DungeonDataManager.instance.lastDungeonID = m_dungeonID;
 		LevelData.curDungeonId = m_dungeonID;
 		LevelData.SetData(m_dungeonID, 1);
 		SceneCtrl.ToGame();
