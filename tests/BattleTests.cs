@@ -431,6 +431,7 @@ public class BattleTests
 		Begin();
 		Assert.True(KillUntil("PVE/FinishWin"));
 		Assert.Equal(own, Worn(main));
+		Assert.Equal(GlobalDef.Score.No, (int)DungeonDataManager.GetStaticData(GlobalData.GUIDE_DUNGEON_ID).star);	// so a next trial gives it back too
 		Assert.Empty(BagManager.instance.getEquipmentBag().GetList());
 		Assert.Empty(Host.Exceptions);
 	}

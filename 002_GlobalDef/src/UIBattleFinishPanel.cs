@@ -36,7 +36,8 @@ public class UIBattleFinishPanel : MonoBehaviour
 		SafeGameObject.SetActiveSafe(gameObject, true);
 		if (GameCtrl.instance != null && GameCtrl.instance.isWin)
 		{
-			if (!LevelData.IsPVPMode)
+			// The god-equipment trial passes no dungeon: its star would stop the next trial giving the hero's gear back.
+			if (!LevelData.IsPVPMode && LevelData.curDungeonId != GlobalData.GUIDE_DUNGEON_ID)
 				PassDungeon();
 			ShowGift();
 		}
