@@ -9,6 +9,7 @@ using Xunit;
 public class BattleTests
 {
 	const int Soldier = 310001;	// monster table: attack 30, defence 5, crit 5, hit 90, level 1, 200 HP
+	const int Stage1 = 360001;	// the stage open on a first launch
 	const string Ui = "UI Root/Camera/UIBattleManager/";
 
 	// The Game scene of that dungeon, entered as the game does after the loading screen.
@@ -112,7 +113,7 @@ public class BattleTests
 	[Fact]
 	public void GetNearestTargetTakesTheNearestEnemyInReachAndCheckTargetInDisAnswersForTheRange()
 	{
-		EnterLevel(DungeonDataManager.instance.lastDungeonID);
+		EnterLevel(Stage1);
 		MyPlayer hero = ObjectManager.myPlayer;
 		Enemy near = Spawn(Soldier, hero.GetCurPos() + new Vector3(0f, 0f, 0.8f));
 		Enemy far = Spawn(Soldier, hero.GetCurPos() + new Vector3(1.2f, 0f, 0f));
@@ -150,7 +151,7 @@ public class BattleTests
 	[Fact]
 	public void ALevelSpawnsItsWavesFromTheTableGoesOnWhenOneIsKilledAndIsLostWhenTheCastleFalls()
 	{
-		EnterLevel(DungeonDataManager.instance.lastDungeonID);	// waves 310001:3|310001:4, castle 320001
+		EnterLevel(Stage1);	// waves 310001:3|310001:4, castle 320001
 		Assert.Equal(0, EnemyCtrl.instance.existingEnemyCount);
 		Begin();
 		KillAll(3);
@@ -255,7 +256,7 @@ public class BattleTests
 	[Fact]
 	public void AWonStagePaysTheGoldAndExpPickedUpFromItsKills()
 	{
-		EnterLevel(DungeonDataManager.instance.lastDungeonID);	// soldiers drop 50 gold (drop row 3) and give 10 exp
+		EnterLevel(Stage1);	// soldiers drop 50 gold (drop row 3) and give 10 exp
 		int gold = Gold;
 		Begin();
 		KillAll(3);
@@ -272,7 +273,7 @@ public class BattleTests
 	[Fact]
 	public void PickedUpGoldStopsAtTheDungeonsCap()
 	{
-		EnterLevel(DungeonDataManager.instance.lastDungeonID);	// max_drop1: 500 gold
+		EnterLevel(Stage1);	// max_drop1: 500 gold
 		int gold = Gold;
 		ObjectManager.myPlayer.GetDropItem((int)GlobalDef.enItemType.COIN, 0, 400);
 		ObjectManager.myPlayer.GetDropItem((int)GlobalDef.enItemType.COIN, 0, 400);
@@ -363,7 +364,7 @@ public class BattleTests
 	[Fact]
 	public void AStagesOpeningDialoguePlaysBeforeItsFight()
 	{
-		EnterLevel(DungeonDataManager.instance.lastDungeonID);	// gamebegin_dialog 1001
+		EnterLevel(Stage1);	// gamebegin_dialog 1001
 		Host.Run(30);
 		DialogManager dialog = DialogManager.instance;
 		Assert.True(dialog.pnlDialog.gameObject.activeInHierarchy);
