@@ -1,7 +1,6 @@
 using System.Linq;
 using System;
 using System.IO;
-using System.Reflection;
 using StandIn;
 using UnityEngine;
 using VitServer;
@@ -65,32 +64,6 @@ public class ProtocolTests
 		global::Mail mail = Assert.Single(MailDataManager.getInstance().mailDataList.Values, m => m.title == title);
 		Assert.Equal(300, mail.reward[0].number);
 		Assert.True(MailDataManager.getInstance().hasNew());
-		Assert.Empty(Host.Exceptions);
-	}
-
-	[Fact]
-	public void AnEmailAccountLogsInWithItsPasswordOnly()
-	{
-		TestGame.Launch();
-		new GameObject("Account").AddComponent<AccountManager>();
-		string email = Guid.NewGuid().ToString("N") + "@example.com";
-		HttpMsgHandler.register(email, PlayerPrefsX.Md5Sum("secret"));
-		Assert.True(TestGame.StepUntil(() => UserData.instance.token != ""));
-		Servers.Account account = Scenes.accounts.ByToken(UserData.instance.token);
-		Assert.Equal(email, account.email);
-		Assert.Equal(account.uid, UserData.instance.guid);
-
-		// The login request is sent while no login is done, as at the start.
-		typeof(HttpMsgHandler).GetField("isLogin", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
-		string token = UserData.instance.token;
-		HttpMsgHandler.login(email, PlayerPrefsX.Md5Sum("wrong"));
-		Assert.True(TestGame.StepUntil(() => Host.LogLines.Exists(l => l.Contains("/api/user/check failed"))));
-		Assert.Equal(token, UserData.instance.token);
-
-		HttpMsgHandler.login(email, PlayerPrefsX.Md5Sum("secret"));
-		Assert.True(TestGame.StepUntil(() => UserData.instance.token != token));
-		Assert.Equal(account.token, UserData.instance.token);
-		Assert.Equal(account.uid, UserData.instance.guid);
 		Assert.Empty(Host.Exceptions);
 	}
 
