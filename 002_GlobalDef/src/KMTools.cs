@@ -69,6 +69,24 @@ public class KMTools
 		}
 	}
 
+	// The grid's first count rows shown, made from prefab as needed; the rows past count hidden.
+	public static void ShowRows<T>(List<T> rows, int count, UIGrid grid, T prefab) where T : Component
+	{
+		for (int i = 0; i < count; ++i)
+		{
+			if (i >= rows.Count)
+			{
+				rows.Add(AddChild<T>(grid.gameObject, prefab));
+			}
+			SafeGameObject.SetActiveSafe(rows[i].gameObject, true);
+		}
+		for (int i = count; i < rows.Count; ++i)
+		{
+			SafeGameObject.SetActiveSafe(rows[i].gameObject, false);
+		}
+		grid.repositionNow = true;
+	}
+
 	public static T FindInParents<T>(GameObject go) where T : Component
 	{
 		if (go == null)

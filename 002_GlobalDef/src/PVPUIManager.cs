@@ -42,22 +42,13 @@ public class PVPUIManager : MonoBehaviour
 	void loadList()
 	{
 		List<PVP_Data> lst = PVPRankData._instance.pvpList;
+		KMTools.ShowRows(rows, lst.Count, grid, prbRow);
 		for (int i = 0; i < lst.Count; ++i)
 		{
-			if (i >= rows.Count)
-			{
-				rows.Add(KMTools.AddChild<UILabel>(grid.gameObject, prbRow));
-			}
 			PVP_Data other = lst[i];
 			rows[i].text = other.rank + "  " + other.name + "  " + other.fightPower;
-			SafeGameObject.SetActiveSafe(rows[i].gameObject, true);
 			UIEventListener.Get(rows[i].gameObject).onClick = go => fight(other);
 		}
-		for (int i = lst.Count; i < rows.Count; ++i)
-		{
-			SafeGameObject.SetActiveSafe(rows[i].gameObject, false);
-		}
-		grid.repositionNow = true;
 	}
 
 	void fight(PVP_Data other)

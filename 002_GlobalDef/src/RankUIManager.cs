@@ -32,21 +32,12 @@ public class RankUIManager : MonoBehaviour
 	{
 		curType = type;
 		List<Rank> lst = RankDataManager.instance.rankList;
+		KMTools.ShowRows(rows, lst.Count, grid, prbRow);
 		for (int i = 0; i < lst.Count; ++i)
 		{
-			if (i >= rows.Count)
-			{
-				rows.Add(KMTools.AddChild<UILabel>(grid.gameObject, prbRow));
-			}
 			Rank r = lst[i];
 			rows[i].text = r.rank + "  " + r.name + "  Lv." + r.level + "  " + r.number;
-			SafeGameObject.SetActiveSafe(rows[i].gameObject, true);
 		}
-		for (int i = lst.Count; i < rows.Count; ++i)
-		{
-			SafeGameObject.SetActiveSafe(rows[i].gameObject, false);
-		}
-		grid.repositionNow = true;
 	}
 
 	// A rank of 0 or below means the player is not on the list.

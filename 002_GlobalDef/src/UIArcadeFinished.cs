@@ -16,14 +16,10 @@ public class UIArcadeFinished : MonoBehaviour
 		SafeGameObject.SetActiveSafe(gameObject, true);
 
 		int count = ArcadeCtrl.Last_Level_ID - ArcadeCtrl.First_Level_ID + 1;
+		KMTools.ShowRows(rows, count, grid, prbScore);
 		for (int i = 0; i < count; ++i)
 		{
-			if (i >= rows.Count)
-			{
-				rows.Add(KMTools.AddChild<UIArcadeScore>(grid.gameObject, prbScore));
-			}
 			UIArcadeScore row = rows[i];
-			SafeGameObject.SetActiveSafe(row.gameObject, true);
 			if (i < ArcadeCtrl.listRecord.Count)
 			{
 				row.SetScore(i + 1, ArcadeCtrl.listRecord[i].level, ArcadeCtrl.listRecord[i].score);
@@ -33,7 +29,6 @@ public class UIArcadeFinished : MonoBehaviour
 				row.SetNull(i + 1);
 			}
 		}
-		grid.repositionNow = true;
 
 		if (labSumScore) labSumScore.text = ArcadeCtrl.sumRecord.score.ToString();
 		if (sprSumLevel) sprSumLevel.spriteName = UIArcadeScore.GetSprNameByScoreLevel(ArcadeCtrl.sumRecord.level, false);

@@ -30,22 +30,13 @@ public class UIPlunder : MonoBehaviour
 		selfInfo.SetData(self);
 
 		List<PlunderPlayerDataSimple> lst = PlunderDataManager.instance.matchList;
+		KMTools.ShowRows(matches, lst.Count, matchGrid, prbMatch);
 		for (int i = 0; i < lst.Count; ++i)
 		{
-			if (i >= matches.Count)
-			{
-				matches.Add(KMTools.AddChild<UIPlunderPlayerInfo>(matchGrid.gameObject, prbMatch));
-			}
 			int uid = lst[i].guid;
 			matches[i].SetData(lst[i]);
-			SafeGameObject.SetActiveSafe(matches[i].gameObject, true);
 			UIEventListener.Get(matches[i].gameObject).onClick = go => HttpMsgHandler.SendPlunderStart(uid);
 		}
-		for (int i = lst.Count; i < matches.Count; ++i)
-		{
-			SafeGameObject.SetActiveSafe(matches[i].gameObject, false);
-		}
-		matchGrid.repositionNow = true;
 
 		HttpMsgHandler.SendPlunderRecord(loadRecords);
 		HttpMsgHandler.SendDungeonCollection(GlobalDef.DungeonCollectionInfoType.GET_INFO, profits.UpdateUI);
@@ -55,12 +46,9 @@ public class UIPlunder : MonoBehaviour
 	void loadRecords()
 	{
 		List<PlunderRecordData> lst = PlunderDataManager.instance.recordList;
+		KMTools.ShowRows(records, lst.Count, recordGrid, prbRecord);
 		for (int i = 0; i < lst.Count; ++i)
 		{
-			if (i >= records.Count)
-			{
-				records.Add(KMTools.AddChild<UIPlunderRecordListItem>(recordGrid.gameObject, prbRecord));
-			}
 			PlunderRecordData d = lst[i];
 			PlunderRecordListItem item = new PlunderRecordListItem();
 			item.action = d.isAtk == 1;
@@ -71,12 +59,6 @@ public class UIPlunder : MonoBehaviour
 			item.awardDiamond = d.gem;
 			item.awardMaterial = d.equipMat;
 			records[i].SetData(item);
-			records[i].Show();
 		}
-		for (int i = lst.Count; i < records.Count; ++i)
-		{
-			records[i].Hide();
-		}
-		recordGrid.repositionNow = true;
 	}
 }

@@ -43,20 +43,11 @@ public class UI_JieJiManager : MonoBehaviour
 	void loadRank()
 	{
 		List<ArcadeRankItem> lst = ArcadeRankManager.Instance().GetDataList();
+		KMTools.ShowRows(rows, lst.Count, grid, prbRow);
 		for (int i = 0; i < lst.Count; ++i)
 		{
-			if (i >= rows.Count)
-			{
-				rows.Add(KMTools.AddChild<UILabel>(grid.gameObject, prbRow));
-			}
 			rows[i].text = lst[i].rank + "  " + lst[i].name + "  " + lst[i].score;
-			SafeGameObject.SetActiveSafe(rows[i].gameObject, true);
 		}
-		for (int i = lst.Count; i < rows.Count; ++i)
-		{
-			SafeGameObject.SetActiveSafe(rows[i].gameObject, false);
-		}
-		grid.repositionNow = true;
 		ArcadeRankItem self = ArcadeRankManager.Instance().GetSelfData();
 		selfRank.text = self.rank > 0 ? self.rank.ToString() : TextDataManager.GetText("UI_TEXT_RANK_NONE");
 		selfScore.text = self.score.ToString();
