@@ -176,15 +176,14 @@ public class UIManager : MonoBehaviour
 
 	public static bool IsAllHide()
 	{
-		if (s_instance == null)
+		if (s_instance != null)
 		{
-			return true;
-		}
-		foreach (Transform window in s_instance.dict.Values)
-		{
-			if (window != null && window.gameObject.activeSelf)
+			foreach (Transform window in s_instance.dict.Values)
 			{
-				return false;
+				if (window != null && window.gameObject.activeSelf)
+				{
+					return false;
+				}
 			}
 		}
 		return AccountManager.instance == null || AccountManager.instance.isAllHide();
