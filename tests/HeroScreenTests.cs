@@ -143,6 +143,7 @@ public class HeroScreenTests
 		Tap(row, "Upgrade");
 		Assert.Equal(2, HeroSkillDataSource.instance.GetSkillLevelByID(400102));
 		Assert.Equal(50, (int)UserData.instance.gold);
+		Assert.Equal(2, (int)Main.getUseSkillByTemplateID(400102).level);
 		Assert.Equal("Lv2", TestGame.Text(row, "Level"));
 		Assert.Equal("200", TestGame.Text(row, "Cost"));
 		Assert.Empty(Host.Exceptions);

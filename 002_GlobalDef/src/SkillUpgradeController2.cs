@@ -82,6 +82,7 @@ public class SkillUpgradeController2 : MonoBehaviour
 			UserData.instance.subMoney(GlobalDef.MoneyType.MONEY_DIAMOND, param.money2);
 		}
 		data.SaveSkillLevelByID(id, level + 1);
+		HeroManager.instance.getMainHero().GetSkillManager().InitHeroSkillList();
 		Refresh();
 	}
 }
