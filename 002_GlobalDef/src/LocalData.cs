@@ -281,6 +281,7 @@ public class LocalData
 			}
 			GlobalData.bLoadRecordSuccess = true;
 			ArcadeManager.instance.LoadLocalData();
+			LieutCardManager.instance.LoadData();
 
             SaveData();
 			return;
