@@ -107,20 +107,24 @@ public class HeroScreenTests
 	}
 
 	[Fact]
-	public void TheCardScreenOpensTheCollectedGeneralsAndMarksThemSeen()
+	public void AFirstLaunchsDrawShowsOnTheCardScreenWhichClearsTheCardsRedPoint()
 	{
-		TestGame.Launch();
+		SceneTests.MainCity();
+		FunctionIcon button = MainMenuManager.instance.functions.Single(f => f.id == (int)GlobalDef.UIState.UI_LIEUTCARD);
+		GameObject redPoint = button.redPoint.gameObject;
+		Assert.False(redPoint.activeSelf);
 		HeroManager.instance.DrawOneGeneral(100002);
-		Relaunch();
-		Assert.True(LieutCardManager.instance.isRedPoint);
-		Transform wnd = Open(GlobalDef.UIState.UI_LIEUTCARD, "LieutCardCtrl");
+		Assert.True(redPoint.activeSelf);
+		button.gameObject.SendMessage("OnClick");
+		Assert.True(TestGame.StepUntil(() => UIManager.instance.isActive("LieutCardCtrl"), 300));
+		Transform wnd = UIManager.instance.transform.Find("LieutCardCtrl");
 		Transform[] cards = wnd.Find("List/Scroll/Grid").Cast<Transform>().ToArray();
 		Assert.Equal(LieutCardManager.instance.showList.Count, cards.Length);
 		Transform card = cards.Single(c => !c.Find("Lock").gameObject.activeSelf);
 		Assert.Equal(HeroItem.GetData(100002).name, TestGame.Text(card, "Name"));
 		Assert.True(card.Find("New").gameObject.activeSelf);
 		Assert.Equal("1/" + cards.Length, TestGame.Text(wnd, "Collected"));
-		Assert.False(LieutCardManager.instance.isRedPoint);
+		Assert.False(redPoint.activeSelf);
 		Assert.Empty(Host.Exceptions);
 	}
 

@@ -84,6 +84,7 @@ public class LieutCardManager : MonoBehaviour {
         private set {
             if (value != mIsRedPoint) {
                 mIsRedPoint = value;
+                if (MainMenuManager.instance != null) MainMenuManager.instance.checkLieutCard();
             }
         }
     }

@@ -42,6 +42,7 @@ public class MainMenuManager : MonoBehaviour
 		UserData.instance.CheckLocalDailyTimeStamp();
 		checkFunction();
 		CheckFuncTip();
+		checkLieutCard();
 		refreshGiftIcon();
 		RefreshGM();
 	}
@@ -78,6 +79,11 @@ public class MainMenuManager : MonoBehaviour
 	public void checkNewMail()
 	{
 		setNewMsg((int)GlobalDef.UIState.UI_MAIL, MailDataManager.getInstance().hasNew());
+	}
+
+	public void checkLieutCard()
+	{
+		setNewMsg((int)GlobalDef.UIState.UI_LIEUTCARD, LieutCardManager.instance.isRedPoint);
 	}
 
 	/// <summary>
