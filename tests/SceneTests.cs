@@ -211,9 +211,13 @@ public class SceneTests
 	}
 
 	[Fact]
-	public void TheArcadeWinPanelsNextLevelButtonEntersTheNextStage()
+	public void TheArcadeWinPanelsNextLevelButtonEntersTheNextStageAndARunLostThereIsRanked()
 	{
-		EnterLevel(ArcadeCtrl.First_Level_ID);
+		ShopTests.LoggedIn();
+		ArcadeManager.instance.SetDataByIdx(1);	// the hero picked on the arcade screen
+		LevelData.SetData(ArcadeCtrl.First_Level_ID, 1);
+		SceneCtrl.ToGame();
+		Assert.True(TestGame.StepUntil(() => Application.loadedLevelName == "Game" && LevelFlowCtrl.instance != null, 600));
 		foreach (int count in new[] { 3, 4 })
 		{
 			Assert.True(TestGame.StepUntil(() => EnemyCtrl.instance.existingEnemyCount == count, 300));
@@ -223,7 +227,20 @@ public class SceneTests
 		Assert.True(TestGame.StepUntil(() => GameObject.Find(Ui + "Arcade/FinishWin/NextLevel") != null, 300));
 		Tap(Ui + "Arcade/FinishWin/NextLevel");
 		Assert.Equal(ArcadeCtrl.First_Level_ID + 1, LevelData.curDungeonId);
-		Assert.True(TestGame.StepUntil(() => Application.loadedLevelName == "Game" && LevelFlowCtrl.instance != null, 300));
+		Assert.True(TestGame.StepUntil(() => Application.loadedLevelName == "Game" && LevelFlowCtrl.instance != null && LevelFlowCtrl.instance.curStep == 1, 300));
+		// The hero falls in the second stage and the player declines the revive: the run is scored by its first stage.
+		MyPlayer hero = ObjectManager.myPlayer;
+		hero.OnHit((int)hero.GetMaxHp(), GlobalDef.enHitType.HIT_TYPE_NONE, hero, false);
+		Assert.True(TestGame.StepUntil(() => GameObject.Find(Ui + "ReviveTip") != null, 120));
+		Tap(Ui + "ReviveTip/Cancel");
+		Assert.True(TestGame.StepUntil(() => GameObject.Find(Ui + "Arcade/FinishLose") != null, 120));
+		Servers.Account account;
+		lock (Scenes.accounts)
+			account = Scenes.accounts.ByToken(UserData.instance.token);
+		Assert.True(TestGame.StepUntil(() => account.arcade != null, 300));
+		HttpMsgHandler.SendGetArcadeRankReq();
+		Assert.True(TestGame.StepUntil(() => ArcadeRankManager.Instance().GetDataList().Any(r => r.uid == account.uid), 300));
+		Assert.Equal(ArcadeCtrl.listRecord[0].score, ArcadeRankManager.Instance().GetDataList().Single(r => r.uid == account.uid).score);
 		Assert.Empty(Host.Exceptions);
 	}
 }

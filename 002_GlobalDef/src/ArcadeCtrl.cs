@@ -61,7 +61,7 @@ public class ArcadeCtrl : MonoBehaviour
         }
 
         curLevelScore = new ArcadeScore(LevelData.curDungeonId);
-        GameCtrl.instance.ListenGameState(null, ClacScore , null);
+        GameCtrl.instance.ListenGameState(null, ClacScore , () => { StatisticsScore(); });
     }
 
     public void ClacScore()
