@@ -17,6 +17,7 @@ public class BattleTests
 	static void EnterLevel(int dungeonId)
 	{
 		TestGame.Launch();
+		ArcadeManager.instance.SetDataByIdx(1);	// an arcade stage fights with the hero picked on the arcade screen
 		LevelData.SetData(dungeonId, 1);
 		LoadResToPool.LoadEffectUI();
 		Host.LoadScene("Game");
@@ -200,12 +201,12 @@ public class BattleTests
 		KillAll(4);
 		Assert.True(TestGame.StepUntil(() => GameObject.Find(Ui + "Arcade/FinishWin") != null, 120));
 		ArcadeScore score = ArcadeCtrl.instance.curLevelScore;
-		// Never hit back: 1600 + 4000 for the hits, an S; quick: over 5000 for the time, an S; full HP (1000 of the table's 1000): 4000, an A.
+		// Never hit back: 1600 + 4000 for the hits, an S; quick: over 5000 for the time, an S; full HP (the Swordsman's 1200 of the table's 1000): 4800, an A.
 		Assert.Equal(5600, score.hitBackScore);
 		Assert.Equal(ArcadeScore.Level.S, score.timeLevel);
-		Assert.Equal(4000, score.hpScore);
+		Assert.Equal(4800, score.hpScore);
 		Assert.Equal(ArcadeScore.Level.S, score.sumLevel);
-		Assert.Equal(1000 + score.timeScore + 4000 + 5600, score.sumScore);
+		Assert.Equal(1000 + score.timeScore + 4800 + 5600, score.sumScore);
 		Assert.Equal(new[] { score.sumScore }, ArcadeCtrl.listRecord.Select(r => r.score));
 		Assert.Empty(Host.Exceptions);
 	}

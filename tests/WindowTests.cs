@@ -72,6 +72,9 @@ public class WindowTests
 		Assert.Equal(2, ArcadeManager.instance.player.selectIdx);
 		Assert.Equal(ArcadeCtrl.First_Level_ID, LevelData.curDungeonId);
 		Assert.Equal(GlobalDef.LevelType.Arcade, LevelData.levelType);
+		Assert.True(TestGame.StepUntil(() => ObjectManager.myPlayer != null));
+		Assert.Same(ArcadeManager.instance.player, ObjectManager.myPlayer.m_data);
+		Assert.Equal(1300, ObjectManager.myPlayer.GetMaxHp());	// the Spearman's HP in the arcade table
 		Assert.Empty(Host.Exceptions);
 	}
 

@@ -264,6 +264,12 @@ public class LevelFlowCtrl : MonoBehaviour
 		}
 
 		HeroData mainData = HeroManager.instance.getMainHero();
+		// An arcade stage fights with the hero picked on the arcade screen, whole again at each stage and after a revive.
+		if (LevelData.levelType == GlobalDef.LevelType.Arcade)
+		{
+			mainData = ArcadeManager.instance.player;
+			mainData.refreshCurProperty();
+		}
 		if (mainData != null)
 		{
 			MyPlayer player = CreateHero<MyPlayer>(mainData, "MyPlayer", curConfig.playerPos);
