@@ -457,6 +457,15 @@ public class BattleTests
 			if (stage < ArcadeCtrl.Last_Level_ID)
 				((UIBattleArcadePanel)Object.FindObjectOfType(typeof(UIBattleArcadePanel))).BtnToNextLevel();
 		}
+		// The last stage's win panel shows its score and leads to the run's statistics, a row per stage.
+		Assert.Equal(ArcadeCtrl.instance.curLevelScore.sumScore.ToString(), GameObject.Find(Ui + "Arcade/FinishWin/SumScore").GetComponent<UILabel>().text);
+		Assert.False(Shown("Arcade/FinishWin/NextLevel"));
+		GameObject.Find(Ui + "Arcade/FinishWin/ToStatistics").SendMessage("OnClick");
+		Assert.False(Shown("Arcade/FinishWin"));
+		Transform finished = GameObject.Find(Ui + "Arcade/Finished").transform;
+		Assert.Equal(ArcadeCtrl.sumRecord.score.ToString(), TestGame.Text(finished, "SumScore"));
+		UILabel[] scores = finished.Find("Grid").GetComponentsInChildren<UIArcadeScore>().Select(r => r.transform.Find("Score").GetComponent<UILabel>()).ToArray();
+		Assert.Equal(ArcadeCtrl.listRecord.Select(r => "Score " + r.score), scores.Select(l => l.text));
 		Servers.Account account = Scenes.accounts.ByToken(UserData.instance.token);
 		Assert.True(TestGame.StepUntil(() => account.arcade != null, 300));
 		Assert.Equal(ArcadeCtrl.sumRecord.score, account.arcade.score);
