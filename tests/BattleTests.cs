@@ -17,6 +17,7 @@ public class BattleTests
 	static void EnterLevel(int dungeonId)
 	{
 		TestGame.Launch();
+		ArcadeManager.instance.SetDataByIdx(1);	// an arcade stage fights with the hero picked on the arcade screen
 		LevelData.SetData(dungeonId, 1);
 		LoadResToPool.LoadEffectUI();
 		Host.LoadScene("Game");
@@ -200,12 +201,12 @@ public class BattleTests
 		KillAll(4);
 		Assert.True(TestGame.StepUntil(() => GameObject.Find(Ui + "Arcade/FinishWin") != null, 120));
 		ArcadeScore score = ArcadeCtrl.instance.curLevelScore;
-		// Never hit back: 1600 + 4000 for the hits, an S; quick: over 5000 for the time, an S; full HP (1000 of the table's 1000): 4000, an A.
+		// Never hit back: 1600 + 4000 for the hits, an S; quick: over 5000 for the time, an S; full HP (the Swordsman's 1200 of the table's 1000): 4800, an A.
 		Assert.Equal(5600, score.hitBackScore);
 		Assert.Equal(ArcadeScore.Level.S, score.timeLevel);
-		Assert.Equal(4000, score.hpScore);
+		Assert.Equal(4800, score.hpScore);
 		Assert.Equal(ArcadeScore.Level.S, score.sumLevel);
-		Assert.Equal(1000 + score.timeScore + 4000 + 5600, score.sumScore);
+		Assert.Equal(1000 + score.timeScore + 4800 + 5600, score.sumScore);
 		Assert.Equal(new[] { score.sumScore }, ArcadeCtrl.listRecord.Select(r => r.score));
 		Assert.Empty(Host.Exceptions);
 	}
@@ -456,6 +457,15 @@ public class BattleTests
 			if (stage < ArcadeCtrl.Last_Level_ID)
 				((UIBattleArcadePanel)Object.FindObjectOfType(typeof(UIBattleArcadePanel))).BtnToNextLevel();
 		}
+		// The last stage's win panel shows its score and leads to the run's statistics, a row per stage.
+		Assert.Equal(ArcadeCtrl.instance.curLevelScore.sumScore.ToString(), GameObject.Find(Ui + "Arcade/FinishWin/SumScore").GetComponent<UILabel>().text);
+		Assert.False(Shown("Arcade/FinishWin/NextLevel"));
+		GameObject.Find(Ui + "Arcade/FinishWin/ToStatistics").SendMessage("OnClick");
+		Assert.False(Shown("Arcade/FinishWin"));
+		Transform finished = GameObject.Find(Ui + "Arcade/Finished").transform;
+		Assert.Equal(ArcadeCtrl.sumRecord.score.ToString(), TestGame.Text(finished, "SumScore"));
+		UILabel[] scores = finished.Find("Grid").GetComponentsInChildren<UIArcadeScore>().Select(r => r.transform.Find("Score").GetComponent<UILabel>()).ToArray();
+		Assert.Equal(ArcadeCtrl.listRecord.Select(r => "Score " + r.score), scores.Select(l => l.text));
 		Servers.Account account = Scenes.accounts.ByToken(UserData.instance.token);
 		Assert.True(TestGame.StepUntil(() => account.arcade != null, 300));
 		Assert.Equal(ArcadeCtrl.sumRecord.score, account.arcade.score);
