@@ -57,4 +57,25 @@ public class PlayerScreenTests
 		Assert.Equal(100000, (int)UserData.instance.gold);
 		Assert.Empty(Host.Exceptions);
 	}
+
+	[Fact]
+	public void AHeadIconTappedIsSavedAndSentInTheNextRankRequest()
+	{
+		MainCity();
+		Tap("UI Root/MainMenu/HeadSetting");
+		Transform grid = GameObject.Find("UI Root/UIHeadSetting/Icons/Scroll/Grid").transform;
+		Assert.Equal(HeadSetting.instance.gotIconList.Count, grid.childCount);
+		// The main hero's own head, besides the default icon chosen at first.
+		int head = HeroManager.instance.getMainHero().templateID;
+		Assert.NotEqual(head, HeadSetting.instance.myHeadIconId);
+		Transform cell = Enumerable.Range(0, grid.childCount).Select(grid.GetChild).Single(c => c.GetComponent<UISprite>().spriteName == HeadSetting.GetSpriteName(head));
+		cell.gameObject.SendMessage("OnClick");
+		Assert.True(cell.Find("Selected").gameObject.activeSelf);
+		Assert.Equal(head, PlayerPrefsX.GetInt(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_HEAD_ICON_ID]));
+		Servers.Account account = Scenes.accounts.ByToken(UserData.instance.token);
+		Tap("UI Root/MainMenu/Rank");
+		Assert.True(TestGame.StepUntil(() => { lock (Scenes.accounts) return account.rank != null; }, 300));
+		Assert.Equal(head, account.rank.head);
+		Assert.Empty(Host.Exceptions);
+	}
 }
