@@ -11,21 +11,22 @@ public class PlayerScreenTests
 		GameObject.Find(path).SendMessage("OnClick");
 	}
 
-	// The main city, entered from the Menu once its login is answered, with the tutorial turned off by the close-guide toggle.
-	static void EnterGame()
+	// How many requests to that url the game has sent, by its own log.
+	static int Sent(string url)
 	{
+		lock (Host.LogLines) return Host.LogLines.Count(l => l.EndsWith("url = " + url));
+	}
+
+	// The main city, entered from the Menu with the tutorial turned off by the close-guide toggle.
+	static void MainCity()
+	{
+		TestGame.Fresh();
+		Host.LoadScene("Menu");
 		Assert.True(TestGame.StepUntil(() => !string.IsNullOrEmpty(UserData.instance.token) && !UITipManager.isWait));
 		LoginUI.instance.closeGuideBtn.value = true;
 		Tap("LoginUI/EnterGame");
 		Assert.True(TestGame.StepUntil(() => Application.loadedLevelName == "DemoMainScene" && MainMenuManager.instance != null));
 		Host.Step();
-	}
-
-	static void MainCity()
-	{
-		TestGame.Fresh();
-		Host.LoadScene("Menu");
-		EnterGame();
 	}
 
 	[Fact]
@@ -76,6 +77,41 @@ public class PlayerScreenTests
 		Tap("UI Root/MainMenu/Rank");
 		Assert.True(TestGame.StepUntil(() => { lock (Scenes.accounts) return account.rank != null; }, 300));
 		Assert.Equal(head, account.rank.head);
+		Assert.Empty(Host.Exceptions);
+	}
+
+	[Fact]
+	public void TheCloudSaveUploadsOnceAndDownloadsOnceADay()
+	{
+		MainCity();
+		System.DateTime today = System.DateTime.Now;
+		Scenes.gameServer.Now = () => today;
+		Servers.Account account = Scenes.accounts.ByToken(UserData.instance.token);
+		Tap("UI Root/MainMenu/CloudSave");
+		Tap("UI Root/AccountData/Upload");
+		Assert.True(TestGame.StepUntil(() => { lock (Scenes.accounts) return account.profile != null; }, 300));
+		// A second upload the same day: the check is refused and the profile is not sent.
+		bool answered = false;
+		ProtobufDispatcher.getInstance().RegisterMessageCallback<VitServer.MsgInfoUploadCheckRep>(r => { answered = true; return HttpMsgHandler.OnCheckUserInfoUpload(r); }, 20057);
+		Tap("UI Root/AccountData/Upload");
+		Assert.True(TestGame.StepUntil(() => answered, 300));
+		Assert.Equal(1, Sent("/infoUpdate"));
+		Assert.Equal(1, account.uploads.Value);
+
+		Tap("UI Root/AccountData/Download");
+		UITipPanel sure = UITipManager.instance.pnlSure;
+		Assert.True(TestGame.StepUntil(() => sure.gameObject.activeSelf, 300));
+		sure.transform.Find("OK").gameObject.SendMessage("OnClick");
+		// The profile is read back and the main city loaded again.
+		MainMenuManager menu = MainMenuManager.instance;
+		Assert.True(TestGame.StepUntil(() => MainMenuManager.instance != null && MainMenuManager.instance != menu, 300));
+		Host.Step();
+		Assert.Equal(1, account.downloads.Value);
+		Tap("UI Root/MainMenu/CloudSave");
+		Tap("UI Root/AccountData/Download");
+		UITipPanel tip = UITipManager.instance.pnlNormal;
+		Assert.True(TestGame.StepUntil(() => tip.gameObject.activeSelf && tip.labText.text == TextDataManager.GetText("UI_TEXT_DOWNLOAD_DATA_NO_DAILY_COUNT"), 300));
+		Assert.Equal(1, account.downloads.Value);
 		Assert.Empty(Host.Exceptions);
 	}
 }
