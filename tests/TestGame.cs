@@ -24,7 +24,10 @@ public static class TestGame
 		typeof(ArcadeRankManager).GetField("_instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
 		Scenes.StartServers();
 		lock (Scenes.accounts)
+		{
 			Scenes.accounts.all.Clear();	// a new device's guest: no account from an earlier test
+			Scenes.gameServer.Mails.Clear();	// nor an earlier test's mail to every player
+		}
 		Scenes.Register();
 	}
 

@@ -39,7 +39,7 @@ namespace Servers
 		// Feedback, pay records, pay logs and statistics as they came in.
 		public readonly List<object> Reports = new List<object>();
 
-		readonly List<KeyValuePair<int, Mail>> mails = new List<KeyValuePair<int, Mail>>();
+		public readonly List<KeyValuePair<int, Mail>> Mails = new List<KeyValuePair<int, Mail>>();
 		readonly List<Activity> activities = new List<Activity>();
 		readonly List<Gift> gifts = new List<Gift>();
 		readonly List<string> notices = new List<string>();
@@ -132,7 +132,7 @@ namespace Servers
 				if (mail.mailId == 0) {
 					mail.mailId = nextMailId++;
 				}
-				mails.Add(new KeyValuePair<int, Mail>(uid, mail));
+				Mails.Add(new KeyValuePair<int, Mail>(uid, mail));
 				return mail.mailId;
 			}
 		}
@@ -231,7 +231,7 @@ namespace Servers
 
 		IEnumerable<Mail> MailsOf(Account a)
 		{
-			foreach (var pair in mails) {
+			foreach (var pair in Mails) {
 				if (pair.Key == 0 || pair.Key == a.uid) {
 					Mail m = pair.Value;
 					yield return new Mail { mailId = m.mailId, title = m.title, read = a.readMails.Contains(m.mailId) ? 1 : 0, sendName = m.sendName, sendTime = m.sendTime, content = m.content, mailReward = [.. m.mailReward] };
