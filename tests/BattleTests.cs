@@ -316,8 +316,9 @@ public class BattleTests
 		Assert.Empty(Host.Exceptions);
 	}
 
-	[Fact]
-	public void APlunderIsFoughtAgainstTheTargetAndLostWhenTheHeroFallsIsReported()
+	// A plunder of a target of that level holding dungeon 360001 (its collection: 100 gold, 2 of material 510001,
+	// 10 diamonds), started as the plunder screen's row does, up to the fight.
+	static Servers.Account Plunder(int level)
 	{
 		ShopTests.LoggedIn();
 		Servers.Account target;
@@ -325,6 +326,7 @@ public class BattleTests
 		{
 			target = Scenes.accounts.Create();
 			VitServer.Hero_Data hero = PVPRankData._instance.getData(HeroManager.instance.getMainHero(), 1);
+			hero.level = level;
 			target.plunder = new VitServer.PlunderPlayerData { guid = target.uid, name = "Target", selfData = hero, generalData = hero };
 			target.plunder.dungeonIdList.Add(new VitServer.DungeonData { id = 360001 });
 		}
@@ -333,8 +335,16 @@ public class BattleTests
 		Host.Run(30);
 		Assert.Equal(GlobalDef.LevelType.Plunder, LevelData.levelType);
 		Assert.True(ObjectManager.enemyPlayer.IsEnemyPlayer());
-		Kill(ObjectManager.myPlayer);
-		Assert.True(TestGame.StepUntil(() => Shown("PVP/FinishLose"), 120));
+		return target;
+	}
+
+	[Fact]
+	public void APlunderIsFoughtAgainstTheTargetAndLostWhenTheHeroFallsIsReported()
+	{
+		// The target's hero and general, level 30, strike my hero down.
+		Servers.Account target = Plunder(30);
+		Assert.True(TestGame.StepUntil(() => Shown("PVP/FinishLose"), 300));
+		Assert.True(ObjectManager.myPlayer.IsDead());
 		Assert.True(TestGame.StepUntil(() => target.plunderRecords.Count == 1, 300));
 		Assert.Equal(0, target.plunderRecords[0].result);
 		Assert.Empty(Host.Exceptions);

@@ -69,8 +69,12 @@ public class Player : Enemy
 			return list;
 		list.Add(new GetNearestTarget());
 		list.Add(new Move2Target());
+		// A versus fight's SkillState fails while no skill is ready, which starts the tasks over: there the normal attack comes first.
+		if (LevelData.IsPVPMode)
+			list.Add(new NormalAtkState());
 		list.Add(new SkillState());
-		list.Add(new NormalAtkState());
+		if (!LevelData.IsPVPMode)
+			list.Add(new NormalAtkState());
 		return list;
 	}
 
