@@ -351,6 +351,21 @@ public class BattleTests
 	}
 
 	[Fact]
+	public void AWonPlunderGivesATenthOfTheTargetsCollection()
+	{
+		Plunder(1);
+		int gold = Gold;
+		int diamond = UserData.instance.getMoney((int)GlobalDef.MoneyType.MONEY_DIAMOND);
+		Kill(ObjectManager.enemyPlayer);
+		Assert.True(TestGame.StepUntil(() => Shown("PVP/FinishWin"), 120));
+		Assert.Equal(new[] { "10", "1" }, new[] { "Gold", "Diamond" }.Select(l => GameObject.Find(Ui + "PVP/FinishWin/" + l).GetComponent<UILabel>().text));
+		Assert.Equal(gold + 10, Gold);
+		Assert.Equal(diamond + 1, UserData.instance.getMoney((int)GlobalDef.MoneyType.MONEY_DIAMOND));
+		Assert.Equal(new[] { 510001, 1 }, BagManager.instance.getMaterialBag().serializeArrData());
+		Assert.Empty(Host.Exceptions);
+	}
+
+	[Fact]
 	public void AfterTheFirstBattleIsWonTheNextLaunchGoesToTheMainCity()
 	{
 		TestGame.Fresh();

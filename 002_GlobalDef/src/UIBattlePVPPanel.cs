@@ -19,6 +19,15 @@ public class UIBattlePVPPanel : UIBattlePanel
 
 	public override void ShowGameEnd(bool isWin)
 	{
+		// A won plunder takes its share of the target's collection (PVPManager.SetPlunderTargetDungeon) into the gifts.
+		if (isWin && LevelData.levelType == GlobalDef.LevelType.Plunder)
+		{
+			PVPManager pvp = PVPManager.instance;
+			LevelDataManager.instance.AddGold(pvp.plunderGold, false);
+			LevelDataManager.instance.AddDiamond(pvp.plunderGem, false);
+			if (pvp.plunderEquipMat > 0)
+				LevelDataManager.instance.AddMeterial(DungeonDataManager.GetStaticData(pvp.targetDungeonIds[0]).collect_reward_id2, pvp.plunderEquipMat);
+		}
 		base.ShowGameEnd(isWin);
 		if (LevelData.levelType == GlobalDef.LevelType.Plunder)
 			HttpMsgHandler.SendPlunderEnd(isWin);
