@@ -313,6 +313,9 @@ public class BattleTests
 		Assert.True(TestGame.StepUntil(() => me.pvp.rank == 0, 300));
 		GameObject.Find(Ui + "PVP/FinishWin/Exit").SendMessage("OnClick");
 		Assert.True(TestGame.StepUntil(() => Application.loadedLevelName == "DemoMainScene", 300));
+		// Back in the main city the rank-up window opens, once.
+		Assert.True(TestGame.StepUntil(() => UIManager.instance != null && UIManager.instance.isActive("PVP_UI_Level_UP"), 60));
+		Assert.Equal(GlobalDef.UIState.UI_NOT_OPEN, UserData.instance.needShowWindow);
 		Assert.Empty(Host.Exceptions);
 	}
 

@@ -44,6 +44,12 @@ public class MainMenuManager : MonoBehaviour
 		CheckFuncTip();
 		refreshGiftIcon();
 		RefreshGM();
+		// The window a battle asked for on the way back (UserData.needShowWindow) opens once.
+		if (UserData.instance.needShowWindow != GlobalDef.UIState.UI_NOT_OPEN)
+		{
+			FuncWindowControl.Show(UserData.instance.needShowWindow);
+			UserData.instance.needShowWindow = GlobalDef.UIState.UI_NOT_OPEN;
+		}
 	}
 
 	private FunctionIcon GetFunction(int id)
