@@ -101,6 +101,12 @@ public class WindowTests
 		// The day's profits, from the server's collection answer.
 		Assert.True(TestGame.StepUntil(() => TestGame.Text(plunder, "Profits/AtkWin") == "Attacks won: 0", 300));
 
+		// At the day's count a tap starts none.
+		PlunderDataManager.instance.dailyPlunderCount = PlunderDataManager.instance.dailyPlunderCountMax;
+		row.gameObject.SendMessage("OnClick");
+		Assert.Equal("No plunders left today", UITipManager.instance.pnlNormal.labText.text);
+		Assert.Equal(0, PVPManager.instance.targetUid);
+		PlunderDataManager.instance.RefreshDaily();
 		row.gameObject.SendMessage("OnClick");
 		Assert.True(TestGame.StepUntil(() => PlunderDataManager.instance.dailyPlunderCount == 1, 300));
 		Assert.Equal(rival.uid, PVPManager.instance.targetUid);

@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using VitServer;
 
 // Plunder screen, opened once the match list has arrived: the player's own card with the plunders left today, one
-// card per player of the match list (a tap starts the plunder of that player), the record of past plunders and
-// the day's profits, each asked of the server as the screen opens.
+// card per player of the match list (while plunders are left, a tap starts the plunder of that player), the record
+// of past plunders and the day's profits, each asked of the server as the screen opens.
 public class UIPlunder : MonoBehaviour
 {
 	public UIPlunderSelfInfo selfInfo;
@@ -35,11 +35,20 @@ public class UIPlunder : MonoBehaviour
 		{
 			int uid = lst[i].guid;
 			matches[i].SetData(lst[i]);
-			UIEventListener.Get(matches[i].gameObject).onClick = go => HttpMsgHandler.SendPlunderStart(uid);
+			UIEventListener.Get(matches[i].gameObject).onClick = go => StartPlunder(uid);
 		}
 
 		HttpMsgHandler.SendPlunderRecord(loadRecords);
 		HttpMsgHandler.SendDungeonCollection(GlobalDef.DungeonCollectionInfoType.GET_INFO, profits.UpdateUI);
+	}
+
+	void StartPlunder(int uid)
+	{
+		PlunderDataManager data = PlunderDataManager.instance;
+		if (data.dailyPlunderCount >= data.dailyPlunderCountMax)
+			UITipManager.instance.ShowNormal(AllStrings.RAVEN_CHALLENGE_LIMIT);
+		else
+			HttpMsgHandler.SendPlunderStart(uid);
 	}
 
 	// The server's result is the attack's outcome; the row shows the outcome for this player's side.
