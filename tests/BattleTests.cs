@@ -314,11 +314,15 @@ public class BattleTests
 		Assert.True(TestGame.StepUntil(() => me.pvp.rank == 0, 300));
 		GameObject.Find(Ui + "PVP/FinishWin/Exit").SendMessage("OnClick");
 		Assert.True(TestGame.StepUntil(() => Application.loadedLevelName == "DemoMainScene", 300));
+		// Back in the main city the rank-up window opens, once.
+		Assert.True(TestGame.StepUntil(() => UIManager.instance != null && UIManager.instance.isActive("PVP_UI_Level_UP"), 60));
+		Assert.Equal(GlobalDef.UIState.UI_NOT_OPEN, UserData.instance.needShowWindow);
 		Assert.Empty(Host.Exceptions);
 	}
 
-	[Fact]
-	public void APlunderIsFoughtAgainstTheTargetAndLostWhenTheHeroFallsIsReported()
+	// A plunder of a target of that level holding dungeon 360001 (its collection: 100 gold, 2 of material 510001,
+	// 10 diamonds), started as the plunder screen's row does, up to the fight.
+	static Servers.Account Plunder(int level)
 	{
 		ShopTests.LoggedIn();
 		Servers.Account target;
@@ -326,6 +330,7 @@ public class BattleTests
 		{
 			target = Scenes.accounts.Create();
 			VitServer.Hero_Data hero = PVPRankData._instance.getData(HeroManager.instance.getMainHero(), 1);
+			hero.level = level;
 			target.plunder = new VitServer.PlunderPlayerData { guid = target.uid, name = "Target", selfData = hero, generalData = hero };
 			target.plunder.dungeonIdList.Add(new VitServer.DungeonData { id = 360001 });
 		}
@@ -334,10 +339,33 @@ public class BattleTests
 		Host.Run(30);
 		Assert.Equal(GlobalDef.LevelType.Plunder, LevelData.levelType);
 		Assert.True(ObjectManager.enemyPlayer.IsEnemyPlayer());
-		Kill(ObjectManager.myPlayer);
-		Assert.True(TestGame.StepUntil(() => Shown("PVP/FinishLose"), 120));
+		return target;
+	}
+
+	[Fact]
+	public void APlunderIsFoughtAgainstTheTargetAndLostWhenTheHeroFallsIsReported()
+	{
+		// The target's hero and general, level 30, strike my hero down.
+		Servers.Account target = Plunder(30);
+		Assert.True(TestGame.StepUntil(() => Shown("PVP/FinishLose"), 300));
+		Assert.True(ObjectManager.myPlayer.IsDead());
 		Assert.True(TestGame.StepUntil(() => target.plunderRecords.Count == 1, 300));
 		Assert.Equal(0, target.plunderRecords[0].result);
+		Assert.Empty(Host.Exceptions);
+	}
+
+	[Fact]
+	public void AWonPlunderGivesATenthOfTheTargetsCollection()
+	{
+		Plunder(1);
+		int gold = Gold;
+		int diamond = UserData.instance.getMoney((int)GlobalDef.MoneyType.MONEY_DIAMOND);
+		Kill(ObjectManager.enemyPlayer);
+		Assert.True(TestGame.StepUntil(() => Shown("PVP/FinishWin"), 120));
+		Assert.Equal(new[] { "10", "1" }, new[] { "Gold", "Diamond" }.Select(l => GameObject.Find(Ui + "PVP/FinishWin/" + l).GetComponent<UILabel>().text));
+		Assert.Equal(gold + 10, Gold);
+		Assert.Equal(diamond + 1, UserData.instance.getMoney((int)GlobalDef.MoneyType.MONEY_DIAMOND));
+		Assert.Equal(new[] { 510001, 1 }, BagManager.instance.getMaterialBag().serializeArrData());
 		Assert.Empty(Host.Exceptions);
 	}
 
