@@ -202,6 +202,18 @@ public class ScreenTests
 		Assert.Equal(gold + DailyTaskDataManager.GetStaticData(done.templateID).awardNum, UserData.instance.getMoney((int)GlobalDef.MoneyType.MONEY_GOLD));
 		Assert.Equal(tasks.taskLst.Count - 1, rows.Count(r => r.gameObject.activeSelf));
 		Assert.True(window.transform.Find(UIShowSuccessWindow.PopupName).gameObject.activeSelf);
+		LeaveByClose(window);
+	}
+
+	// The window moves the main menu out of sight while open; its Close button brings it back.
+	static void LeaveByClose(Component window)
+	{
+		Transform menu = MainMenuManager.instance.transform;
+		Assert.NotEqual(Vector3.zero, menu.localPosition);
+		window.transform.Find("Close").gameObject.SendMessage("OnClick");
+		Assert.False(window.gameObject.activeSelf);
+		Assert.Equal(Vector3.zero, menu.localPosition);
+		Assert.Empty(Host.Exceptions);
 	}
 
 	[Fact]
@@ -260,6 +272,6 @@ public class ScreenTests
 		Host.Step();
 		Host.Step();
 		Assert.Equal(new[] { 3 }, window.grid.GetComponentsInChildren<UIAchievementItem>().Where(r => r.gameObject.activeSelf).Select(r => r.id));
-		Assert.Empty(Host.Exceptions);
+		LeaveByClose(window);
 	}
 }
