@@ -24,7 +24,7 @@ public class SceneTests
 	}
 
 	// The main city, entered from the Menu with the tutorial turned off by the close-guide toggle.
-	static void MainCity()
+	internal static void MainCity()
 	{
 		Menu();
 		LoginUI.instance.closeGuideBtn.value = true;

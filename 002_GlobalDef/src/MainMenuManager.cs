@@ -148,6 +148,12 @@ public class MainMenuManager : MonoBehaviour
 				icon.Hide();
 			}
 		}
+		// The first-charge button counts down while the first-charge award is still to be had.
+		FunctionIcon firstCharge = GetFunction((int)GlobalDef.UIState.UI_FIRST_CHARGE);
+		if (firstCharge != null)
+		{
+			firstCharge.SetFirstChargeTime(FirstChargeGiftManager.instance.bFirstCharge);
+		}
 	}
 
 	public void hideLevelGiftEffect()

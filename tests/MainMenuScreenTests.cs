@@ -1,0 +1,43 @@
+using System.Linq;
+using StandIn;
+using UnityEngine;
+using Xunit;
+
+// Screens of the main city reached from the start by a tap on their button: the first charge and the corner gift bag.
+public class MainMenuScreenTests
+{
+	// A tap on the main menu's button of that name; the window it opens.
+	static Transform Open(string button, string wndName)
+	{
+		MainMenuManager.instance.transform.Find(button).gameObject.SendMessage("OnClick");
+		Assert.True(TestGame.StepUntil(() => UIManager.instance.isActive(wndName), 300));
+		return UIManager.instance.transform.Find(wndName);
+	}
+
+	static void Tap(Transform view, string path)
+	{
+		view.Find(path).gameObject.SendMessage("OnClick");
+	}
+
+	[Fact]
+	public void TheFirstChargeScreenShowsTodaysAwardAndLeadsToTheDiamondShopAndItsButtonCountsDownUntilTheFirstCharge()
+	{
+		SceneTests.MainCity();
+		UILabel time = MainMenuManager.instance.transform.Find("FirstCharge/Time").GetComponent<UILabel>();
+		Assert.True(TestGame.StepUntil(() => !string.IsNullOrEmpty(time.text), 30));
+		Assert.Matches(@"^\d\d:\d\d:\d\d$", time.text);
+		Transform wnd = Open("FirstCharge", "UIFirstCharge");
+		Assert.Equal(ShopItem.GetFirstChargeGiftItems().Select(a => a.name + " x" + a.count),
+			wnd.Find("Awards/Grid").GetComponentsInChildren<UIBuySuccessItem>().Select(i => i.ItemName.text + " " + i.ItemCount.text));
+		Tap(wnd, "Charge");
+		Assert.False(wnd.gameObject.activeSelf);
+		Assert.True(UIManager.instance.isActive("ShopPanel2"));
+		Assert.Equal((int)ShopManager.ListType.Diamond, ShopManager.instance.activeTab);
+		// The first charge made (its award given), the countdown stops.
+		ShopItem.GiveFirstChargeAward();
+		time.text = "";
+		Host.Run(60);
+		Assert.Equal("", time.text);
+		Assert.Empty(Host.Exceptions);
+	}
+}
