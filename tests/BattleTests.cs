@@ -242,7 +242,7 @@ public class BattleTests
 	static bool Shown(string path) { return GameObject.Find(Ui + path) != null; }
 
 	// Kills the enemies on the field as they come until the level ends.
-	static bool KillUntil(string end)
+	internal static bool KillUntil(string end)
 	{
 		return TestGame.StepUntil(() =>
 		{
@@ -440,35 +440,6 @@ public class BattleTests
 		UIDungeonMap3D.instance.OnClickDungeon(StaticDungeon.Instance().allID[0]);
 		Assert.True(TestGame.StepUntil(() => GameObject.Find("UI Root/DungeonInfo/Fight") != null, 60));
 		Assert.Empty(Host.Exceptions);
-	}
-
-	[Fact]
-	public void TheGodEquipmentTrialGivesTheHerosOwnGearBackWhenItEnds()
-	{
-		TestGame.Launch();
-		GameObject root = new GameObject("TryGodEquip");
-		TryGodEquip tryGod = root.AddComponent<TryGodEquip>();
-		tryGod.Icons = new UISprite[6];
-		for (int i = 0; i < 6; i++)
-			tryGod.Icons[i] = Scenes.Child<UISprite>(root, "Icon" + i);
-		HeroData main = HeroManager.instance.getMainHero();
-		int[] own = Worn(main);
-		Assert.Equal(InitData.instance().initEquipment, own);
-		Host.Step();
-		tryGod.tryGodEquip();
-		Assert.True(TestGame.StepUntil(() => Application.loadedLevelName == "Game" && LevelFlowCtrl.instance != null, 600));
-		Assert.Equal(new[] { 650105, 650106, 650107, 650108, 650109, 650110 }, Worn(main));
-		Begin();
-		Assert.True(KillUntil("PVE/FinishWin"));
-		Assert.Equal(own, Worn(main));
-		Assert.Equal(GlobalDef.Score.No, (int)DungeonDataManager.GetStaticData(GlobalData.GUIDE_DUNGEON_ID).star);	// so a next trial gives it back too
-		Assert.Empty(BagManager.instance.getEquipmentBag().GetList());
-		Assert.Empty(Host.Exceptions);
-	}
-
-	static int[] Worn(HeroData hero)
-	{
-		return Enumerable.Range(1, 6).Select(t => (int)hero.equipmentList.GetItemByType((GlobalDef.EquipmentTpye)t).templateID).ToArray();
 	}
 
 	[Fact]

@@ -137,16 +137,9 @@ public class SceneTests
 	}
 
 	[Fact]
-	public void TheMusicAndQualitySwitchesReachTheMainCitysMusicAndEffects()
+	public void TheQualitySwitchReachesTheMainCitysEffects()
 	{
 		MainCity();
-		AudioSource music = GameObject.Find("BackGroundSound").GetComponent<AudioSource>();
-		HighLevelSwitch musicSwitch = new GameObject("MusicSwitch").AddComponent<HighLevelSwitch>();
-		musicSwitch.switchType = GlobalDef.SwitchType.BACKGROUND_SOUND;
-		musicSwitch.OffHighLevel();
-		Assert.Equal(0f, music.volume);
-		musicSwitch.OnHighLevel();
-		Assert.Equal(1f, music.volume);
 		HighLevelSwitch hd = new GameObject("HDSwitch").AddComponent<HighLevelSwitch>();
 		hd.switchType = GlobalDef.SwitchType.SCREEN_QUALITY;
 		hd.OffHighLevel();

@@ -146,15 +146,21 @@ public class WindowTests
 	}
 
 	[Fact]
-	public void TheTrialWearsTheLegendarySetIntoItsStage()
+	public void TheTrialWearsTheLegendarySetIntoItsStageAndGivesTheHerosOwnGearBackWhenItEnds()
 	{
 		MainCity(false);
+		int[] own = Worn();
 		Transform wnd = Open(GlobalDef.UIState.UI_DIAMOND_NOTENOUGH, "BuyGodEquip");
 		Click(wnd, "Try");
 		Assert.Equal(DragonScale, Worn());
 		// A second later the trial's stage is entered.
-		Assert.True(TestGame.StepUntil(() => Application.loadedLevelName == "Game", 200));
+		Assert.True(TestGame.StepUntil(() => Application.loadedLevelName == "Game" && LevelFlowCtrl.instance != null, 200));
 		Assert.Equal(360005, LevelData.curDungeonId);
+		BattleTests.Begin();
+		Assert.True(BattleTests.KillUntil("PVE/FinishWin"));
+		Assert.Equal(own, Worn());
+		Assert.Equal(GlobalDef.Score.No, (int)DungeonDataManager.GetStaticData(GlobalData.GUIDE_DUNGEON_ID).star);	// so a next trial gives it back too
+		Assert.Empty(BagManager.instance.getEquipmentBag().GetList());
 		Assert.Empty(Host.Exceptions);
 	}
 
