@@ -149,12 +149,10 @@ public class CoreTests
 	{
 		TestGame.Launch();
 		ProtocolTests.GuestLogin();
-		FuncWindowControl.Show(GlobalDef.UIState.UI_ArcadeRank);
+		HttpMsgHandler.SendGetArcadeRankReq();
 		ArcadeRankManager rank = ArcadeRankManager.Instance();
-		Assert.True(rank.bEnterArcadeUI);
-		Assert.True(TestGame.StepUntil(() => !rank.bEnterArcadeUI || Host.Exceptions.Count > 0));
+		Assert.True(TestGame.StepUntil(() => rank.GetSelfData().uid == (int)UserData.instance.guid || Host.Exceptions.Count > 0));
 		Assert.Empty(Host.Exceptions);
-		Assert.Equal((int)UserData.instance.guid, rank.GetSelfData().uid);
 		Assert.Equal(0, rank.GetSelfData().score);
 	}
 

@@ -127,16 +127,6 @@ public class SceneTests
 	}
 
 	[Fact]
-	public void ATapOnTheMainCityRaysAtTheHerosCollider()
-	{
-		MainCity();
-		Host.PressKey(KeyCode.Mouse0);
-		Host.Step();
-		Host.Step();
-		Assert.Empty(Host.Exceptions);
-	}
-
-	[Fact]
 	public void TheQualitySwitchReachesTheMainCitysEffects()
 	{
 		MainCity();

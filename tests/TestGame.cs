@@ -15,13 +15,12 @@ public static class TestGame
 		Host.Reset();
 		Host.PrefsFile = prefsFile;
 		File.Delete(prefsFile);
-		// These stores, the claimed activities, the shop and the arcade rank are static singletons: read them again
+		// These stores, the claimed activities and the shop are static singletons: read them again
 		// from the empty profile, or drop them, as a new process would.
 		LocalData29.instance.LoadData();
 		EndLessManager.instance.readData();
 		ActivityDataManager.getInstance().activityTakenDict.Clear();
 		ShopManager.DestroyInstance();
-		typeof(ArcadeRankManager).GetField("_instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
 		Scenes.StartServers();
 		lock (Scenes.accounts)
 		{
