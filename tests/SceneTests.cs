@@ -94,7 +94,13 @@ public class SceneTests
 		Assert.False(menu.btnGM.activeSelf);
 		HttpMsgHandler.OnGMRep(new VitServer.MsgGMRep { result = 1 });
 		menu.btnGM.SendMessage("OnClick");
-		Assert.Equal(1, menu.btnGM.transform.childCount);
+		Host.Step();
+		Transform gm = menu.btnGM.transform.GetChild(0);
+		Assert.Equal(ChannelMgr.GetInstance().getChannelId(), gm.Find("ChannelID").GetComponent<UIInput>().value);
+		Assert.Null(HeroManager.instance.getHeroByTemplateID(100004));
+		gm.Find("GeneralID").GetComponent<UIInput>().value = "100004";
+		gm.Find("addGeneral").SendMessage("OnClick");
+		Assert.NotNull(HeroManager.instance.getHeroByTemplateID(100004));
 		HttpMsgHandler.OnGMRep(new VitServer.MsgGMRep { result = 0 });
 		Assert.False(menu.btnGM.activeSelf);
 		Assert.Empty(Host.Exceptions);

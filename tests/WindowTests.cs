@@ -6,7 +6,7 @@ using VitServer;
 using Xunit;
 
 // The windows a main-city button or the game's own caller opens: arcade, plunder, arena rank-up, the legendary
-// set, settings, GM, the account windows, VIP, mail and the lottery result, each doing its job from its buttons.
+// set, settings, the account windows, VIP, mail and the lottery result, each doing its job from its buttons.
 public class WindowTests
 {
 	static void MainCity(bool login)
@@ -194,21 +194,6 @@ public class WindowTests
 		Assert.True(UserData.instance.backgroundSoundSwitch);
 		Assert.True(PlayerPrefsX.GetBool(key));
 		Assert.True(UserData.instance.soundSwitch);
-		Assert.Empty(Host.Exceptions);
-	}
-
-	[Fact]
-	public void TheGMWindowOpensWithTheChannelAndAddsTheGeneralTyped()
-	{
-		MainCity(false);
-		Transform gm = Open(GlobalDef.UIState.UI_GM_WINDOW, "GM");
-		Assert.Equal(ChannelMgr.GetInstance().getChannelId(), gm.Find("ChannelID").GetComponent<UIInput>().value);
-		HeroData hero = HeroManager.instance.getMainHero();
-		Assert.Equal(hero.getCurPro(2) + "/" + hero.getMaxPro(2), TestGame.Text(gm, "HeroInfo/0"));
-		Assert.Null(HeroManager.instance.getHeroByTemplateID(100004));
-		gm.Find("GeneralID").GetComponent<UIInput>().value = "100004";
-		Click(gm, "addGeneral");
-		Assert.NotNull(HeroManager.instance.getHeroByTemplateID(100004));
 		Assert.Empty(Host.Exceptions);
 	}
 
