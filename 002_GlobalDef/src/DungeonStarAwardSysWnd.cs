@@ -43,44 +43,9 @@ public class DungeonStarAwardSysWnd : MonoBehaviour
 		StaticStar_award table = StaticStar_award.Instance();
 		for (int i = 1; i <= 2; i++)
 		{
-			GiveAward(table.getInt(nStar, "awardtype" + i), table.getInt(nStar, "awardid" + i), table.getInt(nStar, "awardcount" + i));
+			new A_Gift(table.getInt(nStar, "awardtype" + i), table.getInt(nStar, "awardid" + i), table.getInt(nStar, "awardcount" + i)).Run();
 		}
 		Refresh();
-	}
-
-	static void GiveAward(int type, int id, int num)
-	{
-		switch (type)
-		{
-		case (int)GlobalDef.AWARD_TYPE.AT_EQUIPMENT:
-			for (int i = 0; i < num; i++)
-			{
-				BagManager.instance.getEquipmentBag().AddItem(new EquipmentItem(new LocalEquipData(id, 0, 0, 0)));
-			}
-			BagManager.instance.saveByType(GlobalDef.UD_PRICE_TYPE_EQUIPMENT);
-			break;
-		case (int)GlobalDef.AWARD_TYPE.AT_TRIM:
-			BagManager.instance.getBagByType(GlobalDef.UD_PRICE_TYPE_MATERIAL).addToNum(id, num);
-			BagManager.instance.saveByType(GlobalDef.UD_PRICE_TYPE_MATERIAL);
-			break;
-		case (int)GlobalDef.AWARD_TYPE.AT_CURRENCY_DIAMOND:
-			UserData.instance.addMoney(GlobalDef.MoneyType.MONEY_DIAMOND, num, UDStatistics.DataKey.GemByOther);
-			break;
-		case (int)GlobalDef.AWARD_TYPE.AT_CHARACTER:
-			for (int i = 0; i < num; i++)
-			{
-				HeroManager.instance.DrawOneGeneral(id);
-			}
-			HeroManager.instance.saveGeneralHero();
-			break;
-		case (int)GlobalDef.AWARD_TYPE.AT_CURRENCY_GOLD:
-			UserData.instance.addMoney(GlobalDef.MoneyType.MONEY_GOLD, num, UDStatistics.DataKey.GoldByOther);
-			break;
-		case (int)GlobalDef.AWARD_TYPE.AT_EXP:
-			HeroManager.instance.getMainHero().AddExp(num);
-			HeroManager.instance.saveMainHero();
-			break;
-		}
 	}
 
 	// As a daily task's goto does: the windows closed, the map shown at the furthest dungeon.

@@ -5,16 +5,14 @@ public class General : Player
 {
 	public Hero m_hero;
 
-	// Each skill my general starts (by the AI or the skill button) counts toward the daily task of general skills in one game.
+	// Each skill my general starts (by the AI or the skill button) is counted for the daily task of general skills in one game,
+	// which the finish panels record.
 	public override bool SetCurActionState(enStat curStat, System.Collections.Generic.Dictionary<string, object> hashParams = null)
 	{
 		if (!base.SetCurActionState(curStat, hashParams))
 			return false;
 		if (curStat == enStat.STAT_ACTION_SKILL && IsAttendant())
-		{
 			DailyTaskDataManager.instance.useGeneralSkillInOneGameCount++;
-			DailyTaskDataManager.instance.RecordGeneralSkillInOneGame();
-		}
 		return true;
 	}
 

@@ -15,17 +15,17 @@ public class GlobalFunc
 
 	public static long getNowTimestamp()
 	{
-		return DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+		return (long)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds;
 	}
 
 	public static long getNowTimestamp2()
 	{
-		return DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+		return (long)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds;
 	}
 
 	public static long getNowTimestampMilliseconds()
 	{
-		return DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+		return (long)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalMilliseconds;
 	}
 
 	// The local day, e.g. "20240131"; daily resets compare it with the stored one.

@@ -32,7 +32,7 @@ public class SearchTarget : BaseState
     {
         initData();
 
-        // A non-boss whose target is not an attendant switches to Game.myGeneral once
+        // A non-boss whose target is not an attendant switches to ObjectManager.myGeneral once
         // GetGeneralDamagePercent exceeds 0.5, but only if that general can be attacked.
         if (!m_char.IsBoss() && m_char.target && !m_char.target.IsAttendant() && ObjectManager.myGeneral && ObjectManager.myGeneral.CanBeAtk()
             && m_char.GetGeneralDamagePercent() > 0.5f)
@@ -43,7 +43,7 @@ public class SearchTarget : BaseState
         target = null;
 
         // Picks anew only when there is no attackable target. Monsters and bosses try the nearest
-        // living player building first, then Game.myConvoy, then Game.myPlayer, but only when
+        // living player building first, then ObjectManager.myConvoy, then ObjectManager.myPlayer, but only when
         // targetTag is "Player".
         if (m_char.target == null || !m_char.target.CanBeAtk())
         {
@@ -134,7 +134,7 @@ public class SearchTarget : BaseState
     }
 
     /// <summary>
-    /// Searches around Game.myPlayer's position, not this character's own.
+    /// Searches around ObjectManager.myPlayer's position, not this character's own.
     /// </summary>
     Character GetTarget()
     {

@@ -25,7 +25,7 @@ public class TargetOnly : BaseState
     }
 
     /// <summary>
-    /// Always targets Game.myPlayer whatever targetTag holds. It fails only when there is no
+    /// Always targets ObjectManager.myPlayer whatever targetTag holds. It fails only when there is no
     /// player.
     /// </summary>
     public override void OnStart()

@@ -63,7 +63,7 @@ public class UIPlunder : MonoBehaviour
 			item.action = d.isAtk == 1;
 			item.state = item.action == (d.result == 1);
 			item.playerName = d.name;
-			item.recordTime = new System.DateTimeOffset(System.DateTime.Parse(d.time)).ToUnixTimeSeconds();
+			item.recordTime = (long)(System.DateTime.Parse(d.time).ToUniversalTime() - new System.DateTime(1970, 1, 1)).TotalSeconds;
 			item.awardGold = d.gold;
 			item.awardDiamond = d.gem;
 			item.awardMaterial = d.equipMat;
