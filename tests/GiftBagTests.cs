@@ -6,14 +6,14 @@ using Xunit;
 // Gift bags: the server's list reaches the shop, a bag is bought through the billing, the cornucopia once a day for diamonds.
 public class GiftBagTests
 {
-	const int BagId = 100 + 7;	// the manager offsets server ids by 100
+	internal const int BagId = 100 + 7;	// the manager offsets server ids by 100
 	static bool offered;
 
 	static int Gold { get { return UserData.instance.getMoney((int)GlobalDef.MoneyType.MONEY_GOLD); } }
 	static int Diamonds { get { return UserData.instance.getMoney((int)GlobalDef.MoneyType.MONEY_DIAMOND); } }
 
 	// The server offers one bag (1234 gold and 3 forge stones for 6 yuan) before the game logs in and asks for its list.
-	static void LoggedInWithABag()
+	internal static void OfferABag()
 	{
 		Scenes.StartServers();
 		if (!offered)
@@ -24,6 +24,11 @@ public class GiftBagTests
 			Scenes.gameServer.AddGiftBag(gift);
 			offered = true;
 		}
+	}
+
+	static void LoggedInWithABag()
+	{
+		OfferABag();
 		ShopTests.LoggedIn();
 		Assert.True(TestGame.StepUntil(() => GiftBagDataManager.instance.GetGiftBag(BagId) != null, 300));
 	}

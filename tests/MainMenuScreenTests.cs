@@ -6,8 +6,6 @@ using Xunit;
 // Screens of the main city reached from the start by a tap on their button: the first charge and the corner gift bag.
 public class MainMenuScreenTests
 {
-	const int BagId = 100 + 11;	// the manager offsets server ids by 100
-	static bool offered;
 
 	// A tap on the main menu's button of that name; the window it opens.
 	static Transform Open(string button, string wndName)
@@ -47,30 +45,21 @@ public class MainMenuScreenTests
 	[Fact]
 	public void TheCornerGiftBagShowsItsGiftsAndPriceAndIsRefusedWhileTheBillingIsUnpaid()
 	{
-		Scenes.StartServers();
-		if (!offered)
-		{
-			var bag = new VitServer.Gift { id = 11, title = "Corner bag", info = "Gold and a general", iconId = "LB_02", price_0 = 6, price_1 = 6, cocospay = "gift11", iap = "" };
-			bag.gift.Add(new VitServer.Item { type = 8, item = 1, number = 800 });
-			bag.gift.Add(new VitServer.Item { type = 5, item = 100024, number = 1 });
-			Scenes.gameServer.AddGiftBag(bag);
-			offered = true;
-		}
+		GiftBagTests.OfferABag();
 		SceneTests.MainCity();
-		Transform wnd = Open(MainMenuManager.instance.Gifts.First(g => g.id == BagId).gameObject.name, "GetGiftBagPanel");
-		Assert.Equal("Corner bag", TestGame.Text(wnd, "Bag/Name"));
+		Transform wnd = Open(MainMenuManager.instance.Gifts.First(g => g.id == GiftBagTests.BagId).gameObject.name, "GetGiftBagPanel");
+		Assert.Equal("Starter", TestGame.Text(wnd, "Bag/Name"));
 		Assert.Equal("6 yuan", TestGame.Text(wnd, "Bag/Cost"));
 		UIItemGiftCell[] cells = wnd.Find("Gifts/Grid").GetComponentsInChildren<UIItemGiftCell>();
 		Assert.Equal(2, cells.Length);
-		Assert.Equal("800", TestGame.Text(cells[0], "Item/Count"));
-		Assert.Equal("Tiger Generalx1", TestGame.Text(cells[1], "Hero/Name"));
+		Assert.Equal(new[] { "1234", "x3" }, cells.Select(c => TestGame.Text(c, "Item/Count")));
 
 		int gold = UserData.instance.gold;
 		Tap(wnd, "Bag/Buy");
 		Assert.Contains(Host.JavaCalls, c => c.Method == "Pay");
 		Host.Run(3);
 		Assert.Equal(gold, (int)UserData.instance.gold);
-		Assert.True(GiftBagDataManager.instance.GetGiftBag(BagId).CanBuy());
+		Assert.True(GiftBagDataManager.instance.GetGiftBag(GiftBagTests.BagId).CanBuy());
 		Assert.Empty(Host.Exceptions);
 	}
 }

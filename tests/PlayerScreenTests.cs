@@ -17,22 +17,10 @@ public class PlayerScreenTests
 		lock (Host.LogLines) return Host.LogLines.Count(l => l.EndsWith("url = " + url));
 	}
 
-	// The main city, entered from the Menu with the tutorial turned off by the close-guide toggle.
-	static void MainCity()
-	{
-		TestGame.Fresh();
-		Host.LoadScene("Menu");
-		Assert.True(TestGame.StepUntil(() => !string.IsNullOrEmpty(UserData.instance.token) && !UITipManager.isWait));
-		LoginUI.instance.closeGuideBtn.value = true;
-		Tap("LoginUI/EnterGame");
-		Assert.True(TestGame.StepUntil(() => Application.loadedLevelName == "DemoMainScene" && MainMenuManager.instance != null));
-		Host.Step();
-	}
-
 	[Fact]
 	public void ATrainingRaisedForItsPriceRaisesTheHerosAttributeAndIsSaved()
 	{
-		MainCity();
+		SceneTests.MainCity();
 		TrainData train = TrainData.GetData(0);
 		int price = train.getPrice(0), attribute = train.propertyID;
 		float value = train.getPropertyValue(1);
@@ -62,7 +50,7 @@ public class PlayerScreenTests
 	[Fact]
 	public void AHeadIconTappedIsSavedAndSentInTheNextRankRequest()
 	{
-		MainCity();
+		SceneTests.MainCity();
 		Tap("UI Root/MainMenu/HeadSetting");
 		Transform grid = GameObject.Find("UI Root/UIHeadSetting/Icons/Scroll/Grid").transform;
 		Assert.Equal(HeadSetting.instance.gotIconList.Count, grid.childCount);
@@ -83,7 +71,7 @@ public class PlayerScreenTests
 	[Fact]
 	public void TheCloudSaveUploadsOnceAndDownloadsOnceADay()
 	{
-		MainCity();
+		SceneTests.MainCity();
 		System.DateTime today = System.DateTime.Now;
 		Scenes.gameServer.Now = () => today;
 		Servers.Account account = Scenes.accounts.ByToken(UserData.instance.token);
