@@ -11,7 +11,7 @@ public class FortressTaskPanel : MonoBehaviour
 	public List<GameObject> tabs = new List<GameObject>();
 	public UIGrid heroGrid;
 	// A general: UISetTaskHero, with Icon (UISprite) and Name (UILabel).
-	public GameObject prbHero;
+	public UISetTaskHero prbHero;
 
 	List<UISetTaskHero> heroes = new List<UISetTaskHero>();
 
@@ -64,27 +64,21 @@ public class FortressTaskPanel : MonoBehaviour
 
 	void RefreshHeroes()
 	{
-		int n = 0;
+		List<KeyValuePair<int, HeroData>> generals = new List<KeyValuePair<int, HeroData>>();
 		foreach (KeyValuePair<int, HeroData> pair in HeroManager.instance.getGeneralDict())
 		{
-			if (pair.Value == null)
+			if (pair.Value != null)
 			{
-				continue;
+				generals.Add(pair);
 			}
-			if (n == heroes.Count)
-			{
-				heroes.Add(KMTools.AddChild<UISetTaskHero>(heroGrid.gameObject, prbHero));
-			}
-			UISetTaskHero hero = heroes[n++];
-			SafeGameObject.SetActiveSafe(hero.gameObject, true);
-			hero.transform.Find("Icon").GetComponent<UISprite>().spriteName = pair.Value.icon;
-			hero.transform.Find("Name").GetComponent<UILabel>().text = pair.Value.name;
-			hero.SetHeroId(pair.Value.guid, pair.Key);
 		}
-		for (int i = n; i < heroes.Count; i++)
+		KMTools.ShowRows(heroes, generals.Count, heroGrid, prbHero);
+		for (int i = 0; i < generals.Count; i++)
 		{
-			SafeGameObject.SetActiveSafe(heroes[i].gameObject, false);
+			HeroData data = generals[i].Value;
+			heroes[i].transform.Find("Icon").GetComponent<UISprite>().spriteName = data.icon;
+			heroes[i].transform.Find("Name").GetComponent<UILabel>().text = data.name;
+			heroes[i].SetHeroId(data.guid, generals[i].Key);
 		}
-		heroGrid.repositionNow = true;
 	}
 }

@@ -7,9 +7,9 @@ public class SkillUpgradeController2 : MonoBehaviour
 {
 	public UIGrid grid;
 	// A row: Icon (UISprite), Name, Level and Cost (UILabel), Upgrade (button).
-	public GameObject prbSkill;
+	public Transform prbSkill;
 
-	List<GameObject> rows = new List<GameObject>();
+	List<Transform> rows = new List<Transform>();
 	List<int> skillIds = new List<int>();
 
 	void OnEnable()
@@ -38,33 +38,24 @@ public class SkillUpgradeController2 : MonoBehaviour
 			}
 		}
 		skillIds.Sort();
+		KMTools.ShowRows(rows, skillIds.Count, grid, prbSkill);
 		for (int i = 0; i < skillIds.Count; i++)
 		{
-			if (i == rows.Count)
-			{
-				rows.Add(KMTools.AddGameObj(grid.gameObject, prbSkill));
-				UIEventListener.Get(rows[i].transform.Find("Upgrade").gameObject).onClick = OnUpgrade;
-			}
 			int id = skillIds[i];
 			int level = HeroSkillDataSource.instance.GetSkillLevelByID(id);
 			CostParam param = SkillUpgradeCostData.GetData(id, level, true);
-			Transform row = rows[i].transform;
+			Transform row = rows[i];
+			UIEventListener.Get(row.Find("Upgrade").gameObject).onClick = OnUpgrade;
 			row.Find("Icon").GetComponent<UISprite>().spriteName = StaticSkill.Instance().getStr(id, "icon");
 			row.Find("Name").GetComponent<UILabel>().text = TextDataManager.GetStrFromStaticData(StaticSkill.Instance(), id, "name");
 			row.Find("Level").GetComponent<UILabel>().text = "Lv" + level;
 			row.Find("Cost").GetComponent<UILabel>().text = (int)param.unlockLevel == -1 ? TextDataManager.GetText("UI_TEXT_SKILL_MAX") : ((int)param.money1).ToString();
-			SafeGameObject.SetActiveSafe(rows[i], true);
 		}
-		for (int i = skillIds.Count; i < rows.Count; i++)
-		{
-			SafeGameObject.SetActiveSafe(rows[i], false);
-		}
-		grid.repositionNow = true;
 	}
 
 	void OnUpgrade(GameObject button)
 	{
-		int id = skillIds[rows.IndexOf(button.transform.parent.gameObject)];
+		int id = skillIds[rows.IndexOf(button.transform.parent)];
 		HeroSkillDataSource data = HeroSkillDataSource.instance;
 		int level = data.GetSkillLevelByID(id);
 		CostParam param = SkillUpgradeCostData.GetData(id, level, false);
