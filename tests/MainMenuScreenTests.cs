@@ -43,7 +43,7 @@ public class MainMenuScreenTests
 	}
 
 	[Fact]
-	public void TheCornerGiftBagShowsItsGiftsAndPriceAndIsRefusedWhileTheBillingIsUnpaid()
+	public void TheCornerGiftBagShowsItsGiftsAndPriceIsRefusedWhileTheBillingIsUnpaidAndOnceBoughtShowsItsItemsAndCloses()
 	{
 		GiftBagTests.OfferABag();
 		SceneTests.MainCity();
@@ -60,6 +60,16 @@ public class MainMenuScreenTests
 		Host.Run(3);
 		Assert.Equal(gold, (int)UserData.instance.gold);
 		Assert.True(GiftBagDataManager.instance.GetGiftBag(GiftBagTests.BagId).CanBuy());
+
+		Host.PayAnswersPaid = true;
+		int award = FirstChargeGiftManager.instance.GetCurItem().gold;
+		Tap(wnd, "Bag/Buy");
+		Assert.True(TestGame.StepUntil(() => !wnd.gameObject.activeSelf, 300));
+		Transform popup = wnd.parent.Find(UIShowSuccessWindow.PopupName);
+		Assert.True(popup.gameObject.activeSelf);
+		Assert.Equal(2, popup.GetComponentsInChildren<UIBuySuccessItem>().Length);
+		Host.Run(30);
+		Assert.Equal(gold + 1234 + award, (int)UserData.instance.gold);
 		Assert.Empty(Host.Exceptions);
 	}
 }

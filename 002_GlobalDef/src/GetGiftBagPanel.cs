@@ -1,5 +1,6 @@
 // The corner gift bag screen (view GetGiftBagPanel): the bag its button chose (GiftBagDataManager.currentBagId) in a
 // UIGiftBagItem, with its name and price and the Buy button of the shop's gift-bag tab, and one UIItemGiftCell a gift.
+// A bought bag shows its items in the success pop-up and the panel closes, as the shop's gift tab drops a bought row.
 using UnityEngine;
 using System.Collections.Generic;
 
@@ -13,6 +14,7 @@ public class GetGiftBagPanel : MonoBehaviour
 
 	void OnEnable()
 	{
+		ShopManager.instance.OnBuySuccess = this.ShowBuySuccess;
 		int id = GiftBagDataManager.instance.currentBagId;
 		List<A_Gift> gifts = GiftBagDataManager.instance.GetGiftBag(id).Gifts;
 		bag.UpdateUI(id, 0);
@@ -21,5 +23,11 @@ public class GetGiftBagPanel : MonoBehaviour
 		{
 			cells[i].UpdateUI(gifts[i]);
 		}
+	}
+
+	void ShowBuySuccess(int id)
+	{
+		UIShowSuccessWindow.instance.Show(transform.parent.gameObject, ShopManager.instance.GetItem(id).GetShowItems());
+		UIManager.instance.hide(name);
 	}
 }
