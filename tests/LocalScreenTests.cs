@@ -205,5 +205,7 @@ public class LocalScreenTests
 		Host.LoadScene("DemoMainScene");
 		Host.Run(3);
 		OpenMail(title);
+		OpenMail(title);	// a second tap leaves the window open, listed again
+		Assert.Single(Window("Mail").GetComponent<MailManager>().offest.transform.Cast<Transform>(), r => TestGame.Text(r, "Title") == title);
 	}
 }

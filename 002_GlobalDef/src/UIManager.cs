@@ -71,7 +71,7 @@ public class UIManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// An open window closes (and leaves the stack); a closed one opens and is pushed.
+	/// An open window stays open (its callers ask isActive to close it); a closed one opens and is pushed.
 	/// </summary>
 	public Transform show(string wndName, bool record = true)
 	{
@@ -85,11 +85,6 @@ public class UIManager : MonoBehaviour
 		{
 			if (window.gameObject.activeSelf)
 			{
-				SafeGameObject.SetActiveSafe(window.gameObject, false);
-				if (record)
-				{
-					popSelf();
-				}
 				return window;
 			}
 			SafeGameObject.SetActiveSafe(window.gameObject, true);
