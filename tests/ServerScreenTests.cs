@@ -95,6 +95,12 @@ public class ServerScreenTests
 		Assert.Contains(rows, r => r.GetComponent<UILabel>().text.Contains("  " + UserData.instance.userName + "  "));
 		Assert.Equal("5/5", pvp.times.text);
 
+		// With no fights left today a tap starts none.
+		PVPRankData._instance.fightTimes = 0;
+		rows[0].gameObject.SendMessage("OnClick");
+		Assert.Equal("No arena fights left today", UITipManager.instance.pnlNormal.labText.text);
+		Assert.NotEqual(rival.uid, PVPRankData._instance.fightOtherData.guid);
+		PVPRankData._instance.fightTimes = 5;
 		rows[0].gameObject.SendMessage("OnClick");
 		Assert.True(TestGame.StepUntil(() => PVPManager.instance.enemyPlayer != null && PVPRankData._instance.fightTimes == 4, 300));
 		Assert.Equal("4/5", pvp.times.text);

@@ -3,7 +3,7 @@ using UnityEngine;
 using VitServer;
 
 // Arena screen: today's remaining fights (of 5), which HttpMsgHandler updates when a fight starts, and one row
-// per opponent of the server's list; clicking a row starts the fight against that player.
+// per opponent of the server's list; clicking a row starts the fight against that player while fights are left.
 public class PVPUIManager : MonoBehaviour
 {
 	public static PVPUIManager _instance;
@@ -55,6 +55,11 @@ public class PVPUIManager : MonoBehaviour
 	{
 		if (other.guid == (int)UserData.instance.guid)
 		{
+			return;
+		}
+		if (PVPRankData._instance.fightTimes <= 0)
+		{
+			UITipManager.instance.ShowNormal(AllStrings.Tip_ChallengeCount0);
 			return;
 		}
 		PVPRankData._instance.fightOtherData = other;
