@@ -230,7 +230,8 @@ public class BattleTests
 		Assert.True(GameCtrl.instance.isWin);
 		Assert.Equal(7, EnemyCtrl.instance.enemyKills);
 		DungeonData data = DungeonDataManager.GetStaticData(first);
-		Assert.Equal(1, (int)data.star);
+		// Cleared with over half of his health and within the time: the stars of all three goals.
+		Assert.Equal(3, (int)data.star);
 		Assert.True(DungeonDataManager.GetStaticData(data.linkeddg).unlock);
 		Assert.Equal(data.linkeddg, DungeonDataManager.instance.lastDungeonID);
 		Assert.Equal(gold + DungeonDataManager.GetFirstPassAward(first).gold + LevelDataManager.instance.gold, UserData.instance.getMoney((int)GlobalDef.MoneyType.MONEY_GOLD));
@@ -268,6 +269,45 @@ public class BattleTests
 		Assert.Equal(7 * 10, (int)LevelDataManager.instance.exp);
 		Assert.Equal(7, DailyTaskDataManager.instance.killOnceCount);
 		Assert.Equal(gold + DungeonDataManager.GetFirstPassAward(LevelData.curDungeonId).gold + LevelDataManager.instance.gold, Gold);
+		Assert.Empty(Host.Exceptions);
+	}
+
+	[Fact]
+	public void AStageWonBelowHalfHealthAndOutOfTimeEarnsOnlyItsFirstStar()
+	{
+		EnterLevel(Stage1);
+		DungeonData data = DungeonDataManager.GetStaticData(Stage1);
+		Begin();
+		MyPlayer hero = ObjectManager.myPlayer;
+		hero.m_data.setCurPro((int)GlobalDef.ProType.PRO_HP, hero.GetMaxHp() / 2 - 1);
+		LevelFlowCtrl.instance.curTime = StaticGlobal_parameter.Instance().GetParam(850139) + 1;
+		Assert.True(KillUntil("PVE/FinishWin"));
+		Assert.Equal(new[] { true, false, false }, data.starLst.Select(s => (bool)s));
+		Assert.Equal(1, (int)data.star);
+		Assert.Empty(Host.Exceptions);
+	}
+
+	[Fact]
+	public void ASkillOuthitsTheNormalAttackAndEachLevelAddsToIt()
+	{
+		EnterLevel(Stage1);
+		MyPlayer hero = ObjectManager.myPlayer;
+		Enemy target = Spawn(Soldier, Vector3.zero);
+		SetPro(hero, GlobalDef.ProType.PRO_CRIT, 0);
+		int normal = Attacks(hero, target)[GlobalDef.enHitType.HIT_TYPE_NONE].Max();
+		foreach (SkillItem skill in hero.m_data.GetSkillManager().skills)
+		{
+			int[] hits = new int[2];
+			for (int lv = 1; lv <= 2; lv++)
+			{
+				skill.level = lv;
+				UnityEngine.Random.seed = 1;	// the same random bonus on both levels
+				GlobalDef.enHitType type = GlobalDef.enHitType.HIT_TYPE_NONE;
+				hits[lv - 1] = FightDamageFormula.Instance.SkillDamage(hero, target, skill.templateID, skill.data.m_effects[0], ref type);
+			}
+			Assert.True(hits[0] > normal, skill.templateID + ": " + hits[0] + " <= " + normal);
+			Assert.True(hits[1] > hits[0]);
+		}
 		Assert.Empty(Host.Exceptions);
 	}
 

@@ -38,7 +38,7 @@ public class StartTests
 		Assert.True(PlayUntil(player, () => player.battles == 1 && Application.loadedLevelName == "DemoMainScene"));
 		int gold = UserData.instance.gold;
 		Assert.True(PlayUntil(player, () => player.Done));
-		Assert.Equal(1, (int)DungeonDataManager.GetStaticData(first).star);
+		Assert.Equal(3, (int)DungeonDataManager.GetStaticData(first).star);	// cleared in time with over half of his health
 		Assert.True(UserData.instance.gold > gold);
 		Assert.Empty(Host.Exceptions);
 	}

@@ -45,7 +45,8 @@ public class UIBattleFinishPanel : MonoBehaviour
 	}
 
 	// A won level is passed: its first-pass award joins the gifts the first time, clearing it earns the star of
-	// its first goal (the best result is kept), and the dungeon it leads to opens.
+	// its first goal, ending with at least half of the hero's health the second and clearing it within the seconds
+	// of global parameter 850139 the third (stars once earned stay), and the dungeon it leads to opens.
 	void PassDungeon()
 	{
 		if (isGiftGiven)
@@ -54,6 +55,11 @@ public class UIBattleFinishPanel : MonoBehaviour
 		if (!data.IsPassed())
 			giftManager.AddFirstPassAward(DungeonDataManager.GetFirstPassAward(data.templateID));
 		data.starLst[0] = true;
+		Character hero = ObjectManager.myPlayer;
+		if (hero != null && hero.GetCurHp() * 2 >= hero.GetMaxHp())
+			data.starLst[1] = true;
+		if (LevelFlowCtrl.instance != null && LevelFlowCtrl.instance.curTime <= StaticGlobal_parameter.Instance().GetParam(850139))
+			data.starLst[2] = true;
 		int star = data.starLst.FindAll(done => done).Count;
 		if (star > data.star)
 			data.star = star;
