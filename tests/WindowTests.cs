@@ -231,7 +231,7 @@ public class WindowTests
 	}
 
 	[Fact]
-	public void ATenDrawShowsTenResultsAndBackReturnsToTheDraws()
+	public void ATenDrawShowsTenResultsAndBackReturnsToTheDrawsAndThenClosesTheScreen()
 	{
 		TestGame.Launch();
 		Transform lottery = Open(GlobalDef.UIState.UI_GENERAL_SUMMON, "GeneralLottery");
@@ -243,6 +243,8 @@ public class WindowTests
 		Click(result, "Back");
 		Assert.False(result.gameObject.activeSelf);
 		Assert.True(lottery.Find("Main").gameObject.activeSelf);
+		Click(lottery, "Main/Back");
+		Assert.False(UIManager.instance.isActive("GeneralLottery"));
 		Assert.Empty(Host.Exceptions);
 	}
 }
