@@ -415,7 +415,7 @@ public class BattleTests
 		TestGame.Fresh();
 		Host.LoadScene("Menu");
 		PlayerTaps player = new PlayerTaps();
-		Assert.True(TestGame.StepUntil(() => { player.Play(); return Application.loadedLevelName == "DemoMainScene"; }, 6000));
+		Assert.True(StartTests.PlayUntil(player, () => Application.loadedLevelName == "DemoMainScene"));
 		Assert.Equal(LevelFlowCtrl.FIRST_BATTLE_ID, LevelData.curDungeonId);
 		PlayerPrefs.Save();
 

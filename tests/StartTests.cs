@@ -5,7 +5,7 @@ using Xunit;
 // The program's start as the example runs it: its scene builders, the server stand-ins and the player's taps.
 public class StartTests
 {
-	static bool PlayUntil(PlayerTaps player, System.Func<bool> condition)
+	internal static bool PlayUntil(PlayerTaps player, System.Func<bool> condition)
 	{
 		return TestGame.StepUntil(() => { player.Play(); return condition(); }, 6000);
 	}
