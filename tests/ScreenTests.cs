@@ -112,7 +112,7 @@ public class ScreenTests
 	}
 
 	[Fact]
-	public void ShopListsTheCatalogueAndItsBuyButtonBuysGoldWithDiamonds()
+	public void ShopListsTheCatalogueAndItsBuyButtonBuysGoldWithDiamondsAndItsCloseLeavesIt()
 	{
 		MainMenu();
 		UIShopManager shop = Open<UIShopManager>(GlobalDef.UIState.UI_SHOP_GOLD, "ShopPanel2");
@@ -146,6 +146,9 @@ public class ScreenTests
 		Assert.Equal(5, UserData.instance.getMoney(diamond));
 		Assert.Equal(gold0 + (int)goods.itemCount, UserData.instance.getMoney(gold));
 		Assert.True(shop.transform.Find(UIShowSuccessWindow.PopupName).gameObject.activeSelf);
+		shop.transform.Find("Close").gameObject.SendMessage("OnClick");
+		Assert.False(UIManager.instance.isActive("ShopPanel2"));
+		Assert.Empty(Host.Exceptions);
 	}
 
 	[Fact]
