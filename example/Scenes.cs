@@ -119,7 +119,10 @@ public static class Scenes
 		info.dungeonName = Child<UILabel>(info.gameObject, "Name");
 		info.desc = Child<UILabel>(info.gameObject, "Desc");
 		info.energy = Child<UILabel>(info.gameObject, "Energy");
+		for (int i = 0; i < 3; i++)
+			info.starLst.Add(Child<UISprite>(info.gameObject, "Star" + i).gameObject);
 		Child<UIButton>(info.gameObject, "Fight").onClick.Add(new EventDelegate(info, "OnBtnFight"));
+		Child<UIButton>(info.gameObject, "Close").onClick.Add(new EventDelegate(info, "Hide"));
 		info.gameObject.SetActive(false);
 
 		GameObject mapObj = new GameObject("Map");

@@ -431,7 +431,7 @@ public class BattleTests
 	}
 
 	[Fact]
-	public void AStagesOpeningDialoguePlaysBeforeItsFight()
+	public void AStagesOpeningDialogueAndThenItsThreeGoalsComeBeforeItsFight()
 	{
 		EnterLevel(Stage1);	// gamebegin_dialog 1001
 		Host.Run(30);
@@ -439,6 +439,12 @@ public class BattleTests
 		Assert.True(dialog.pnlDialog.gameObject.activeInHierarchy);
 		Assert.False(Shown("PVE/AchievementTip"));
 		Assert.Equal(0, LevelFlowCtrl.instance.curStep);
+		// Then the stage's three goals are listed, none of them met yet.
+		Assert.True(TestGame.StepUntil(() => TapDialog() && Shown("PVE/AchievementTip/Begin"), 600));
+		Host.Step();
+		UILevelAchievem[] goals = GameObject.Find(Ui + "PVE/AchievementTip/Goals").GetComponentsInChildren<UILevelAchievem>();
+		Assert.Equal(new[] { "Clear the stage", "Keep over half of your health", "Clear the stage in time" }, goals.Select(g => g.desc.text));
+		Assert.DoesNotContain(goals, g => g.doneSign.activeSelf);
 		Begin();
 		Assert.False(dialog.gameObject.activeInHierarchy);
 		Assert.Empty(Host.Exceptions);
@@ -449,10 +455,18 @@ public class BattleTests
 	{
 		TestGame.Launch();
 		int first = StaticDungeon.Instance().allID[0];
+		DungeonDataManager.GetStaticData(first).star = 2;
 		DungeonDataManager.instance.UnlockDungeon(first);
 		int progress = DungeonDataManager.instance.lastDungeonID;
 		Host.LoadScene("DemoMainScene");
 		Assert.True(TestGame.StepUntil(() => UIDungeonMap3D.instance != null && UIDungeonMap3D.instance.m_root.GetComponentInChildren<Icon_Stage>().uiInfo != null, 300));
+		// The stage's pop-up shows the stars it has earned and its Close takes it off the map.
+		UIDungeonMap3D.instance.OnClickDungeon(first);
+		Assert.True(TestGame.StepUntil(() => GameObject.Find("UI Root/DungeonInfo/Fight") != null, 60));
+		UIDungeonInfo info = GameObject.Find("UI Root/DungeonInfo").GetComponent<UIDungeonInfo>();
+		Assert.Equal(new[] { true, true, false }, info.starLst.Select(star => star.activeSelf));
+		GameObject.Find("UI Root/DungeonInfo/Close").SendMessage("OnClick");
+		Assert.False(info.gameObject.activeSelf);
 		UIDungeonMap3D.instance.OnClickDungeon(first);
 		Assert.True(TestGame.StepUntil(() => GameObject.Find("UI Root/DungeonInfo/Fight") != null, 60));
 		GameObject.Find("UI Root/DungeonInfo/Fight").SendMessage("OnClick");
