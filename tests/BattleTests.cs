@@ -323,7 +323,7 @@ public class BattleTests
 	}
 
 	[Fact]
-	public void AnArenaFightIsFoughtAgainstTheOpponentAndWonWhenItsHeroFalls()
+	public void AnArenaFightIsFoughtAgainstTheOpponentAndWonWhenItsHeroFallsAndTheResultShowsTheRise()
 	{
 		ShopTests.LoggedIn();
 		Servers.Account rival;
@@ -331,13 +331,14 @@ public class BattleTests
 		{
 			rival = Scenes.accounts.Create();
 			VitServer.Hero_Data hero = PVPRankData._instance.getData(HeroManager.instance.getMainHero(), 1);
-			rival.pvp = new VitServer.PVP_Data { guid = rival.uid, name = "Rival", rank = 0, fightPower = 999, hero = hero, generalHero = hero };
+			rival.pvp = new VitServer.PVP_Data { guid = rival.uid, name = "Rival", rank = 1, fightPower = 999, hero = hero, generalHero = hero };
 		}
 		PVPRankData._instance.fightTimes = 5;
 		FuncWindowControl.Show(GlobalDef.UIState.UI_PVP);
 		Assert.True(TestGame.StepUntil(() => UIManager.instance.isActive("PVP_UI"), 300));
 		Host.Step();
-		UIManager.instance.transform.Find("PVP_UI").GetComponent<PVPUIManager>().grid.transform.GetChild(0).gameObject.SendMessage("OnClick");
+		int before = PVPRankData._instance.rank, row = PVPRankData._instance.pvpList.FindIndex(p => p.guid == rival.uid);
+		UIManager.instance.transform.Find("PVP_UI").GetComponent<PVPUIManager>().grid.transform.GetChild(row).gameObject.SendMessage("OnClick");
 		Assert.True(TestGame.StepUntil(() => Application.loadedLevelName == "Game" && LevelFlowCtrl.instance != null, 600));
 		Host.Run(30);
 		Player enemy = ObjectManager.enemyPlayer as Player;
@@ -351,12 +352,15 @@ public class BattleTests
 		Assert.True(PVPRankData._instance.isWin);
 		// The win is reported: the server swaps the two ranks.
 		Servers.Account me = Scenes.accounts.ByToken(UserData.instance.token);
-		Assert.True(TestGame.StepUntil(() => me.pvp.rank == 0, 300));
+		Assert.True(TestGame.StepUntil(() => me.pvp.rank == 1, 300));
 		GameObject.Find(Ui + "PVP/FinishWin/Exit").SendMessage("OnClick");
 		Assert.True(TestGame.StepUntil(() => Application.loadedLevelName == "DemoMainScene", 300));
-		// Back in the main city the rank-up window opens, once.
+		// Back in the main city the rank-up window opens, once, with the ranks before and after the fight.
 		Assert.True(TestGame.StepUntil(() => UIManager.instance != null && UIManager.instance.isActive("PVP_UI_Level_UP"), 60));
 		Assert.Equal(GlobalDef.UIState.UI_NOT_OPEN, UserData.instance.needShowWindow);
+		PVPUILevelUP result = UIManager.instance.transform.Find("PVP_UI_Level_UP").GetComponent<PVPUILevelUP>();
+		Assert.Equal(new[] { before.ToString(), "1" }, new[] { result.oldRankLabel.text, result.newRankLabel.text });
+		Assert.True(result.upSign.activeSelf);
 		Assert.Empty(Host.Exceptions);
 	}
 

@@ -16,6 +16,8 @@ public class PVPRankData : MonoBehaviour
 	public int buyCount;
 	public int rank1Count;
 	public int rank;
+	// The rank before the last fight, kept when its end answer brings the new one.
+	public int oldRank;
 	public bool isWin;
 	public List<PVP_Data> pvpList = new List<PVP_Data>();
 	// The opponent of the current fight, set when one is chosen from pvpList.
@@ -34,6 +36,7 @@ public class PVPRankData : MonoBehaviour
 
 	public void decodeList(MsgEndFightRep rep)
 	{
+		oldRank = rank;
 		rank = rep.rank;
 		pvpList = rep.pvpList;
 	}

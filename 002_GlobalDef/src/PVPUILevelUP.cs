@@ -14,6 +14,12 @@ public class PVPUILevelUP : MonoBehaviour
 		_instance = this;
 	}
 
+	// Opened in the main city after the fight: the ranks kept by PVPRankData.
+	void OnEnable()
+	{
+		init(true, PVPRankData._instance.oldRank, PVPRankData._instance.rank);
+	}
+
 	void OnDestroy()
 	{
 		if (_instance == this)
