@@ -273,18 +273,31 @@ public class BattleTests
 	}
 
 	[Fact]
-	public void AStageWonBelowHalfHealthAndOutOfTimeEarnsOnlyItsFirstStar()
+	public void AStageWonBelowHalfHealthEarnsOnlyTheGoalsItMetAndARelaunchKeepsThem()
 	{
 		EnterLevel(Stage1);
 		DungeonData data = DungeonDataManager.GetStaticData(Stage1);
+		WinHurt(StaticGlobal_parameter.Instance().GetParam(850139) + 1);
+		Assert.Equal(new[] { true, false, false }, data.starLst.Select(s => (bool)s));
+		Assert.Equal(1, (int)data.star);
+		// Replayed, again hurt but in time: goals 1 and 3, which the profile read again at a relaunch keeps.
+		Host.LoadScene("Game");
+		Host.Step();
+		WinHurt(0);
+		DungeonDataManager.instance.readData();
+		Assert.Equal(new[] { true, false, true }, data.starLst.Select(s => (bool)s));
+		Assert.Equal(2, (int)data.star);
+		Assert.Empty(Host.Exceptions);
+	}
+
+	// The fight begun, the hero left below half of his health at that time on the clock, and won.
+	static void WinHurt(int time)
+	{
 		Begin();
 		MyPlayer hero = ObjectManager.myPlayer;
 		hero.m_data.setCurPro((int)GlobalDef.ProType.PRO_HP, hero.GetMaxHp() / 2 - 1);
-		LevelFlowCtrl.instance.curTime = StaticGlobal_parameter.Instance().GetParam(850139) + 1;
+		LevelFlowCtrl.instance.curTime = time;
 		Assert.True(KillUntil("PVE/FinishWin"));
-		Assert.Equal(new[] { true, false, false }, data.starLst.Select(s => (bool)s));
-		Assert.Equal(1, (int)data.star);
-		Assert.Empty(Host.Exceptions);
 	}
 
 	[Fact]

@@ -432,7 +432,7 @@ public class DungeonDataManager
 	#endregion
 
 	#region saved data
-	// PRO_DUNGEON holds id, stars, open (0/1) for each dungeon open or starred.
+	// PRO_DUNGEON holds id, goals met (bit i set for starLst[i]), open (0/1) for each dungeon open or starred.
 	public void saveData()
 	{
 		List<int> arr = new List<int>();
@@ -440,8 +440,11 @@ public class DungeonDataManager
 		{
 			if (data.unlock || data.star > 0)
 			{
+				int goals = 0;
+				for (int g = 0; g < data.starLst.Count; g++)
+					goals |= data.starLst[g] ? 1 << g : 0;
 				arr.Add(data.templateID);
-				arr.Add(data.star);
+				arr.Add(goals);
 				arr.Add(data.unlock ? 1 : 0);
 			}
 		}
@@ -468,7 +471,9 @@ public class DungeonDataManager
 		for (int i = 0; i + 2 < arr.Length; i += 3)
 		{
 			DungeonData data = GetStaticData(arr[i]);
-			SetStar(data, arr[i + 1]);
+			for (int g = 0; g < data.starLst.Count; g++)
+				data.starLst[g] = (arr[i + 1] >> g & 1) == 1;
+			data.star = data.starLst.FindAll(done => done).Count;
 			data.unlock = arr[i + 2] == 1;
 		}
 		lastDungeonID = PlayerPrefsX.GetInt(Key(GlobalDef.UserPro.PRO_DUNGEON_LAST_ID));
