@@ -160,6 +160,13 @@ public class FeatureTests
 		Assert.DoesNotContain(ActivityManager.Instance.GetComponentsInChildren<ActivityGo>(true), g => g.activityId == 501 && g.gameObject.activeInHierarchy);
 		Host.Run(10);
 		Assert.Empty(Host.Exceptions);
+
+		// The goal raised after the claim: the list loads again with the content claimed and not reached.
+		content.value = 100;
+		HttpMsgHandler.sendGetActivityList(UserData.instance.token, true);
+		Assert.True(TestGame.StepUntil(() => ActivityDataManager.getInstance().activityContent.TryGetValue(501, out var again) && !again.completed, 300));
+		Assert.True(ActivityDataManager.getInstance().activityContent[501].drawed);
+		Assert.Empty(Host.Exceptions);
 	}
 
 	[Fact]

@@ -181,9 +181,8 @@ public class ActivityDataManager
             List<Content> sortActivityContentCanDraw = new List<Content>();//可领取的
             List<Content> sortActivityContentDrawed = new List<Content>();//已领取的
             List<Content> sortActivityContentNotDraw = new List<Content>();//不可领取的
-            // The ordering relies on a claimed content also being completed. One that is claimed
-            // but not completed goes into two lists, and its second activityContent.Add throws for
-            // the duplicate key.
+            // Each content goes into exactly one list; a claimed content goes into the claimed
+            // list whether or not it is completed.
             for (int j = 0; j < curActivityContent.Count; j++)
             {
                 if (curActivityContent[j].completed == true && curActivityContent[j].drawed == false)
@@ -194,7 +193,7 @@ public class ActivityDataManager
                 {
                     sortActivityContentDrawed.Add(curActivityContent[j]);
                 }
-                if (curActivityContent[j].completed == false)
+                if (curActivityContent[j].completed == false && curActivityContent[j].drawed == false)
                 {
                     sortActivityContentNotDraw.Add(curActivityContent[j]);
                 }
