@@ -221,9 +221,9 @@ public class DailyTaskDataManager
             bUseSimpleTask = true;
         }
 
-        // Time.time is seconds since startup, truncated here, so two calls in the same second draw
-        // the same tasks. This also reseeds Unity's global generator for every other caller.
-        Random.seed = (int)Time.time;
+        // A local generator seeded from the system tick count, so draws differ between sessions
+        // and Unity's global generator is left as it is for every other caller.
+        System.Random rng = new System.Random();
 
         isDailyFirst = true;
         GetTaskIDPool(taskIDPool);
@@ -256,7 +256,7 @@ public class DailyTaskDataManager
         {
             // The upper bound is exclusive. On an empty pool randNumber is 0 and this loop never
             // runs.
-            randDx = Random.Range(0, poolNumber);
+            randDx = rng.Next(0, poolNumber);
             // A taken slot moves the draw to the next slot, wrapping to 0 after the last.
             while (taskPool[randDx])
             {
