@@ -5,7 +5,7 @@ public class Data_JiejiHeroManager : MonoBehaviour
     static Data_JiejiHeroManager _instance = null;
     public static Data_JiejiHeroManager Instance()
     {
-        if(_instance == null)
+        if(ReferenceEquals(_instance, null))
         {
             _instance = new Data_JiejiHeroManager();
             _instance.LoadTemplate();
