@@ -58,7 +58,7 @@ public class DragModerRender : MonoBehaviour
     {
         if( starMove && myTarget != null )
         {
-            Transform target = PlayerUI.Instance.myPlayer.transform;
+            Transform target = myTarget.transform;
 
             // Yaw of -0.5 degrees per pixel times speed. For example, a 100 px drag right at speed
             // 1 turns the model -50 degrees. Pre-multiplying turns it about the parent's Y axis.
