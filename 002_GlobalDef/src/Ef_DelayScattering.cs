@@ -117,6 +117,7 @@ public class Ef_DelayScattering : Ef_base
             Vector3 dir2 = m_user.forward;
 
             Transform obj = PrefabManager.Instance().Spawn(flyFx.name, pos, Quaternion.LookRotation(dir));
+            SafeGameObject.SetActiveSafe(obj.gameObject, false);
             // Odd counts are centred. num 3 with angle 20 gives -20, 0 and 20.
             obj.Rotate(m_user.up, idx * angle);
             obj.GetComponent<Ef_swordwind>().m_user = m_user;
