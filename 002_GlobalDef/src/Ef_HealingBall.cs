@@ -49,7 +49,7 @@ public class Ef_HealingBall : Ef_base
             m_collider.enabled = false;
         }
 
-        if (m_collider && m_delay >= m_startTrigger)
+        if (m_collider && m_delay >= m_startTrigger && (m_endTrigger == -1 || m_delay < m_endTrigger))
         {
             m_collider.enabled = true;
         }
