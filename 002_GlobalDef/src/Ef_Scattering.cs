@@ -95,6 +95,7 @@ public class Ef_Scattering : Ef_base
 
                 Transform obj = PrefabManager.Instance().Spawn(flyFx.name, pos, Quaternion.LookRotation(dir));
                 obj.Rotate(m_user.up, i * angle);
+                SafeGameObject.SetActiveSafe(obj.gameObject, false);
                 obj.GetComponent<Ef_base>().m_user = m_user;
                 obj.GetComponent<Ef_base>().m_skillId = m_skillId;
                 obj.GetComponent<Ef_base>().m_param[0] = -1;
