@@ -35,11 +35,15 @@ public class Ef_toudan : Ef_base
 		m_transform.position = m_user.position + Vector3.up * 0.03f;
 
 		m_scriptUser = m_user.GetComponent<Character>();
-		// Without a target, m_targetPos keeps its previous value, the zero vector on first use.
+		// Without a target, the bomb lands at the user's own position.
 		if(m_scriptUser.target != null)
 		{
 			m_scriptUser.LookToTarget(m_scriptUser.target.myTransform);
 			m_targetPos = m_scriptUser.GetTargetPos();
+		}
+		else
+		{
+			m_targetPos = m_user.position;
 		}
 		
 	}
