@@ -59,9 +59,9 @@ public class EquipmentBag
 	}
 	private void RemoveToDict(EquipmentItem item)
 	{
-		// Indexes the bucket directly, so an item type outside 1 to 6 throws KeyNotFoundException
+		// An item type outside 1 to 6 has no bucket, so there is nothing to remove
 		// here.
-		if(dictEquipment[item.e_Type].Contains(item) )
+		if(dictEquipment.ContainsKey(item.e_Type) && dictEquipment[item.e_Type].Contains(item) )
 		{
 			dictEquipment[item.e_Type].Remove(item);
 		}
