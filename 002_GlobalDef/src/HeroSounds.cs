@@ -116,7 +116,7 @@ public class HeroSounds : MonoBehaviour
         int soundType = (int)player.heroData.se_type;
         if (soundType <= 0)
             soundType = 1;
-        player.audio.PlayOneShot(m_skillWhoopSound[soundType - 1]);
+        player.audio.PlayOneShot(m_bornSound[soundType - 1]);
     }
     public void Block(Player player)
     {
