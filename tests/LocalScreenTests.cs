@@ -90,6 +90,22 @@ public class LocalScreenTests
 	}
 
 	[Fact]
+	public void AGuestLogsInToAnEmailAccountFromTheAccountScreen()
+	{
+		MainCity(true);
+		string email = Guid.NewGuid().ToString("N") + "@example.com";
+		Servers.Account owned;
+		lock (Scenes.accounts) { owned = Scenes.accounts.Create(); owned.email = email; owned.password = PlayerPrefsX.Md5Sum("secret"); }
+		FuncWindowControl.Show(GlobalDef.UIState.UI_ACCOUNT);
+		Click(Window("Account"), "Login");
+		Transform login = AccountManager.instance.getPanel("AccountLogin");
+		Fill(login, email, "secret");
+		Click(login, "Login");
+		Assert.True(TestGame.StepUntil(() => UserData.instance.guid == owned.uid));
+		Assert.Empty(Host.Exceptions);
+	}
+
+	[Fact]
 	public void TheUnlockScreenShowsTheAccountSavesItAndUnbindsTheDevice()
 	{
 		MainCity(true);

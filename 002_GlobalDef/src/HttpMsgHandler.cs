@@ -1154,7 +1154,7 @@ public class HttpMsgHandler {
 
 	public static void loginGuestCallback(LitJson.JSONNode args) {
 		Debug.Log("login guest call back");
-		isLogin = true;
+		isLogin = false;
 		LitJson.JSONClass account = args["account"].AsObject;
 		string token = account["token"].ToString();
 		long guid = UserData.instance.guid;
@@ -1179,7 +1179,7 @@ public class HttpMsgHandler {
 
 	public static void loginGuestCallback2(LitJson.JSONNode args) {
 		Debug.Log("login guest 2 call back");
-		isLogin = true;
+		isLogin = false;
 		LitJson.JSONClass account = args["account"].AsObject;
 		string token = account["token"].ToString();
 		long newGuid = account["uid"].AsInt;
