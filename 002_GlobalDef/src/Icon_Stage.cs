@@ -84,6 +84,10 @@ public class Icon_Stage : MonoBehaviour {
 			var collider = this.collider as SphereCollider;
 			collider.center = BOSS_COLLIDER_CENTER;
 		}
+		else {
+			var collider = this.collider as SphereCollider;
+			collider.center = NORMAL_COLLIDER_CENTER;
+		}
 
 		SetIcon(_id, bShowFirstAward);
 		SetBase(_id, bShowFirstAward);
@@ -115,11 +119,11 @@ public class Icon_Stage : MonoBehaviour {
 			var data = DungeonDataManager.GetStaticData(m_templateID);
 			var special_data = DungeonDataManager.GetStaticData(_id);
 			if( special_boss_id > 0 && special_data.IsPassed() ) {
+				this.collider.enabled = true;
 				SetStar2((int)data.star);
 			}
 			else {
-				// Only the unpassed or bossless case touches the collider. A passed boss stage
-				// keeps its current state.
+				// The unpassed or bossless case cannot be tapped. A passed boss stage can.
 				this.collider.enabled = false;
 				SetStar2(0);
 			}
@@ -548,7 +552,7 @@ public class Icon_Stage : MonoBehaviour {
 	public void SetEnableShowFirstPassAward(bool bEnable) {
 		bEnableShowFirstPassAward = bEnable;
 		if( firstPassAward ) {
-			SafeGameObject.SetActiveSafe(firstPassAward.gameObject, bEnable);
+			SafeGameObject.SetActiveSafe(firstPassAward.gameObject, bEnable && NeedShowFirstPassAward(m_templateID));
 		}
 	}
 
