@@ -117,6 +117,7 @@ public class ItemBox : MonoBehaviour{
 		this.drop = false;
 		this.m_flying = false;
 		this.collider.enabled = false;
+		this.m_renderer.enabled = true;
         PrefabManager.Instance().Despawn(m_transform);
 
     }
