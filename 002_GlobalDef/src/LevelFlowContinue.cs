@@ -25,6 +25,7 @@ public class LevelFlowContinue : MonoBehaviour
 	public List<Enemy> enemies = new List<Enemy>();
 	public List<BuildContinue> builds = new List<BuildContinue>();
 	private int killEnemies = 0;
+	private List<BuildContinue> liveBuilds = new List<BuildContinue>();
 	private bool isFinishEnemy = false;
 	private bool isFinishBuild = false;
 	private bool isFinished = false;
@@ -112,6 +113,7 @@ public class LevelFlowContinue : MonoBehaviour
 	{
 		isEnterTrigger = false;
 		killEnemies = 0;
+		liveBuilds = new List<BuildContinue>(builds);
 		isFinishEnemy = false;
 		isFinishBuild = false;
 		isFinished = false;
@@ -257,7 +259,7 @@ public class LevelFlowContinue : MonoBehaviour
 		CheckFinish();
 
 		// When this flag is set, buildings start only after the last enemy dies, in KillEnemy.
-		if(!isInvincibleAfterEnemy)
+		if(!isInvincibleAfterEnemy || !stateKillEnemy || sumEnemies == 0)
 		{
 			InitBuilds();
 		}
@@ -297,8 +299,8 @@ public class LevelFlowContinue : MonoBehaviour
 				CheckFinish();
 				if(isDestroyBuilds)
 				{
-					// Iterates a copy so the loop is unaffected if builds changes while it runs.
-					BuildContinue[] bArray = builds.ToArray();
+					// Iterates a copy so the loop is unaffected if liveBuilds changes while it runs.
+					BuildContinue[] bArray = liveBuilds.ToArray();
 					foreach(var i in bArray)
 					{
 						i.OnDead();
@@ -315,9 +317,9 @@ public class LevelFlowContinue : MonoBehaviour
 
 	public void KillBuild(BuildContinue build)
 	{
-		builds.Remove(build);
-		Debug.Log("-----------kill" + builds.Count);
-		if(builds.Count == 0)
+		liveBuilds.Remove(build);
+		Debug.Log("-----------kill" + liveBuilds.Count);
+		if(liveBuilds.Count == 0)
 		{
 			isFinishBuild = true;
 			CheckFinish();
