@@ -93,6 +93,7 @@ public class LieutCardManager : MonoBehaviour {
         // These are static and shared by every instance, so they are cleared before being
         // refilled. Without the Clear, Add would throw on a second Init.
         propsByCollection.Clear();  //service
+        addedPropsByColliection.Clear();
         // Each call reads one bonus row at star 5; for example, hero type 8 maps to row 100000 +
         // 7*1000 + 5 = 107005.
         propsByCollection.Add(GlobalDef.HeroType.Assassin, new LieutProp().CalcByHeroType(8, 5));
@@ -219,8 +220,8 @@ public class LieutCardManager : MonoBehaviour {
         }
         for (int i = 0; i < limitCount.Count; i++) {
             Enum character = limitCount.ElementAt(i).Key;
-            // addedPropsByColliection is static and is never cleared here. Each set bonus is
-            // therefore added to listAllProp at most once per process, even across reloads.
+            // addedPropsByColliection is static and is cleared in Init. Each set bonus is
+            // therefore added to listAllProp at most once per load.
             if (!addedPropsByColliection.ContainsKey(character) && countByCollect.ContainsKey(character) && countByCollect[character] >= limitCount[character]) {
                 addedPropsByColliection.Add(character, propsByCollection[character]);
                 AddPropToAll(propsByCollection[character]);
