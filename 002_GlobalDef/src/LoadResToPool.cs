@@ -1264,6 +1264,10 @@ public class LoadResToPool : MonoBehaviour
 
             for (int sontypeI = 0; sontypeI < skills.Count; ++sontypeI)
             {
+                if (skills[sontypeI] == null)
+                {
+                    continue;
+                }
                 skillConfig = configsTotal.GetConfigByID(skills[sontypeI].data.editor_config_id);
                 if (skillConfig == null)
                 {
