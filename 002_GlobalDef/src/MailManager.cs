@@ -219,8 +219,8 @@ public class MailManager : MonoBehaviour {
     /// 发送读邮件请求读取
     /// </summary>
 	public void readMail(int mailId){
-        // Ignores repeated clicks while a request for this mail is pending; curMailId is never
-        // reset in this class.
+        // Ignores repeated clicks while a request for this mail is pending; curMailId is reset
+        // when a mail is opened or its reply arrives.
         if (curMailId == mailId)        return;
 		// Already read mails just close the content panel without another request.
 		if (MailDataManager.getInstance().isReaded(mailId)){
@@ -269,6 +269,7 @@ public class MailManager : MonoBehaviour {
 		//资料
 		Dictionary<int,Mail> mailDataList  = MailDataManager.getInstance().mailDataList;
 		Mail mail = mailDataList[index];
+		curMailId = 0;
 		List<MailReward> mailReward = mail.reward;
 
 		SafeGameObject.SetActiveSafe(item.gameObject, false);
@@ -364,6 +365,7 @@ public class MailManager : MonoBehaviour {
 		Dictionary<int,Mail> mailDataList  = MailDataManager.getInstance().mailDataList;
 		Mail mail = mailDataList[mailId];
 		List<SuccessItem> successItemList = new List<SuccessItem>();
+		curMailId = 0;
         for (int i = 0; i < rewardArray.Count; i++)
         {
             int type = rewardArray[i].type;
