@@ -34,6 +34,7 @@ class MoveAfterAtkState : BaseState
 			return;
 		}
 		tmpMovDis = 0;
+		reverse = 1;
 		movdis = m_char.GetMovDisAfterAtk();
 		// A negative distance means stepping back: the magnitude is kept and reverse flips both
 		// the movement and the animation.
