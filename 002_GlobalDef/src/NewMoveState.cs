@@ -62,10 +62,9 @@ class NewMoveState : BaseState
 
     public bool UpdateDelegate()
     {
-        setDir(1);
+        setDir(mov_type);
         float speed = m_char.GetMoveSpeed();
-        // The character walks along its current facing, set by setDir(1), at the run speed;
-        // mov_type is not read.
+        // The character walks along its current facing, set by setDir(mov_type), at the run speed.
         m_char.Move(m_char.GetCurDir(), speed);
         return true;
     }
