@@ -41,7 +41,7 @@ public class PvpSearchTarget : BaseState
             if (m_char.IsPlayer() || m_char.IsEnemyPlayer())
             {
                 _target = GetPlayer();
-                if (!_target.CanBeAtk())
+                if (_target == null || !_target.CanBeAtk())
                 {
                     _target = null;
                 }
