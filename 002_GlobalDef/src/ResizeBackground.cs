@@ -31,7 +31,7 @@ public class ResizeBackground : MonoBehaviour {
         // running Execute twice compounds.
         if (beResizeByWidth)
         {
-            float scale = len / cameraWidth;
+            float scale = otherRatio / (720 * uiRatio);
             tex.height = (int)((float)tex.height * scale);
             tex.width = (int)((float)tex.width * scale);
         }
