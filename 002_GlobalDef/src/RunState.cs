@@ -71,6 +71,7 @@ class RunState : BaseState
         }
         
         PlayAnimation("run");
+        InitHint();
         
         walkDis = m_char.GetWalkDis();
         atkDis = m_char.GetAtkDis();
