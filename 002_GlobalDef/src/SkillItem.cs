@@ -148,7 +148,7 @@ public class SkillItem
     /// </summary>
     public void SetCDByBuff(float percent, float num)
     {
-        float rate = this.curCD / maxCD;
+        float rate = maxCD > 0.0f ? this.curCD / maxCD : 0.0f;
         maxCD = data.cd * (1.0f + percent) + num * 0.01f;
         curCD = maxCD * rate;
     }
