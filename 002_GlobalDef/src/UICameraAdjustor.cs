@@ -14,6 +14,7 @@ public class UICameraAdjustor : MonoBehaviour
     {
         device_width = Screen.width;
         device_height = Screen.height;
+        SetCameraSize();
     }
 
     private void SetCameraSize()
