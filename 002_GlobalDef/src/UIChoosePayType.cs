@@ -11,12 +11,18 @@ public class UIChoosePayType : MonoBehaviour
 	
 	private List<GameObject> Icons = new List<GameObject>();
 	
+	private bool uiBuilt = false;
+	
 	
 	/// <summary>
-	/// Shows one default entry when first started.
+	/// Shows one default entry when first started, unless entries were already shown.
 	/// </summary>
 	void Start()
 	{
+		if(uiBuilt)
+		{
+			return;
+		}
 		int[] typelist = {1};
 		UpdateUI(typelist);
 	}
@@ -42,6 +48,7 @@ public class UIChoosePayType : MonoBehaviour
 	/// </summary>
 	public void UpdateUI(int[] typeArray)
 	{
+		uiBuilt = true;
 		int typeNum = typeArray.Length;
 		int iconCount = Icons.Count;
 		
