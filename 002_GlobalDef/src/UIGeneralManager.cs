@@ -231,9 +231,9 @@ public class UIGeneralManager : MonoBehaviour
             }
         }
 
-        // This passes a hero index into SelectHero(int), which looks it up as a pool slot; the two
-        // match only when the two-pass order leaves that hero in place.
-        SelectHero(m_curHeroIdx);
+        // m_curHero was set by SetHeroItemData to the head showing m_curHeroIdx, whatever its pool
+        // slot.
+        SelectHero(m_curHero);
 
         // add the button to lotto UI at the end of the list
         btnLottery = KMTools.AddChild<Transform>(m_gridGameObj, m_prbBtnLottery).gameObject;
