@@ -68,7 +68,7 @@ public class UIGeneralManual : MonoBehaviour {
 		if (!bCreate)
 		{
 			bCreate = true;
-			// Only resets buttons and filter state; nothing here calls CreateList.
+			// Resets buttons and filter state, then builds the list.
 			OnRoleButtonClick();
 		}
 	}
@@ -80,6 +80,7 @@ public class UIGeneralManual : MonoBehaviour {
 		// Filter values start at 1 each time the mode is chosen.
 		curRoleType = 1;
 		curShowMode = SHOW_MODE.ROLE;
+		CreateList();
 	}
     //国家单击
 	public void OnContryButtonClick()
@@ -88,6 +89,7 @@ public class UIGeneralManual : MonoBehaviour {
 		contryBtn.spriteName = SELECT_IMG;
 		curContryType = 1;
 		curShowMode = SHOW_MODE.COUNTRY;
+		CreateList();
 	}
 	
 	private void CreateList()
