@@ -249,6 +249,11 @@ public class UIGeneralUpgrade : MonoBehaviour
         mainHero.SetHero(idx);
 
         // 清除之前选择
+        foreach (var pair in otherHeroHead)
+        {
+            pair.Value.SetUpgradeSelect(false);
+        }
+        otherHeroHead.Clear();
         int count = otherLst.Count;
         int i = 0;
         for (i = 0; i < count; i++)
