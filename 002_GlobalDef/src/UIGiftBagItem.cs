@@ -278,7 +278,7 @@ public class UIGiftBagItem : UIBaseItem
 						SafeGameObject.SetActiveSafe (diamondObj, true);
 				}
 		
-				if (diamondPrice) {
+				if (diamondPrice && item != null) {
 						diamondPrice.text = item.Price.ToString ();					
 				}
 		
