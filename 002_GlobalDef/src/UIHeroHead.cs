@@ -318,7 +318,7 @@ public class UIHeroHead : MonoBehaviour {
                 Vector3 pos = Vector3.zero;
                 float Distance = m_stars[0].GetComponent<UISprite>().localSize.x;
 
-                float left = (num - 1) * Distance / 2f;
+                float left = -(num - 1) * Distance / 2f;
 
                 for(i=0;i<num;i++)
                 {
