@@ -45,8 +45,8 @@ public class UISetTaskHero : MonoBehaviour
                 Vector2 s_currentPos = UICamera.lastTouchPosition;
                 // The pointer counts as still if either axis moved less than 10 pixels, so
                 // movement along only one axis still allows a long click.
-                if (s_currentPos.x - startPos.x < 10 ||
-                   s_currentPos.y - startPos.y < 10)
+                if (Mathf.Abs(s_currentPos.x - startPos.x) < 10 ||
+                   Mathf.Abs(s_currentPos.y - startPos.y) < 10)
                 {
                     OnLongClick();
                 }
