@@ -108,8 +108,9 @@ public class UIShopManager : MonoBehaviour {
         if (GeneralShowUI.instance != null)
             GeneralShowUI.instance.hideGeneral();
 
-        // This line needs GeneralShowUI.instance to be non-null, unlike the guarded call above.
-        SafeGameObject.SetActiveSafe(GeneralShowUI.instance.sceneGameObj, false);
+        // Like the call above, this line runs only when GeneralShowUI.instance exists.
+        if (GeneralShowUI.instance != null)
+            SafeGameObject.SetActiveSafe(GeneralShowUI.instance.sceneGameObj, false);
 		
 		if( tipObj )
 		{
