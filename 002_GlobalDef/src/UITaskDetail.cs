@@ -125,7 +125,11 @@ public class UITaskDetail : MonoBehaviour
     /// </summary>
     void OnDisable()
     {
-        FortressTaskManager.instance.GetTask(taskId).ResetHero(false);
+        FortressTask task = FortressTaskManager.instance.GetTask(taskId);
+        if (task != null)
+        {
+            task.ResetHero(false);
+        }
         needUpdate = true;
     }
 	
@@ -256,6 +260,7 @@ public class UITaskDetail : MonoBehaviour
         int skillCount = Skills.Length;
         string[] names = new string[4];
         string[] descs = new string[4];
+        bool[] fits = new bool[4];
         int count = 0;
         bool fit = false;
 
@@ -268,6 +273,7 @@ public class UITaskDetail : MonoBehaviour
             }
             names[count] = GetLimitName(i, task.limitSkillIds[i]);
             descs[count] = GetLimitDesc(i, task.limitSkillIds[i]);
+            fits[count] = task.limitSkillFits[i] > 0;
             count++;
         }
 
@@ -285,9 +291,8 @@ public class UITaskDetail : MonoBehaviour
                 limit.desc = descs[i];
                 limit.CloseDesc();
 
-                // Fit flags are read by icon position, not by category index. These match only
-                // when the requirements with id 0 are trailing ones.
-                fit = task.limitSkillFits[i] > 0 ? true : false;
+                // Fit flags are collected by category index together with names and descs.
+                fit = fits[i];
                 limit.SetFit(fit);
             }
         }
