@@ -24,10 +24,14 @@ public class UserData : MonoBehaviour
 
     /// <summary>
     /// Unity runs MonoBehaviour constructors itself, possibly more than once and off the main flow,
-    /// so initData here reads PlayerPrefsX and static tables at construction time. Those tables and
+    /// so initData runs in Awake, which reads PlayerPrefsX and static tables. Those tables and
     /// InitData must already be usable when the component is created.
     /// </summary>
     public UserData()
+    {
+    }
+
+    private void Awake()
     {
         initData();
         Application.targetFrameRate = 45;
