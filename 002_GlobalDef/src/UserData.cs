@@ -1565,17 +1565,14 @@ public class UserData : MonoBehaviour
 
     /// <summary>
     /// Rolls 0–9999 against cumulative probabilities and skips yesterday's herb. If nothing
-    /// matches, it falls back to the first medicine ID. The seed comes from Time.time, so rolls
-    /// made within the same second of play can repeat.
+    /// matches, it falls back to the first medicine ID.
     /// </summary>
     private void ResetLotteryMedicineID()
     {
         //保存上次随机到的参数
         int lastRan = dailyLotteryMedicineID;
 
-        //重置random的种子（必要） 
         dailyLotteryMedicineID = (int)GlobalData.FUNCTION_MEDICINE_ID[0];
-        UnityEngine.Random.seed = (int)(Time.time);
         int ran = UnityEngine.Random.Range(0, 10000);
         int tmepChance = 0;
         for (int i = 0; i < (int)GlobalDef.GlobalMedicineDef.GLOBAL_MEDICINE_MAX; ++i)
