@@ -38,7 +38,6 @@ public class HeroManager : MonoBehaviour
 	public HeroManager()
 	{
 		isDirty = false;
-		m_extractionData.InitData();
 	}
 	
 	#region 公共操作
@@ -116,6 +115,7 @@ public class HeroManager : MonoBehaviour
     private void Awake()
     {
         HeroManager.instance = this;
+        m_extractionData.InitData();
     }
     private void Start()
     {
