@@ -784,7 +784,7 @@ public class ActivityDataManager
 
     private void SaveDataNew(bool bWrite = true)
     {
-        PlayerPrefsX.SetIntArray(UserDataDef.UserProName[102], serializeArrData());
+        PlayerPrefsX.SetIntArray(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_ACTIVITY], serializeArrData());
 
         // Passing false leaves the array set but not yet written out by GlobalFunc.SaveData.
         if (bWrite)
@@ -815,7 +815,7 @@ public class ActivityDataManager
 
     private void ReadDataNew()
     {
-        string PlayProName = UserDataDef.UserProName[102];
+        string PlayProName = UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_ACTIVITY];
         if (PlayerPrefsX.hasKey(PlayProName))
         {
             int[] arr = PlayerPrefsX.GetIntArray(PlayProName);

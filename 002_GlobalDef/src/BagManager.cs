@@ -63,17 +63,17 @@ public class BagManager : MonoBehaviour
 		switch (itemType)
 		{
 		case 0:
-			PlayerPrefsX.SetIntArray(UserDataDef.UserProName[15], normalBag.serializeArrData());
+			PlayerPrefsX.SetIntArray(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_NORMAL_BAG], normalBag.serializeArrData());
 			break;
 		case GlobalDef.UD_PRICE_TYPE_EQUIPMENT:
-			PlayerPrefsX.SetIntArray(UserDataDef.UserProName[16], equipmentBag.serializeArrData());
-			PlayerPrefsX.SetIntArray(UserDataDef.UserProName[112], equipmentBag.serializeArrData2());
+			PlayerPrefsX.SetIntArray(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_EQUIPMENT_BAG], equipmentBag.serializeArrData());
+			PlayerPrefsX.SetIntArray(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_EQUIPMENT_MOREDATA], equipmentBag.serializeArrData2());
 			break;
 		case GlobalDef.UD_PRICE_TYPE_MATERIAL:
-			PlayerPrefsX.SetIntArray(UserDataDef.UserProName[17], materialBag.serializeArrData());
+			PlayerPrefsX.SetIntArray(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_MATERIAL_BAG], materialBag.serializeArrData());
 			break;
 		case GlobalDef.UD_PRICE_TYPE_POTION:
-			PlayerPrefsX.SetIntArray(UserDataDef.UserProName[14], potionBag.serializeArrData());
+			PlayerPrefsX.SetIntArray(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_MEDICINE_BAG], potionBag.serializeArrData());
 			break;
 		}
 		GlobalFunc.SaveData();

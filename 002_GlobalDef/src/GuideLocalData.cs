@@ -3,7 +3,7 @@ using ProtoBuf;
 
 /// <summary>
 /// Keeps tutorial progress, one flag per module (0 = not done, above 0 = done), saved as an int
-/// array under UserProName[66].
+/// array under UserProName[(int)GlobalDef.UserPro.PRO_GUIDE_DATA].
 /// </summary>
 public class GuideLocalData : MonoBehaviour {
 
@@ -78,13 +78,13 @@ public class GuideLocalData : MonoBehaviour {
     }
 
     public void saveData() {
-        PlayerPrefsX.SetIntArray(UserDataDef.UserProName[66], module_finished);
+        PlayerPrefsX.SetIntArray(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_GUIDE_DATA], module_finished);
         GlobalFunc.SaveData();
     }
 
     public void readData() {
-        if (PlayerPrefsX.hasKey(UserDataDef.UserProName[66])) {
-            int[] tempInt = PlayerPrefsX.GetIntArray(UserDataDef.UserProName[66]);
+        if (PlayerPrefsX.hasKey(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_GUIDE_DATA])) {
+            int[] tempInt = PlayerPrefsX.GetIntArray(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_GUIDE_DATA]);
             // Only the overlap is copied, so a stored array that is shorter or longer than 20
             // still loads; missing entries keep their current values.
             for (int i = 0; i < tempInt.Length && i < module_finished.Length; i++) {

@@ -655,15 +655,15 @@ public class HeroManager : MonoBehaviour
         }
 
         int idx = this.GeneralDict.Count;
-        if (PlayerPrefsX.hasKey(UserDataDef.UserProName[71]))
+        if (PlayerPrefsX.hasKey(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_HEROCOUNT]))
         {
-            hero.guid = PlayerPrefsX.GetInt(UserDataDef.UserProName[71]);
-            PlayerPrefsX.SetInt(UserDataDef.UserProName[71], hero.guid + 1);
+            hero.guid = PlayerPrefsX.GetInt(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_HEROCOUNT]);
+            PlayerPrefsX.SetInt(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_HEROCOUNT], hero.guid + 1);
         }
         else
         {
             hero.guid = 0;
-            PlayerPrefsX.SetInt(UserDataDef.UserProName[71], 1);
+            PlayerPrefsX.SetInt(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_HEROCOUNT], 1);
         }
 
         this.addHero(idx, hero);
@@ -829,8 +829,8 @@ public class HeroManager : MonoBehaviour
 		int[] arrData	= lhData.serializeArrData();
         int[] arrData2 = lhData.serializeArrData2();
 
-		PlayerPrefsX.SetIntArray(UserDataDef.UserProName[11], (int[])arrData );
-        PlayerPrefsX.SetIntArray(UserDataDef.UserProName[113], (int[])arrData2);
+		PlayerPrefsX.SetIntArray(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_MAINHERO], (int[])arrData );
+        PlayerPrefsX.SetIntArray(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_MAINHERO_EQUIPMENT_MOREDATA], (int[])arrData2);
 		
 		GlobalFunc.SaveData();
 	}
@@ -867,7 +867,7 @@ public class HeroManager : MonoBehaviour
 
                     int[] arrData = lgData.serializeArrData();
 
-                    PlayerPrefsX.SetIntArray(UserDataDef.UserProName[12] + nNum, (int[])arrData);
+                    PlayerPrefsX.SetIntArray(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_GENERAL] + nNum, (int[])arrData);
 
                     ++nNum;
                 }
@@ -892,9 +892,9 @@ public class HeroManager : MonoBehaviour
 		int idx = 0;
 		while(true)
 		{
-			if(PlayerPrefsX.hasKey(UserDataDef.UserProName[12]+idx))
+			if(PlayerPrefsX.hasKey(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_GENERAL]+idx))
 			{
-				PlayerPrefsX.DeleteKey(UserDataDef.UserProName[12]+idx);
+				PlayerPrefsX.DeleteKey(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_GENERAL]+idx);
 			}else
 			{
 				break;

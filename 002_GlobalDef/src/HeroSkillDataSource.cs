@@ -178,7 +178,7 @@ public class HeroSkillDataSource
             arr2[i] = data[i];
         }
 
-        PlayerPrefsX.SetIntArray(UserDataDef.UserProName[38], arr2);
+        PlayerPrefsX.SetIntArray(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_ALL_SKILL_DATA], arr2);
 
         int[] arr1 = new int[m_equipSkills.Count];
         for (int i = 0; i < m_equipSkills.Count; i++)
@@ -186,7 +186,7 @@ public class HeroSkillDataSource
             arr1[i] = m_equipSkills[i];
         }
 
-        PlayerPrefsX.SetIntArray(UserDataDef.UserProName[39], arr1);
+        PlayerPrefsX.SetIntArray(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_CUR_USE_SKILL_DATA], arr1);
     }
 
     /// <summary>
@@ -200,7 +200,7 @@ public class HeroSkillDataSource
         int m = 0;
         int key = 0, val = 0;
 
-        int[] arr2 = PlayerPrefsX.GetIntArray(UserDataDef.UserProName[38]);
+        int[] arr2 = PlayerPrefsX.GetIntArray(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_ALL_SKILL_DATA]);
         while (m < arr2.Length)
         {
             key = arr2[m++];
@@ -212,7 +212,7 @@ public class HeroSkillDataSource
         // Runs before the equip list is read; only a change here triggers a resave.
         bool bIsNeedResave = CheckGesturSkill();
 
-        int[] arr1 = PlayerPrefsX.GetIntArray(UserDataDef.UserProName[39]);
+        int[] arr1 = PlayerPrefsX.GetIntArray(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_CUR_USE_SKILL_DATA]);
         m_equipSkills.Clear();
 
         for (int i = 0; i < arr1.Length; i++)

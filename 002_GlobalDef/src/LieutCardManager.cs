@@ -398,14 +398,14 @@ public class LieutCardManager : MonoBehaviour {
     void SaveData() {
         // IDs and seen flags are saved as two parallel arrays that must stay the same length and
         // order. LoadData pairs them by index.
-        PlayerPrefsX.SetIntArray(UserDataDef.UserProName[69], localDatas.Keys.ToArray<int>());
-        PlayerPrefsX.SetBoolArray(UserDataDef.UserProName[70], localDatas.Values.ToArray<bool>());
-        PlayerPrefsX.SetBoolArray(UserDataDef.UserProName[82], new bool[] { isRedPoint });
+        PlayerPrefsX.SetIntArray(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_LIEUTCARD], localDatas.Keys.ToArray<int>());
+        PlayerPrefsX.SetBoolArray(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_LIEUTCARD_ISTIP], localDatas.Values.ToArray<bool>());
+        PlayerPrefsX.SetBoolArray(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_LIEUTCARD_REDPOINT], new bool[] { isRedPoint });
     }
     public void LoadData() {
         localDatas.Clear();
-        int[] ids = PlayerPrefsX.GetIntArray(UserDataDef.UserProName[69]);
-        bool[] isReads = PlayerPrefsX.GetBoolArray(UserDataDef.UserProName[70]);
+        int[] ids = PlayerPrefsX.GetIntArray(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_LIEUTCARD]);
+        bool[] isReads = PlayerPrefsX.GetBoolArray(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_LIEUTCARD_ISTIP]);
         // If the flags array is shorter than the IDs array, this throws; duplicate IDs also throw.
         for (int i = 0; i < ids.Length; i++) {
             localDatas.Add(ids[i], isReads[i]);
@@ -414,7 +414,7 @@ public class LieutCardManager : MonoBehaviour {
             ResetLocal();
         }
         if (!isRefreshRedPointByUpdate) { //清空后获取新的红点数据后不再更新红点数据
-            bool[] redPointDatas = PlayerPrefsX.GetBoolArray(UserDataDef.UserProName[82]);
+            bool[] redPointDatas = PlayerPrefsX.GetBoolArray(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_LIEUTCARD_REDPOINT]);
             if (redPointDatas != null && redPointDatas.Length > 0) {
                 this.isRedPoint = redPointDatas[0];
             }

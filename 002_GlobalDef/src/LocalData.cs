@@ -19,32 +19,32 @@ public class LocalData
 	{
 		PlayerPrefsX.SetString("version", ChannelMgr.GetInstance().versionName);
 		UserData instance = MonoInstancePool.getInstance<UserData>(true, null);
-		PlayerPrefsX.SetInt(UserDataDef.UserProName[1], (int)instance.gold);
-		PlayerPrefsX.SetInt(UserDataDef.UserProName[2], (int)instance.diamond);
-		PlayerPrefsX.SetInt(UserDataDef.UserProName[3], instance.level);
-		PlayerPrefsX.SetInt(UserDataDef.UserProName[4], (int)instance.exp);
+		PlayerPrefsX.SetInt(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_GOLD], (int)instance.gold);
+		PlayerPrefsX.SetInt(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_DIAMOND], (int)instance.diamond);
+		PlayerPrefsX.SetInt(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_LEVEL], instance.level);
+		PlayerPrefsX.SetInt(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_EXP], (int)instance.exp);
 		PlayerPrefsX.SetInt(UserDataDef.UserProName[5], (int)instance.vipLevel);
 		PlayerPrefsX.SetInt(UserDataDef.UserProName[6], (int)instance.vipExp);
-		PlayerPrefsX.SetString(UserDataDef.UserProName[7], instance.guid.ToString());
-		PlayerPrefsX.SetString(UserDataDef.UserProName[8], instance.token);
-		PlayerPrefsX.SetString(UserDataDef.UserProName[9], instance.userName);
+		PlayerPrefsX.SetString(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_GUID], instance.guid.ToString());
+		PlayerPrefsX.SetString(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_TOKEN], instance.token);
+		PlayerPrefsX.SetString(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_USERNAME], instance.userName);
 		instance.SaveLotteryData();
-		PlayerPrefsX.SetIntArray(UserDataDef.UserProName[13], instance.TrainSkillLevel);
-		PlayerPrefsX.SetFloat(UserDataDef.UserProName[40], (float)instance.soundVolome);
-		PlayerPrefsX.SetFloat(UserDataDef.UserProName[41], (float)instance.backGroundVolome);
+		PlayerPrefsX.SetIntArray(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_TRAINSKILL_LEVEL], instance.TrainSkillLevel);
+		PlayerPrefsX.SetFloat(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_SOUND_VOLOME], (float)instance.soundVolome);
+		PlayerPrefsX.SetFloat(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_BACK_GROUND_SOUND_VOLOME], (float)instance.backGroundVolome);
 		PlayerPrefsX.SetInt(UserDataDef.UserProName[77], instance.buyGoldEquip_1);
 		PlayerPrefsX.SetInt(UserDataDef.UserProName[78], instance.buyGoldEquip_2);
 		PlayerPrefsX.SetInt(UserDataDef.UserProName[79], instance.tryGoldEquip_1);
 		PlayerPrefsX.SetInt(UserDataDef.UserProName[80], instance.functionClose);
-		PlayerPrefsX.SetInt(UserDataDef.UserProName[81], instance.functionUse);
-		PlayerPrefsX.SetBool(UserDataDef.UserProName[83], instance.soundSwitch);
-		PlayerPrefsX.SetBool(UserDataDef.UserProName[84], instance.backgroundSoundSwitch);
-		PlayerPrefsX.SetBool(UserDataDef.UserProName[85], instance.screenQualitylSwitch);
-		PlayerPrefsX.SetInt(UserDataDef.UserProName[86], instance.statisticVersion);
-		PlayerPrefsX.SetInt(UserDataDef.UserProName[91], (int)instance.pvp_money);
-		PlayerPrefsX.SetInt(UserDataDef.UserProName[115], (int)instance.jieji_money);
-		PlayerPrefsX.SetBool(UserDataDef.UserProName[116], (bool)instance.jieji_isfree);
-		PlayerPrefsX.SetInt(UserDataDef.UserProName[117], (int)instance.stamina);
+		PlayerPrefsX.SetInt(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_FUNC_USE], instance.functionUse);
+		PlayerPrefsX.SetBool(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_SOUND_SWITCH], instance.soundSwitch);
+		PlayerPrefsX.SetBool(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_BACKGROUND_SOUND_SWITCH], instance.backgroundSoundSwitch);
+		PlayerPrefsX.SetBool(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_SCREEN_QUALITY_SWITCH], instance.screenQualitylSwitch);
+		PlayerPrefsX.SetInt(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_STATISTIC_VERSION], instance.statisticVersion);
+		PlayerPrefsX.SetInt(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_PVP_MONEY], (int)instance.pvp_money);
+		PlayerPrefsX.SetInt(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_JIEJI_MONEY], (int)instance.jieji_money);
+		PlayerPrefsX.SetBool(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_JIEJI_FREE], (bool)instance.jieji_isfree);
+		PlayerPrefsX.SetInt(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_STAMINA], (int)instance.stamina);
 
 		instance.SaveClearLevel();
 
@@ -61,24 +61,24 @@ public class LocalData
 	public void saveEmailAndPassword()
 	{
 		Debug.Log("save email:" + UserData.instance.email);
-		PlayerPrefsX.SetString(UserDataDef.UserProName[74], UserData.instance.email);
-		PlayerPrefsX.SetString(UserDataDef.UserProName[10], UserData.instance.passWord);
+		PlayerPrefsX.SetString(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_EMAIL], UserData.instance.email);
+		PlayerPrefsX.SetString(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_PASSWORD], UserData.instance.passWord);
 
 		Debug.Log("save guid:" + UserData.instance.guid);
-		PlayerPrefsX.SetString(UserDataDef.UserProName[7], UserData.instance.guid.ToString());
-		PlayerPrefsX.SetString(UserDataDef.UserProName[8], UserData.instance.token);
+		PlayerPrefsX.SetString(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_GUID], UserData.instance.guid.ToString());
+		PlayerPrefsX.SetString(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_TOKEN], UserData.instance.token);
 
-		PlayerPrefsX.SetInt(UserDataDef.UserProName[75], 1);
+		PlayerPrefsX.SetInt(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_EXIST_LOCAL_ACCOUNT], 1);
 		PlayerPrefsX.Save();
 	}
 
 	public void saveGuidAndToken()
 	{
 		Debug.Log("save guid:" + UserData.instance.guid);
-		PlayerPrefsX.SetString(UserDataDef.UserProName[7], UserData.instance.guid.ToString());
-		PlayerPrefsX.SetString(UserDataDef.UserProName[8], UserData.instance.token);
+		PlayerPrefsX.SetString(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_GUID], UserData.instance.guid.ToString());
+		PlayerPrefsX.SetString(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_TOKEN], UserData.instance.token);
 
-		PlayerPrefsX.SetInt(UserDataDef.UserProName[75], 1);
+		PlayerPrefsX.SetInt(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_EXIST_LOCAL_ACCOUNT], 1);
 		PlayerPrefsX.Save();
 	}
 
@@ -91,7 +91,7 @@ public class LocalData
 	public void saveTrainSkill()
 	{
 		UserData instance = MonoInstancePool.getInstance<UserData>(true, null);
-		PlayerPrefsX.SetIntArray(UserDataDef.UserProName[13], instance.TrainSkillLevel);
+		PlayerPrefsX.SetIntArray(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_TRAINSKILL_LEVEL], instance.TrainSkillLevel);
 	}
 
 	public void SaveData()
@@ -102,19 +102,19 @@ public class LocalData
 		LocalHeroData localHeroData = mainHero.localHeroData();
 		int[] array = localHeroData.serializeArrData();
 		int[] val = localHeroData.serializeArrData2();
-		PlayerPrefsX.SetIntArray(UserDataDef.UserProName[11], array);
-		PlayerPrefsX.SetIntArray(UserDataDef.UserProName[113], val);
+		PlayerPrefsX.SetIntArray(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_MAINHERO], array);
+		PlayerPrefsX.SetIntArray(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_MAINHERO_EQUIPMENT_MOREDATA], val);
 		int curGeneralIdx = HeroManager.instance.curGeneralIdx;
-		PlayerPrefsX.SetInt(UserDataDef.UserProName[24], curGeneralIdx);
+		PlayerPrefsX.SetInt(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_CURFIGHT_USEGENERAL], curGeneralIdx);
 		int value = (!HeroManager.instance.bHasNewGeneral) ? 0 : 1;
-		PlayerPrefsX.SetInt(UserDataDef.UserProName[25], value);
+		PlayerPrefsX.SetInt(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_HAS_NEW_GENERAL], value);
 		int generalCount = MonoInstancePool.getInstance<HeroManager>(true, null).getGeneralCount();
 		for (int i = 0; i < generalCount; i++)
 		{
 			HeroData generalHeroByIdx = HeroManager.instance.getGeneralHeroByIdx(i);
 			LocalGeneralData localGeneralData = generalHeroByIdx.localGeneralData();
 			int[] value2 = localGeneralData.serializeArrData();
-			PlayerPrefsX.SetIntArray(UserDataDef.UserProName[12] + i, value2);
+			PlayerPrefsX.SetIntArray(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_GENERAL] + i, value2);
 		}
 		FortressTaskManager.instance.SaveData();
 		MonoInstancePool.getInstance<GuideLocalData>(true, null).saveData();
@@ -122,15 +122,15 @@ public class LocalData
 		BagStruct bagByType2 = MonoInstancePool.getInstance<BagManager>(true, null).getBagByType(0);
 		EquipmentBag equipmentBag = MonoInstancePool.getInstance<BagManager>(true, null).getEquipmentBag();
 		BagStruct bagByType3 = MonoInstancePool.getInstance<BagManager>(true, null).getBagByType(2);
-		PlayerPrefsX.SetIntArray(UserDataDef.UserProName[14], bagByType.serializeArrData());
-		PlayerPrefsX.SetIntArray(UserDataDef.UserProName[15], bagByType2.serializeArrData());
-		PlayerPrefsX.SetIntArray(UserDataDef.UserProName[16], equipmentBag.serializeArrData());
-		PlayerPrefsX.SetIntArray(UserDataDef.UserProName[17], bagByType3.serializeArrData());
-		PlayerPrefsX.SetIntArray(UserDataDef.UserProName[112], equipmentBag.serializeArrData2());
+		PlayerPrefsX.SetIntArray(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_MEDICINE_BAG], bagByType.serializeArrData());
+		PlayerPrefsX.SetIntArray(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_NORMAL_BAG], bagByType2.serializeArrData());
+		PlayerPrefsX.SetIntArray(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_EQUIPMENT_BAG], equipmentBag.serializeArrData());
+		PlayerPrefsX.SetIntArray(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_MATERIAL_BAG], bagByType3.serializeArrData());
+		PlayerPrefsX.SetIntArray(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_EQUIPMENT_MOREDATA], equipmentBag.serializeArrData2());
 		instance.SaveLotteryData();
 		EndLessManager.instance.saveData();
 		HeroSkillDataSource.instance.SaveData();
-		PlayerPrefsX.SetInt(UserDataDef.UserProName[0], 1);
+		PlayerPrefsX.SetInt(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_HASDATA], 1);
 		HeadSetting.instance.SaveData(false);
 		DataStatistics.instance.SaveLocalData();
 		AchievementDataManager.instance.saveData();
@@ -206,13 +206,13 @@ public class LocalData
 		case GlobalDef.UserPro.PRO_CURFIGHT_USEGENERAL:
 			{
 				int curGeneralIdx = HeroManager.instance.curGeneralIdx;
-				PlayerPrefsX.SetInt(UserDataDef.UserProName[24], curGeneralIdx);
+				PlayerPrefsX.SetInt(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_CURFIGHT_USEGENERAL], curGeneralIdx);
 				break;
 			}
 		case GlobalDef.UserPro.PRO_HAS_NEW_GENERAL:
 			{
 				int value = (!HeroManager.instance.bHasNewGeneral) ? 0 : 1;
-				PlayerPrefsX.SetInt(UserDataDef.UserProName[25], value);
+				PlayerPrefsX.SetInt(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_HAS_NEW_GENERAL], value);
 				break;
 			}
 		case GlobalDef.UserPro.PRO_TASK_DATAS:
@@ -250,7 +250,7 @@ public class LocalData
 
 	public bool HasData()
 	{
-		return this.hasKey(UserDataDef.UserProName[0]);
+		return this.hasKey(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_HASDATA]);
 	}
 
 	public void readData(bool isFore = false)
@@ -289,34 +289,34 @@ public class LocalData
 		
 		DataStatistics.instance.ReadLocalData();
 
-		if (this.hasKey(UserDataDef.UserProName[1]))
+		if (this.hasKey(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_GOLD]))
 		{
-			instance.gold = PlayerPrefsX.GetInt(UserDataDef.UserProName[1]);
+			instance.gold = PlayerPrefsX.GetInt(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_GOLD]);
 		}
-		if (this.hasKey(UserDataDef.UserProName[2]))
+		if (this.hasKey(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_DIAMOND]))
 		{
-			instance.diamond = PlayerPrefsX.GetInt(UserDataDef.UserProName[2]);
+			instance.diamond = PlayerPrefsX.GetInt(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_DIAMOND]);
 		}
-		if (this.hasKey(UserDataDef.UserProName[91]))
+		if (this.hasKey(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_PVP_MONEY]))
 		{
-			instance.pvp_money = PlayerPrefsX.GetInt(UserDataDef.UserProName[91]);
+			instance.pvp_money = PlayerPrefsX.GetInt(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_PVP_MONEY]);
 		}
-		if (this.hasKey(UserDataDef.UserProName[115]))
+		if (this.hasKey(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_JIEJI_MONEY]))
 		{
-			instance.jieji_money = PlayerPrefsX.GetInt(UserDataDef.UserProName[115]);
+			instance.jieji_money = PlayerPrefsX.GetInt(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_JIEJI_MONEY]);
 		}
-		if (this.hasKey(UserDataDef.UserProName[117]))
+		if (this.hasKey(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_STAMINA]))
 		{
-			instance.stamina = PlayerPrefsX.GetInt(UserDataDef.UserProName[117]);
+			instance.stamina = PlayerPrefsX.GetInt(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_STAMINA]);
 		}
 		else
 		{
 			instance.ResetStamina(false);
 		}
 		instance.ReadClearLevel();
-		if (this.hasKey(UserDataDef.UserProName[116]))
+		if (this.hasKey(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_JIEJI_FREE]))
 		{
-			instance.jieji_isfree = PlayerPrefsX.GetBool(UserDataDef.UserProName[116]);
+			instance.jieji_isfree = PlayerPrefsX.GetBool(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_JIEJI_FREE]);
 		}
 		instance.InitDailyDiamondDrop();
 		if (PVPRankData._instance != null)
@@ -331,17 +331,17 @@ public class LocalData
 		{
 			instance.vipExp = PlayerPrefsX.GetInt(UserDataDef.UserProName[6]);
 		}
-		if (this.hasKey(UserDataDef.UserProName[8]))
+		if (this.hasKey(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_TOKEN]))
 		{
-			instance.token = PlayerPrefsX.GetString(UserDataDef.UserProName[8], string.Empty);
+			instance.token = PlayerPrefsX.GetString(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_TOKEN], string.Empty);
 		}
-		if (this.hasKey(UserDataDef.UserProName[7]))
+		if (this.hasKey(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_GUID]))
 		{
-			instance.guid = Convert.ToInt64(PlayerPrefsX.GetString(UserDataDef.UserProName[7], string.Empty));
+			instance.guid = Convert.ToInt64(PlayerPrefsX.GetString(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_GUID], string.Empty));
 		}
-		if (this.hasKey(UserDataDef.UserProName[9]))
+		if (this.hasKey(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_USERNAME]))
 		{
-			instance.userName = PlayerPrefsX.GetString(UserDataDef.UserProName[9], string.Empty);
+			instance.userName = PlayerPrefsX.GetString(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_USERNAME], string.Empty);
 		}
 		if (this.hasKey(UserDataDef.UserProName[77]))
 		{
@@ -359,20 +359,20 @@ public class LocalData
 		{
 			instance.functionClose = PlayerPrefsX.GetInt(UserDataDef.UserProName[80]);
 		}
-		if (this.hasKey(UserDataDef.UserProName[81]))
+		if (this.hasKey(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_FUNC_USE]))
 		{
-			instance.functionUse = PlayerPrefsX.GetInt(UserDataDef.UserProName[81]);
+			instance.functionUse = PlayerPrefsX.GetInt(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_FUNC_USE]);
 		}
-		string str = PlayerPrefsX.GetString(UserDataDef.UserProName[74], string.Empty);
+		string str = PlayerPrefsX.GetString(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_EMAIL], string.Empty);
 
 		Debug.Log("read email:" + str + " guid:" + instance.guid);
-		if (this.hasKey(UserDataDef.UserProName[74]))
+		if (this.hasKey(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_EMAIL]))
 		{
 			instance.email = str;
 		}
-		if (this.hasKey(UserDataDef.UserProName[10]))
+		if (this.hasKey(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_PASSWORD]))
 		{
-			instance.passWord = PlayerPrefsX.GetString(UserDataDef.UserProName[10], string.Empty);
+			instance.passWord = PlayerPrefsX.GetString(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_PASSWORD], string.Empty);
 		}
 		instance.ReadLotteryData();
 		instance.ReadMedicineData();
@@ -381,14 +381,14 @@ public class LocalData
 		LieutCardManager.instance.LoadData();
 		
 		//读取英雄数据
-		if (this.hasKey(UserDataDef.UserProName[11]) )
+		if (this.hasKey(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_MAINHERO]) )
 		{
-			int[] arr = PlayerPrefsX.GetIntArray(UserDataDef.UserProName[11]);
+			int[] arr = PlayerPrefsX.GetIntArray(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_MAINHERO]);
 			LocalHeroData localHeroData = new LocalHeroData();
 			int[] arr2 = null;
-			if (hasKey(UserDataDef.UserProName[113]))
+			if (hasKey(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_MAINHERO_EQUIPMENT_MOREDATA]))
 			{
-				arr2 = PlayerPrefsX.GetIntArray(UserDataDef.UserProName[113]);
+				arr2 = PlayerPrefsX.GetIntArray(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_MAINHERO_EQUIPMENT_MOREDATA]);
 			}
 			localHeroData.parseArrData(arr, arr2);
 			HeroData heroData = MonoInstancePool.getInstance<HeroManager>(true, null).getMainHero();
@@ -403,25 +403,25 @@ public class LocalData
 			heroData.parseHeroLocalData(localHeroData);
 		}
 
-		if (PlayerPrefsX.hasKey(UserDataDef.UserProName[25]))
+		if (PlayerPrefsX.hasKey(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_HAS_NEW_GENERAL]))
 		{
-			int num3 = PlayerPrefsX.GetInt(UserDataDef.UserProName[25]);
+			int num3 = PlayerPrefsX.GetInt(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_HAS_NEW_GENERAL]);
 			HeroManager.instance.bHasNewGeneral = ((num3 != 1) ? false : true);
 		}
 
-		int num4 = PlayerPrefsX.GetInt(UserDataDef.UserProName[24]);
+		int num4 = PlayerPrefsX.GetInt(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_CURFIGHT_USEGENERAL]);
 		MonoInstancePool.getInstance<HeroManager>(true, null).curGeneralIdx = num4;
 		
 		//读取副英雄数据
 		int num = 0;
 		int num2 = 0;
-		if (PlayerPrefsX.hasKey(UserDataDef.UserProName[12] + num))
+		if (PlayerPrefsX.hasKey(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_GENERAL] + num))
 		{
 			MonoInstancePool.getInstance<HeroManager>(true, null).clear();
 		}
 		while (true)
 		{
-			string text = UserDataDef.UserProName[12] + num;
+			string text = UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_GENERAL] + num;
 			num++;
 			if (!PlayerPrefsX.hasKey(text))
 			{
@@ -470,37 +470,37 @@ public class LocalData
 			ShopManager.instance.IsFirstChargeForDiamondDoubleAward = PlayerPrefsX.GetBool(UserDataDef.UserProName[56]);
 		}
 		FirstChargeGiftManager.instance.ReadData();
-		if (this.hasKey(UserDataDef.UserProName[13]))
+		if (this.hasKey(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_TRAINSKILL_LEVEL]))
 		{
-			instance.TrainSkillLevel = PlayerPrefsX.GetIntArrayObs(UserDataDef.UserProName[13]);
+			instance.TrainSkillLevel = PlayerPrefsX.GetIntArrayObs(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_TRAINSKILL_LEVEL]);
 		}
 		BagStruct bagByType = MonoInstancePool.getInstance<BagManager>(true, null).getBagByType(3);
 		BagStruct bagByType2 = MonoInstancePool.getInstance<BagManager>(true, null).getBagByType(0);
 		EquipmentBag equipmentBag = MonoInstancePool.getInstance<BagManager>(true, null).getEquipmentBag();
 		BagStruct bagByType3 = MonoInstancePool.getInstance<BagManager>(true, null).getBagByType(2);
-		if (this.hasKey(UserDataDef.UserProName[14]))
+		if (this.hasKey(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_MEDICINE_BAG]))
 		{
-			int[] array = PlayerPrefsX.GetIntArray(UserDataDef.UserProName[14]);
+			int[] array = PlayerPrefsX.GetIntArray(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_MEDICINE_BAG]);
 			bagByType.parseArrData(array, 3);
 		}
-		if (this.hasKey(UserDataDef.UserProName[15]))
+		if (this.hasKey(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_NORMAL_BAG]))
 		{
-			int[] array2 = PlayerPrefsX.GetIntArray(UserDataDef.UserProName[15]);
+			int[] array2 = PlayerPrefsX.GetIntArray(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_NORMAL_BAG]);
 			bagByType2.parseArrData(array2, 0);
 		}
-		if (this.hasKey(UserDataDef.UserProName[16]))
+		if (this.hasKey(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_EQUIPMENT_BAG]))
 		{
-			int[] arr4 = PlayerPrefsX.GetIntArray(UserDataDef.UserProName[16]);
+			int[] arr4 = PlayerPrefsX.GetIntArray(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_EQUIPMENT_BAG]);
 			int[] arr5 = null;
-			if (this.hasKey(UserDataDef.UserProName[112]))
+			if (this.hasKey(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_EQUIPMENT_MOREDATA]))
 			{
-				arr5 = PlayerPrefsX.GetIntArray(UserDataDef.UserProName[112]);
+				arr5 = PlayerPrefsX.GetIntArray(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_EQUIPMENT_MOREDATA]);
 			}
 			equipmentBag.parseArrData(arr4, 1, arr5);
 		}
-		if (this.hasKey(UserDataDef.UserProName[17]))
+		if (this.hasKey(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_MATERIAL_BAG]))
 		{
-			int[] array3 = PlayerPrefsX.GetIntArray(UserDataDef.UserProName[17]);
+			int[] array3 = PlayerPrefsX.GetIntArray(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_MATERIAL_BAG]);
 			bagByType3.parseArrData(array3, 2);
 		}
 		EquipmentSetManager.instance.InitData();
@@ -522,7 +522,7 @@ public class LocalData
 		CornucopiaGiftBagModel.instance.ReadData();
 		Daily6GiftBagModel.instance.ReadData();
 
-		if (this.hasKey(UserDataDef.UserProName[40]))
+		if (this.hasKey(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_SOUND_VOLOME]))
 		{
 			instance.setDefaultVolume();
 		}
@@ -534,17 +534,17 @@ public class LocalData
 		instance.soundSwitch = true;
 		instance.backgroundSoundSwitch = true;
 		instance.screenQualitylSwitch = true;
-		if (this.hasKey(UserDataDef.UserProName[83]))
+		if (this.hasKey(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_SOUND_SWITCH]))
 		{
-			instance.soundSwitch = PlayerPrefsX.GetBool(UserDataDef.UserProName[83]);
+			instance.soundSwitch = PlayerPrefsX.GetBool(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_SOUND_SWITCH]);
 		}
-		if (this.hasKey(UserDataDef.UserProName[84]))
+		if (this.hasKey(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_BACKGROUND_SOUND_SWITCH]))
 		{
-			instance.backgroundSoundSwitch = PlayerPrefsX.GetBool(UserDataDef.UserProName[84]);
+			instance.backgroundSoundSwitch = PlayerPrefsX.GetBool(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_BACKGROUND_SOUND_SWITCH]);
 		}
-		if (this.hasKey(UserDataDef.UserProName[85]))
+		if (this.hasKey(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_SCREEN_QUALITY_SWITCH]))
 		{
-			instance.screenQualitylSwitch = PlayerPrefsX.GetBool(UserDataDef.UserProName[85]);
+			instance.screenQualitylSwitch = PlayerPrefsX.GetBool(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_SCREEN_QUALITY_SWITCH]);
 		}
 		if (ChannelMgr.GetInstance().IsCM())
 		{
@@ -617,12 +617,12 @@ public class LocalData
 		int num2 = 0;
 		while (true)
 		{
-			string key = UserDataDef.UserProName[12] + num2;
+			string key = UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_GENERAL] + num2;
 			if (!PlayerPrefsX.hasKey(key))
 			{
 				break;
 			}
-			Debug.Log(UserDataDef.UserProName[12] + "  " + this.getArrStr(PlayerPrefsX.GetIntArray(key)));
+			Debug.Log(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_GENERAL] + "  " + this.getArrStr(PlayerPrefsX.GetIntArray(key)));
 			num2++;
 		}
 		num++;
