@@ -266,8 +266,7 @@ public class LocalData
 			{
 				if (string.Compare(instance.previousSceneName, "Menu") == 0 || string.Compare(Application.loadedLevelName, "Menu") == 0)
 				{
-					bool flag2 = !AndroidScript.instance.MusicEnabled();
-					if (flag2)
+					if (!AndroidScript.instance.MusicEnabled())
 					{
 						instance.setMusicVolume(0f);
 						instance.setBackGroundMusicVolume(0f);
@@ -405,56 +404,52 @@ public class LocalData
 
 		if (PlayerPrefsX.hasKey(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_HAS_NEW_GENERAL]))
 		{
-			int num3 = PlayerPrefsX.GetInt(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_HAS_NEW_GENERAL]);
-			HeroManager.instance.bHasNewGeneral = ((num3 != 1) ? false : true);
+			HeroManager.instance.bHasNewGeneral = PlayerPrefsX.GetInt(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_HAS_NEW_GENERAL]) == 1;
 		}
 
-		int num4 = PlayerPrefsX.GetInt(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_CURFIGHT_USEGENERAL]);
-		MonoInstancePool.getInstance<HeroManager>(true, null).curGeneralIdx = num4;
+		MonoInstancePool.getInstance<HeroManager>(true, null).curGeneralIdx = PlayerPrefsX.GetInt(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_CURFIGHT_USEGENERAL]);
 		
 		//读取副英雄数据
-		int num = 0;
-		int num2 = 0;
-		if (PlayerPrefsX.hasKey(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_GENERAL] + num))
+		int keyIdx = 0;
+		int generalIdx = 0;
+		if (PlayerPrefsX.hasKey(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_GENERAL] + keyIdx))
 		{
 			MonoInstancePool.getInstance<HeroManager>(true, null).clear();
 		}
 		while (true)
 		{
-			string text = UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_GENERAL] + num;
-			num++;
-			if (!PlayerPrefsX.hasKey(text))
+			string key = UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_GENERAL] + keyIdx;
+			keyIdx++;
+			if (!PlayerPrefsX.hasKey(key))
 			{
 				break;
 			}
-			int[] arr3 = PlayerPrefsX.GetIntArray(text);
 			LocalGeneralData localGeneralData = new LocalGeneralData();
-			localGeneralData.parseArrData(arr3);
+			localGeneralData.parseArrData(PlayerPrefsX.GetIntArray(key));
 
-            HeroData heroData2 = HeroManager.instance.getHeroByGuid(localGeneralData.guid);
+            HeroData existing = HeroManager.instance.getHeroByGuid(localGeneralData.guid);
 
-			if (heroData2 != null)
+			if (existing != null)
 			{
-				bool flag36 = localGeneralData.level > heroData2.level || (localGeneralData.level == heroData2.level && localGeneralData.exp > heroData2.exp);
-				if (flag36)
+				if (localGeneralData.level > existing.level || (localGeneralData.level == existing.level && localGeneralData.exp > existing.exp))
 				{
-					heroData2.parseGeneralLocalData(localGeneralData);
-					EquipmentItem item = new EquipmentItem(new LocalEquipData(heroData2.equipmentId, 0, 0, 0));
-					heroData2.equipmentList.SwitchItem(item, true);
+					existing.parseGeneralLocalData(localGeneralData);
+					EquipmentItem item = new EquipmentItem(new LocalEquipData(existing.equipmentId, 0, 0, 0));
+					existing.equipmentList.SwitchItem(item, true);
 				}
 				continue;
 			}
 
-			HeroData heroData3 = new HeroData();
-			heroData3.cha_type = enCharacterType.CHAR_TYPE_ATTENDANT;
-			heroData3.parseData(localGeneralData.templateID);
-			heroData3.parseGeneralLocalData(localGeneralData);
+			HeroData general = new HeroData();
+			general.cha_type = enCharacterType.CHAR_TYPE_ATTENDANT;
+			general.parseData(localGeneralData.templateID);
+			general.parseGeneralLocalData(localGeneralData);
 
-			EquipmentItem item2 = new EquipmentItem(new LocalEquipData(heroData3.equipmentId, 0, 0, 0));
-			heroData3.equipmentList.SwitchItem(item2, true);
-			MonoInstancePool.getInstance<HeroManager>(true, null).addHero(num2, heroData3);
+			EquipmentItem generalEquip = new EquipmentItem(new LocalEquipData(general.equipmentId, 0, 0, 0));
+			general.equipmentList.SwitchItem(generalEquip, true);
+			MonoInstancePool.getInstance<HeroManager>(true, null).addHero(generalIdx, general);
 
-			num2++;
+			generalIdx++;
 		}
 		FortressTaskManager.instance.ReadData();
 		if (PlayerPrefsX.hasKey(UserDataDef.UserProName[49]))
@@ -480,28 +475,25 @@ public class LocalData
 		BagStruct bagByType3 = MonoInstancePool.getInstance<BagManager>(true, null).getBagByType(2);
 		if (this.hasKey(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_MEDICINE_BAG]))
 		{
-			int[] array = PlayerPrefsX.GetIntArray(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_MEDICINE_BAG]);
-			bagByType.parseArrData(array, 3);
+			bagByType.parseArrData(PlayerPrefsX.GetIntArray(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_MEDICINE_BAG]), 3);
 		}
 		if (this.hasKey(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_NORMAL_BAG]))
 		{
-			int[] array2 = PlayerPrefsX.GetIntArray(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_NORMAL_BAG]);
-			bagByType2.parseArrData(array2, 0);
+			bagByType2.parseArrData(PlayerPrefsX.GetIntArray(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_NORMAL_BAG]), 0);
 		}
 		if (this.hasKey(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_EQUIPMENT_BAG]))
 		{
-			int[] arr4 = PlayerPrefsX.GetIntArray(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_EQUIPMENT_BAG]);
-			int[] arr5 = null;
+			int[] equipArr = PlayerPrefsX.GetIntArray(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_EQUIPMENT_BAG]);
+			int[] equipMoreArr = null;
 			if (this.hasKey(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_EQUIPMENT_MOREDATA]))
 			{
-				arr5 = PlayerPrefsX.GetIntArray(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_EQUIPMENT_MOREDATA]);
+				equipMoreArr = PlayerPrefsX.GetIntArray(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_EQUIPMENT_MOREDATA]);
 			}
-			equipmentBag.parseArrData(arr4, 1, arr5);
+			equipmentBag.parseArrData(equipArr, 1, equipMoreArr);
 		}
 		if (this.hasKey(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_MATERIAL_BAG]))
 		{
-			int[] array3 = PlayerPrefsX.GetIntArray(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_MATERIAL_BAG]);
-			bagByType3.parseArrData(array3, 2);
+			bagByType3.parseArrData(PlayerPrefsX.GetIntArray(UserDataDef.UserProName[(int)GlobalDef.UserPro.PRO_MATERIAL_BAG]), 2);
 		}
 		EquipmentSetManager.instance.InitData();
 		EquipmentExtractionManager.instance.InitData();
@@ -550,8 +542,7 @@ public class LocalData
 		{
 			if (string.Compare(instance.previousSceneName, "Menu") == 0 || string.Compare(Application.loadedLevelName, "Menu") == 0)
 			{
-				bool flag37 = !AndroidScript.instance.MusicEnabled();
-				if (flag37)
+				if (!AndroidScript.instance.MusicEnabled())
 				{
 					instance.setMusicVolume(0f);
 					instance.setBackGroundMusicVolume(0f);
