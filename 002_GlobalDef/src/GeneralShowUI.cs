@@ -238,11 +238,11 @@ public class GeneralShowUI : MonoBehaviour
 	/// </summary>
 	public void setBlack(Transform trans)
 	{
-		Transform transform = trans.FindChild("char");
-		if (null != transform)
+		Transform charTrans = trans.FindChild("char");
+		if (null != charTrans)
 		{
-			Transform transform2 = transform.FindChild("mod");
-			if (null != transform2)
+			Transform mod = charTrans.FindChild("mod");
+			if (null != mod)
 			{
 				Color color = new Color();
 				color.r = 0.16f;
@@ -250,19 +250,19 @@ public class GeneralShowUI : MonoBehaviour
 				color.b = 0.16f;
 				// renderer.material gives this renderer its own material instance, so other models
 				// are not dimmed.
-				transform2.renderer.material.SetColor("_Color", color);
-				Hero componentInChildren = transform.GetComponentInChildren<Hero>();
-				if (null != componentInChildren)
+				mod.renderer.material.SetColor("_Color", color);
+				Hero hero = charTrans.GetComponentInChildren<Hero>();
+				if (null != hero)
 				{
-					Transform transform3 = componentInChildren.m_rightHand.transform.Find("wp");
-					Transform transform4 = componentInChildren.m_leftHand.transform.Find("wp2");
-					if (null != transform3)
+					Transform rightWeapon = hero.m_rightHand.transform.Find("wp");
+					Transform leftWeapon = hero.m_leftHand.transform.Find("wp2");
+					if (null != rightWeapon)
 					{
-						transform3.renderer.material.SetColor("_Color", color);
+						rightWeapon.renderer.material.SetColor("_Color", color);
 					}
-					if (null != transform4)
+					if (null != leftWeapon)
 					{
-						transform4.renderer.material.SetColor("_Color", color);
+						leftWeapon.renderer.material.SetColor("_Color", color);
 					}
 				}
 			}
@@ -275,29 +275,29 @@ public class GeneralShowUI : MonoBehaviour
 	/// </summary>
 	public void setWhite(Transform trans)
 	{
-		Transform transform = trans.FindChild("char");
-		if (null != transform)
+		Transform charTrans = trans.FindChild("char");
+		if (null != charTrans)
 		{
-			Transform transform2 = transform.FindChild("mod");
-			if (null != transform2)
+			Transform mod = charTrans.FindChild("mod");
+			if (null != mod)
 			{
 				Color color = new Color();
 				color.r = 0.45f;
 				color.g = 0.45f;
 				color.b = 0.45f;
-				transform2.renderer.material.color = color;
-				Hero componentInChildren = transform.GetComponentInChildren<Hero>();
-				if (null != componentInChildren)
+				mod.renderer.material.color = color;
+				Hero hero = charTrans.GetComponentInChildren<Hero>();
+				if (null != hero)
 				{
-					Transform transform3 = componentInChildren.m_rightHand.transform.Find("wp");
-					Transform transform4 = componentInChildren.m_leftHand.transform.Find("wp2");
-					if (null != transform3)
+					Transform rightWeapon = hero.m_rightHand.transform.Find("wp");
+					Transform leftWeapon = hero.m_leftHand.transform.Find("wp2");
+					if (null != rightWeapon)
 					{
-						transform3.renderer.material.SetColor("_Color", color);
+						rightWeapon.renderer.material.SetColor("_Color", color);
 					}
-					if (null != transform4)
+					if (null != leftWeapon)
 					{
-						transform4.renderer.material.SetColor("_Color", color);
+						leftWeapon.renderer.material.SetColor("_Color", color);
 					}
 				}
 			}

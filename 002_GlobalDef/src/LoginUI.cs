@@ -100,19 +100,19 @@ public class LoginUI : MonoBehaviour
 		if (this.lblHelp)
 		{
 			SafeGameObject.SetActiveSafe(this.versionNumber.gameObject, false);
-			string text = TextDataManager.GetText("GAME_NAME_TITLE", null, TextDataManager.LANGUAGE.DEFAULT) + TextDataManager.GetText("GAME_NAME", null, TextDataManager.LANGUAGE.DEFAULT);
-			string text2 = TextDataManager.GetText("GAME_VERSION_TITLE", null, TextDataManager.LANGUAGE.DEFAULT) + ChannelMgr.GetInstance().versionName;
-			string text3 = TextDataManager.GetText("GAME_COMPONY_TITLE", null, TextDataManager.LANGUAGE.DEFAULT) + TextDataManager.GetText("GAME_COMPONY", null, TextDataManager.LANGUAGE.DEFAULT);
-			string text4 = TextDataManager.GetText("GAME_CUSTOMER_SERVICE_TELEPHONE_TITLE", null, TextDataManager.LANGUAGE.DEFAULT) + GlobalData.CUSTOMER_SERVICE_TELEPHONE;
+			string nameLine = TextDataManager.GetText("GAME_NAME_TITLE", null, TextDataManager.LANGUAGE.DEFAULT) + TextDataManager.GetText("GAME_NAME", null, TextDataManager.LANGUAGE.DEFAULT);
+			string versionLine = TextDataManager.GetText("GAME_VERSION_TITLE", null, TextDataManager.LANGUAGE.DEFAULT) + ChannelMgr.GetInstance().versionName;
+			string companyLine = TextDataManager.GetText("GAME_COMPONY_TITLE", null, TextDataManager.LANGUAGE.DEFAULT) + TextDataManager.GetText("GAME_COMPONY", null, TextDataManager.LANGUAGE.DEFAULT);
+			string telephoneLine = TextDataManager.GetText("GAME_CUSTOMER_SERVICE_TELEPHONE_TITLE", null, TextDataManager.LANGUAGE.DEFAULT) + GlobalData.CUSTOMER_SERVICE_TELEPHONE;
 			this.lblHelp.text = string.Concat(new string[]
 			{
-				text,
+				nameLine,
 				"\n",
-				text2,
+				versionLine,
 				"\n",
-				text3,
+				companyLine,
 				"\n",
-				text4
+				telephoneLine
 			});
 		}
 		if (this.btnHelpConfirmText)

@@ -85,23 +85,17 @@ public class UIGeneralUpgradeSuc : MonoBehaviour
         expNum.text = string.Format("{0} / {1}", haveExp, nextLvlExp);
         // The float cast avoids integer division, which would show an empty bar until it is full.
         expBar.value = (float)haveExp / nextLvlExp;
-        int num = (int)data.getMaxPro((int)GlobalDef.HeroProties.HERO_HP);
-        baseHp.text = num.ToString(); // 生命
+        baseHp.text = ((int)data.getMaxPro((int)GlobalDef.HeroProties.HERO_HP)).ToString(); // 生命
 		
-		int num2 = (int)data.getMaxPro((int)GlobalDef.HeroProties.HERO_ATTACK) + 100;
-        baseAtk.text = num2.ToString();
+        baseAtk.text = ((int)data.getMaxPro((int)GlobalDef.HeroProties.HERO_ATTACK) + 100).ToString();
 		
-		int num3 = (int)(data.getMaxPro((int)GlobalDef.HeroProties.HERO_HITOR)*100);
-        baseHit.text = num3 + "%";
+        baseHit.text = (int)(data.getMaxPro((int)GlobalDef.HeroProties.HERO_HITOR)*100) + "%";
 		
-		int num4 = (int)data.getMaxPro((int)GlobalDef.HeroProties.HERO_DEFENCE) + 100;
-        baseDef.text = num4.ToString();
+        baseDef.text = ((int)data.getMaxPro((int)GlobalDef.HeroProties.HERO_DEFENCE) + 100).ToString();
 		
-		int num5 = (int)(data.getMaxPro((int)GlobalDef.HeroProties.HERO_DODGE)*100);
-        baseDodge.text = num5 + "%";
+        baseDodge.text = (int)(data.getMaxPro((int)GlobalDef.HeroProties.HERO_DODGE)*100) + "%";
 
-        int num6 = (int)(data.getMaxPro((int)GlobalDef.HeroProties.HERO_CRITICAL) * 100);
-        baseCritical.text = num6 + "%";
+        baseCritical.text = (int)(data.getMaxPro((int)GlobalDef.HeroProties.HERO_CRITICAL) * 100) + "%";
        
         // The effect is spawned once per component and stays under this transform for later shows.
         if (m_effect == null)
