@@ -221,10 +221,6 @@ public class DailyTaskDataManager
             bUseSimpleTask = true;
         }
 
-        // A local generator seeded from the system tick count, so draws differ between sessions
-        // and Unity's global generator is left as it is for every other caller.
-        System.Random rng = new System.Random();
-
         isDailyFirst = true;
         GetTaskIDPool(taskIDPool);
         int poolNumber = taskIDPool.Count;
@@ -256,7 +252,7 @@ public class DailyTaskDataManager
         {
             // The upper bound is exclusive. On an empty pool randNumber is 0 and this loop never
             // runs.
-            randDx = rng.Next(0, poolNumber);
+            randDx = Random.Range(0, poolNumber);
             // A taken slot moves the draw to the next slot, wrapping to 0 after the last.
             while (taskPool[randDx])
             {

@@ -167,8 +167,6 @@ public class FightDamageFormula
 		int rnd_dg = UnityEngine.Random.Range(0, 10000);
         int rnd_ct = UnityEngine.Random.Range(0, 10000);
 
-        // 随机种子动态化
-        UnityEngine.Random.seed = System.Environment.TickCount ^ UnityEngine.Random.Range(int.MinValue, int.MaxValue);
         int rnd_bk = UnityEngine.Random.Range(0, 10000);
 
 		// Block chance is parry minus hit, clamped to 0..0.5.
