@@ -62,6 +62,8 @@ public abstract class Build : MonoBehaviour
         if (res != null)
         {
             unit.Init(new object[] { templateID});
+            // A subclass may have subscribed DeadEvent already; it stays subscribed once.
+            unit.eventDead -= DeadEvent;
             unit.eventDead += DeadEvent;
             SetLayer();
             // Only EnemyDoor units are registered with BuildCtrl and get the attack tip. DeadEvent

@@ -18,7 +18,7 @@ public class BuildContinue : Build
         continueTarget = target;
         if (hasDeadEvent)
         {
-            // The death is reported to continueTarget only when this is requested.
+            // InitUnit subscribes DeadEvent in any case, and keeps one subscription.
             unit.eventDead += DeadEvent;
         }
         Init();
