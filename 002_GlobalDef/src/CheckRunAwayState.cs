@@ -13,6 +13,8 @@ class CheckRunAwayState : BaseState
 
 	public override void OnStart()
 	{
+		// Reset on each start so an earlier run's result is not reused.
+		m_bCanRunAway = false;
 		if (!initData()) {
 			return;
 		}
@@ -22,8 +24,6 @@ class CheckRunAwayState : BaseState
 			return;
 		}
 
-		// Reset on each start so an earlier run's result is not reused.
-		m_bCanRunAway = false;
 		Check();
 	}
 
