@@ -213,6 +213,7 @@ public class Enemy : Character
 	public float GetWalkDis() { return m_data.GetWalkDis(); }
 	public float GetMovDisAfterAtk() { return m_data.GetMovDisAfterAtk(); }
 	public float GetIdleTimeBeforeAtk() { return m_data.GetIdleTimeBeforeAtk(); }
+	public float GetIdleTimeAfterAtk() { return m_data.GetIdleTimeAfterAtk(); }
 	public float GetRunAwayDis() { return GetAtkDis() * 2f; }
 
 	public void SetTargetTouchPos()

@@ -48,7 +48,7 @@ class IdleState : BaseState
 			waitTime = m_char.GetIdleTimeBeforeAtk();
 		}
 		if (isAfterAtk) {
-			waitTime = m_char.GetIdleTimeBeforeAtk();
+			waitTime = m_char.GetIdleTimeAfterAtk();
 		}
 	}
 
